@@ -1,0 +1,247 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Handles hits on a male pedestrian from enemies, the player car, bikes and tanks. A single
+/// 100-point hit kills when MaleHealth starts at 100 or less, and MaleTakeDamage keeps health
+/// within 0 to 100.
+/// </summary>
+public class MaleFightControl : MonoBehaviour {
+
+	public float MaleHealth;
+	public bool IsFight = true;
+	string male;
+	string MyName;
+	bool CarInAir;
+	public Renderer R1;
+	public GameObject money;
+	// Use this for initialization
+	void Start () {
+	
+	}
+
+	// Update is called once per frame
+	void Update () {
+
+	}
+    public bool IsVisibleFrom(Renderer renderer, Camera camera)
+    {
+        Plane[] frustumPlanes = GeometryUtility.CalculateFrustumPlanes(camera);
+        // Returns true when the renderer's world-space bounding box touches the camera frustum.
+        // Partial overlap counts, and occlusion is not checked.
+        return GeometryUtility.TestPlanesAABB(frustumPlanes, renderer.bounds);
+    }
+    /// <summary>
+    /// Flags the body as airborne for half a second, then stands it upright.
+    /// </summary>
+    public void InAirAnim() {
+		CarInAir = true;
+		StartCoroutine(CarInAirAnimStop());
+	}
+
+	/// <summary>
+	/// Each InAirAnim call starts its own timer, so the first one to expire clears CarInAir even if
+	/// a later call is still waiting. Euler(0, 0, 0) also drops any yaw, leaving the body facing
+	/// world forward.
+	/// </summary>
+	IEnumerator CarInAirAnimStop () {
+		yield return new WaitForSeconds (.5f);
+		CarInAir = false;
+		transform.rotation = Quaternion.Euler (0, 0, 0);
+	}
+
+	public void OnCollisionEnter(Collision col) {
+        	// Only these four tags count as a hit, and every other collision is ignored.
+        	if (col.gameObject.tag == "ENEMY") {
+              
+                // An active object named exactly "ForSound" with BGSound must exist. Otherwise
+                // this throws before any damage is applied.
+                GameObject male = GameObject.Find("ForSound"); //for sound
+                BGSound Bg = male.GetComponent<BGSound>();  //for sound
+                Bg.ManHitPlay();           //for sound
+				// The coroutine is started by name, so renaming maleDeath breaks this call without
+				// a compile error. It runs up to its first yield at once.
+				StartCoroutine("maleDeath");
+				MaleTakeDamage(100);
+				if (MaleHealth <= 0) {
+                gamehandle.citizen_kill = gamehandle.citizen_kill + 1;
+                GetComponent<Animation>().CrossFade("male2_3_death");
+                // Both walk clip names are stopped, so whichever one this model plays ends.
+                GetComponent<Animation>().Stop("male2_walk");
+                GetComponent<Animation>().Stop("male3_walk");
+                // Only "citizen27 (1)" and "citizen29 (1)" to "citizen29 (8)" take the WanderMale
+                // branch. Names must match exactly, suffix included.
+                if ((col.gameObject.transform).name == "citizen27 (1)" || (col.gameObject.transform).name == "citizen29 (1)"||
+                     (col.gameObject.transform).name== "citizen29 (2)"|| (col.gameObject.transform).name== "citizen29 (3)"||
+                     (col.gameObject.transform).name== "citizen29 (4)"|| (col.gameObject.transform).name== "citizen29 (5)"||
+                     (col.gameObject.transform).name== "citizen29 (6)"|| (col.gameObject.transform).name== "citizen29 (7)"||
+                     (col.gameObject.transform).name == "citizen29 (8)")
+                    {
+                        // FindWithTag returns one active object with this tag, not necessarily
+                        // this pedestrian. It returns null when there is none, and the next line
+                        // then throws.
+                        GameObject TargetObj = GameObject.FindWithTag("male_citizen");                    
+
+                        WanderMale ShotScript = (WanderMale)TargetObj.gameObject.GetComponent("WanderMale");
+                        ShotScript.enabled = false;
+                    }
+                    else
+                    {
+                        GameObject TargetObj = GameObject.FindWithTag("male_citizen");
+                        CharacterWalking ShotScript = (CharacterWalking)TargetObj.gameObject.GetComponent("CharacterWalking");
+                        ShotScript.enabled = false;
+                    }
+                // Removing these colliders stops them from registering further hits on the dead
+                // body.
+                Destroy (GetComponent<CapsuleCollider>());
+				Destroy (GetComponent<CharacterController>());
+                // This path drops a money pickup, while Total_Money is credited only in
+                // MaleTakeDamage.
+                Instantiate (Resources.Load("money"), transform.position, transform.rotation);
+                // The 3-second delay lets the death animation play before removal.
+                Destroy (gameObject, 3);
+					}
+          		}
+		else if (col.gameObject.tag == "PlayerCar") {
+
+                GameObject male = GameObject.Find("ForSound"); //for sound
+                BGSound Bg = male.GetComponent<BGSound>();  //for sound
+                Bg.ManHitPlay();           //for sound
+				StartCoroutine("maleDeath");
+				MaleTakeDamage(100);
+			if (MaleHealth <= 0) {
+                gamehandle.citizen_kill = gamehandle.citizen_kill + 1;
+                GetComponent<Animation>().CrossFade("male2_3_death");
+                GetComponent<Animation>().Stop("male2_walk");
+                GetComponent<Animation>().Stop("male3_walk");
+                if ((col.gameObject.transform).name == "citizen27 (1)" || (col.gameObject.transform).name == "citizen29 (1)"||
+                     (col.gameObject.transform).name== "citizen29 (2)"|| (col.gameObject.transform).name== "citizen29 (3)"||
+                     (col.gameObject.transform).name== "citizen29 (4)"|| (col.gameObject.transform).name== "citizen29 (5)"||
+                     (col.gameObject.transform).name== "citizen29 (6)"|| (col.gameObject.transform).name== "citizen29 (7)"||
+                     (col.gameObject.transform).name == "citizen29 (8)")
+                    {
+                        GameObject TargetObj = GameObject.FindWithTag("male_citizen");
+
+                        WanderMale ShotScript = (WanderMale)TargetObj.gameObject.GetComponent("WanderMale");
+                        ShotScript.enabled = false;
+                    }
+                    else
+                    {
+                        GameObject TargetObj = GameObject.FindWithTag("male_citizen");
+                        CharacterWalking ShotScript = (CharacterWalking)TargetObj.gameObject.GetComponent("CharacterWalking");
+                        ShotScript.enabled = false;
+                    }
+                Destroy (GetComponent<CapsuleCollider>());
+				Destroy (GetComponent<CharacterController>());
+                Instantiate (Resources.Load("money"), transform.position, transform.rotation);
+                Destroy (gameObject, 3);
+					}
+		}
+        else if (col.gameObject.tag == "sam_bike")
+        {
+            GameObject male = GameObject.Find("ForSound"); //for sound
+            BGSound Bg = male.GetComponent<BGSound>();  //for sound
+            Bg.ManHitPlay();           //for sound
+            StartCoroutine("maleDeath");
+                MaleTakeDamage(100);
+                if (MaleHealth <= 0) {
+                gamehandle.citizen_kill = gamehandle.citizen_kill + 1;
+                GetComponent<Animation>().CrossFade("male2_3_death");
+                GetComponent<Animation>().Stop("male2_walk");
+                GetComponent<Animation>().Stop("male3_walk");
+                if ((col.gameObject.transform).name == "citizen27 (1)" || (col.gameObject.transform).name == "citizen29 (1)"||
+                     (col.gameObject.transform).name== "citizen29 (2)"|| (col.gameObject.transform).name== "citizen29 (3)"||
+                     (col.gameObject.transform).name== "citizen29 (4)"|| (col.gameObject.transform).name== "citizen29 (5)"||
+                     (col.gameObject.transform).name== "citizen29 (6)"|| (col.gameObject.transform).name== "citizen29 (7)"||
+                     (col.gameObject.transform).name == "citizen29 (8)")
+                    {
+                        GameObject TargetObj = GameObject.FindWithTag("male_citizen");
+
+                        WanderMale ShotScript = (WanderMale)TargetObj.gameObject.GetComponent("WanderMale");
+                        ShotScript.enabled = false;
+                    }
+                    else
+                    {
+                        GameObject TargetObj = GameObject.FindWithTag("male_citizen");
+                        CharacterWalking ShotScript = (CharacterWalking)TargetObj.gameObject.GetComponent("CharacterWalking");
+                        ShotScript.enabled = false;
+                    }
+                Destroy (GetComponent<CapsuleCollider>());
+				Destroy (GetComponent<CharacterController>());
+                Instantiate (Resources.Load("money"), transform.position, transform.rotation);
+                Destroy (gameObject, 3);
+					}
+		}
+		else if (col.gameObject.tag == "tank") {
+
+                GameObject male = GameObject.Find("ForSound"); //for sound
+                BGSound Bg = male.GetComponent<BGSound>();  //for sound
+                Bg.ManHitPlay();            //for sound
+                StartCoroutine("maleDeath");
+				MaleTakeDamage(100);
+			if (MaleHealth <= 0) {
+                gamehandle.citizen_kill = gamehandle.citizen_kill + 1;
+                GetComponent<Animation>().CrossFade("male2_3_death");
+                GetComponent<Animation>().Stop("male2_walk");
+                GetComponent<Animation>().Stop("male3_walk");
+                if ((col.gameObject.transform).name == "citizen27 (1)"|| (col.gameObject.transform).name== "citizen29 (1)"||
+                     (col.gameObject.transform).name== "citizen29 (2)"|| (col.gameObject.transform).name== "citizen29 (3)"||
+                     (col.gameObject.transform).name== "citizen29 (4)"|| (col.gameObject.transform).name== "citizen29 (5)"||
+                     (col.gameObject.transform).name== "citizen29 (6)"|| (col.gameObject.transform).name== "citizen29 (7)"||
+                     (col.gameObject.transform).name == "citizen29 (8)")
+                {
+                        GameObject TargetObj = GameObject.FindWithTag("male_citizen");
+
+                        WanderMale ShotScript = (WanderMale)TargetObj.gameObject.GetComponent("WanderMale");
+                        ShotScript.enabled = false;
+                    }
+                    else
+                    {
+                        GameObject TargetObj = GameObject.FindWithTag("male_citizen");
+                        CharacterWalking ShotScript = (CharacterWalking)TargetObj.gameObject.GetComponent("CharacterWalking");
+                        ShotScript.enabled = false;
+                    }
+                Destroy (GetComponent<CapsuleCollider>());
+				Destroy (GetComponent<CharacterController>());
+                Instantiate (Resources.Load("money"), transform.position, transform.rotation);
+                Destroy (gameObject, 3);
+					}
+				
+			}
+		}
+    IEnumerator maleDeath () {
+		GetComponent<Animation>().CrossFade("male2_3_death");
+		yield return new WaitForSeconds (7);
+	}
+	public void MaleTakeDamage(float amount) {
+      // This crossfade overrides the death crossfade that maleDeath started a moment earlier.
+      // Death returns only through the branch below or the caller.
+      GetComponent<Animation>().CrossFade("bag_reaction");
+
+        // A hit of 100 on health of exactly 100 leaves 0, which is not below 0. That death is
+        // handled by the caller's <= 0 check. Health under 100 goes negative, is clamped to 0 and
+        // takes this branch.
+        MaleHealth -= amount;
+		if (MaleHealth < 0) {
+			MaleHealth = 0;
+			GetComponent<Animation>().CrossFade("male2_3_death");
+
+			Destroy(GetComponent<CharacterController>());
+			Destroy(GetComponent<SphereCollider>());
+			Debug.Log("money");
+			Instantiate (Resources.Load("money"), transform.position, transform.rotation);
+			gamehandle.citizen_kill = gamehandle.citizen_kill + 1;
+			
+			
+            Destroy (gameObject, 5);
+            // This still runs because a delayed Destroy only schedules removal. PlayerPrefs.GetInt
+            // returns 0 for a missing key.
+            PlayerPrefs.SetInt("Total_Money", PlayerPrefs.GetInt("Total_Money") + 100);
+           
+        }
+		else if (MaleHealth > 100) {
+			// A negative amount heals, capped at 100.
+			MaleHealth = 100;
+		}
+	}
+	}

@@ -1,0 +1,149 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+public class PlayerHandsControl : MonoBehaviour {
+	private string MyName;
+	private string girlname, policename, zombie;
+	private string malecanvas,policecanvas,girlcanvas,zombiecanvas;
+
+	private GameObject tempgirl, tempmale;
+
+	public Transform mainplayerlooket;
+	public int girl_lookAT,male_lookAT,mafia_lookAT;
+
+
+	void Start(){
+		
+		// Gang fight prompts start hidden; the same tag also marks the hittable gang members, so
+		// each one's Canvas is switched off.
+		foreach(GameObject canvsss in GameObject.FindGameObjectsWithTag("mafia_fight"))
+		{
+			if (canvsss) {
+				
+				Canvas canvse = (Canvas)canvsss.GetComponent<Canvas> ();
+				if (canvse)
+					canvse.enabled = false;}
+		}
+	}
+
+	// Update is called once per frame
+	void Update () {
+
+		
+
+	}
+	public void OnTriggerEnter(Collider col)
+	{
+
+		// Branches are matched on the collider's tag, so a target must carry exactly one of these
+		// three tags to react; any other tag is ignored.
+		if (col.gameObject.tag == "mafia_fight") {
+			Debug.Log ("punch");
+			mafia_bag_gang_fight mvgfg = (mafia_bag_gang_fight)col.gameObject.GetComponent<mafia_bag_gang_fight> ();
+			// Started on this component, so the eight-second prompt hiding still runs if the
+			// struck object is destroyed; the argument is not read.
+			StartCoroutine (DisableCanas (col.gameObject));
+			col.GetComponent<Animation> ().CrossFade ("sam_reaction");
+			mvgfg.policeTakeDamage(30f);
+			Instantiate(Resources.Load("blood_Dust"),transform.position , transform.rotation) ;
+			GameObject mtv1 = GameObject.Find ("ForSound");
+			BGSound BGS7 = mtv1.GetComponent<BGSound> ();
+			BGS7.ManHitPlay ();
+			BGS7.PunchPlay ();
+			GameObject gg4tt = GameObject.Find("mainPlayer/GameObject/SpawnPoint");
+			FireBullet tagg4 = (FireBullet)gg4tt.GetComponent<FireBullet>();
+			tagg4.buletarget_mafia1.enabled = false;
+			tagg4.buletarget_mafia2.enabled = false;
+			tagg4.buletarget_mafia3.enabled = false;
+			tagg4.buletarget_mafia4.enabled = false;
+			// Set to 1 and never reset here, so the look-at flag stays raised after the first hit.
+			mafia_lookAT = 1;
+
+		} 
+		else if (col.gameObject.tag == "male_citizen") {
+			MaleFightControl tempint = (MaleFightControl)col.gameObject.GetComponent<MaleFightControl> ();
+			// Started by name on the target, so the coroutine must be named maleDeath on
+			// GirlFightControl as well as on MaleFightControl.
+			tempint.StartCoroutine ("maleDeath");
+			col.gameObject.GetComponent<Animation> ().CrossFade ("male2_3_death");
+			// Only these instance names wander; every other male citizen is expected to carry
+			// CharacterWalking instead, and a missing component throws here.
+			if (col.gameObject.transform.name == "citizen27 (1)" || col.gameObject.transform.name == "citizen29 (1)" || col.gameObject.transform.name == "citizen29 (2)" || col.gameObject.transform.name == "citizen29 (3)" || col.gameObject.transform.name == "citizen29 (4)" || col.gameObject.transform.name == "citizen29 (5)" || col.gameObject.transform.name == "citizen29 (6)" || col.gameObject.transform.name == "citizen29 (7)" || col.gameObject.transform.name == "citizen29 (8)")
+			{
+
+				WanderMale wrn = (WanderMale)col.gameObject.GetComponent<WanderMale> ();
+				wrn.enabled = false;
+			} else {
+				CharacterWalking tryyu = (CharacterWalking)col.gameObject.GetComponent<CharacterWalking>();
+				tryyu.enabled = false;
+			}
+			// This cross-fade replaces the death cross-fade above in the same frame, so the idle
+			// clip is the one that ends up playing.
+			col.GetComponent<Animation> ().CrossFade ("male1_idle");
+			Instantiate(Resources.Load("blood_Dust"),transform.position , transform.rotation) ;
+			tempint.MaleTakeDamage(30f);
+			GameObject gg4tt = GameObject.Find("mainPlayer/GameObject/SpawnPoint");
+			FireBullet tagg4 = (FireBullet)gg4tt.GetComponent<FireBullet>();
+			tagg4.buletarget_czn1.enabled = false;
+			tagg4.buletarget_czn2.enabled = false;
+			tagg4.buletarget_czn3.enabled = false;
+			GameObject mtv1 = GameObject.Find ("ForSound");
+			BGSound BGS7 = mtv1.GetComponent<BGSound> ();
+			BGS7.ManHitPlay ();
+			BGS7.PunchPlay ();
+			male_lookAT = 1;
+		}
+
+		else if (col.gameObject.tag == "girl_citizen") {
+			GirlFightControl tempint = (GirlFightControl)col.gameObject.GetComponent<GirlFightControl> ();
+			tempint.StartCoroutine ("maleDeath");
+			Instantiate(Resources.Load("blood_Dust"),transform.position , transform.rotation) ;
+			col.GetComponent<Animation> ().CrossFade ("woman_reation");
+			// Same split as the male branch, listing the female instance names that use
+			// WanderMale.
+			if (col.gameObject.transform.name == "citizen30 (1)" || col.gameObject.transform.name == "citizen30 (2)" || col.gameObject.transform.name == "citizen30 (3)" || col.gameObject.transform.name == "citizen30 (4)" || col.gameObject.transform.name == "citizen30 (5)" || col.gameObject.transform.name == "citizen30 (6)" || col.gameObject.transform.name == "citizen30 (7)" || col.gameObject.transform.name == "citizen30 (8)" || col.gameObject.transform.name == "citizen30 (9)" || col.gameObject.transform.name == "citizen30 (10)" || col.gameObject.transform.name == "citizen30 (11)")
+			{
+				Debug.Log ("wander");
+				WanderMale wrn = (WanderMale)col.gameObject.GetComponent<WanderMale> ();
+				wrn.enabled = false;
+			} else {
+				Debug.Log ("chacrcter");
+				CharacterWalking tryyu = (CharacterWalking)col.gameObject.GetComponent<CharacterWalking>();
+				tryyu.enabled = false;
+			}
+			tempint.MaleTakeDamage(30f);
+			GameObject gg4tt = GameObject.Find("mainPlayer/GameObject/SpawnPoint");
+			FireBullet tagg4 = (FireBullet)gg4tt.GetComponent<FireBullet>();
+			tagg4.buletarget_czn5.enabled = false;
+			tagg4.buletarget_czn4.enabled = false;
+			GameObject mtv1 = GameObject.Find ("ForSound");
+			BGSound BGS7 = mtv1.GetComponent<BGSound> ();
+			BGS7.GirlHitPlay ();
+			BGS7.PunchPlay ();
+			Debug.Log ("girl_look collider");
+			girl_lookAT = 1;
+
+		}
+
+
+
+
+	}
+	IEnumerator DisableCanas(GameObject tempG)
+	{
+		// Every mafia hit starts its own timer, so rapid hits hide the prompts again several
+		// times, eight seconds after each.
+		yield return new WaitForSeconds (8f);
+			
+			foreach(GameObject canvsss in GameObject.FindGameObjectsWithTag("mafia_fight"))
+			{
+				if (canvsss) {
+
+					Canvas canvse = (Canvas)canvsss.GetComponent<Canvas> ();
+					if (canvse)
+						canvse.enabled = false;
+				}
+			}
+	}
+}
