@@ -112,11 +112,15 @@ namespace UnityEngine
 			Input.acceleration = Vector3.zero;
 		}
 
-		static bool Live(MonoBehaviour m) { return !m.destroyed && m.enabled && m.gameObject.activeInHierarchy; }
-		static List<MonoBehaviour> Scripts()
+		/// <summary>The objects at the top of the scene.</summary>
+		public static IEnumerable<Transform> Roots() { return objects.Where(g => g.transform.parent == null).Select(g => g.transform); }
+		/// <summary>Every script in the scene.</summary>
+		public static List<MonoBehaviour> Scripts()
 		{
-			return objects.ToArray().SelectMany(g => g.components.ToArray()).OfType<MonoBehaviour>().ToList();
+			return objects.ToArray().SelectMany(g => g.components.ToArray()).OfType<MonoBehaviour>().Where(m => !m.destroyed).ToList();
 		}
+
+		static bool Live(MonoBehaviour m) { return !m.destroyed && m.enabled && m.gameObject.activeInHierarchy; }
 
 		static Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 		// Finds a method by name, whatever its access, as Unity does; passes the argument when it takes one.

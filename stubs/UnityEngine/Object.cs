@@ -339,7 +339,7 @@ namespace UnityEngine
 			IEnumerable<Transform> level = children;
 			if (name.StartsWith("/"))
 			{
-				level = Host.objects.Where(g => g.transform.parent == null).Select(g => g.transform);
+				level = Host.Roots();
 				name = name.Substring(1);
 			}
 			Transform found = null;
