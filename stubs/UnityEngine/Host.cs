@@ -104,6 +104,11 @@ namespace UnityEngine
 		/// <summary>Ends every object and resets time, input and PlayerPrefs, for a fresh start.</summary>
 		public static void Reset()
 		{
+			foreach (GameObject go in objects)
+			{
+				go.destroyed = true;
+				foreach (Component c in go.components) c.destroyed = true;
+			}
 			objects.Clear(); pendingDestroys.Clear(); routines.Clear(); invokes.Clear(); assets.Clear();
 			held.Clear(); down.Clear(); up.Clear();
 			PlayerPrefs.prefs.Clear();
