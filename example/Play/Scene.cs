@@ -47,7 +47,8 @@ public static class Scene
 
 	public static void Splash()
 	{
-		var sound = Add<BGSound>("ForSound");
+		// A new object, as each load of the scene makes one: the kept hub must not get a second BGSound.
+		var sound = new GameObject("ForSound").AddComponent<BGSound>();
 		var shop = Add<shopscene>("Menu");
 		shop.Big_Gun = new[] { Add<RawImage>("Menu/gun1"), Add<RawImage>("Menu/gun2"), Add<RawImage>("Menu/gun3") };
 	}
