@@ -111,6 +111,7 @@ namespace UnityEngine
 			}
 			objects.Clear(); pendingDestroys.Clear(); routines.Clear(); invokes.Clear(); assets.Clear();
 			held.Clear(); down.Clear(); up.Clear();
+			Gizmos.lines.Clear();
 			PlayerPrefs.prefs.Clear();
 			pendingLevel = null; Level = null; LevelLoader = null;
 			Time.now = 0; Time.deltaTime = 0; Time.timeScale = 1;
@@ -269,7 +270,9 @@ namespace UnityEngine
 	public static class Gizmos
 	{
 		public static Color color { get; set; }
-		public static void DrawLine(Vector3 from, Vector3 to) { }
+		/// <summary>The ends of the lines drawn, in pairs, as the editor's scene view would show them (for the host).</summary>
+		public static readonly List<Vector3> lines = new List<Vector3>();
+		public static void DrawLine(Vector3 from, Vector3 to) { lines.Add(from); lines.Add(to); }
 		public static void DrawWireSphere(Vector3 center, float radius) { }
 	}
 }
