@@ -2,7 +2,12 @@
 namespace UnityEngine.UI
 {
 	public class RawImage : Behaviour { public Texture texture { get; set; } }
-	public class Image : Behaviour { public float fillAmount { get; set; } = 1f; }
+	public class Image : Behaviour
+	{
+		float fill = 1f;
+		// As in Unity, the fill is kept between 0 and 1.
+		public float fillAmount { get { return fill; } set { fill = Mathf.Clamp01(value); } }
+	}
 	public class Text : Behaviour { public string text { get; set; } = ""; }
 	public class Button : Behaviour { }
 	public class Scrollbar : Behaviour { public float size { get; set; } }
