@@ -1,10 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// On a wheel: while enabled, a wheel that brakes while it turns leaves skid marks. The cars
-/// brake by driving the wheel against its turning (the brake pedal below top speed); the light
-/// brake torque they hold while coasting leaves none. The mark object carries destroytimeskid,
-/// which removes it.
+/// On a wheel: while enabled, a wheel that brakes while it turns leaves skid marks. The mark
+/// object carries destroytimeskid, which removes it.
 /// </summary>
 public class cskid : MonoBehaviour {
 
@@ -16,7 +14,7 @@ public class cskid : MonoBehaviour {
 	}
 
 	void Update () {
-		if (wheel.motorTorque * wheel.rpm < 0)
+		if (wheel.brakeTorque > 0 && wheel.rpm != 0)
 			Instantiate (skidMark, transform.position, transform.rotation);
 	}
 }

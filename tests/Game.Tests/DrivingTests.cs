@@ -46,10 +46,13 @@ public class DrivingTests
 	public void BrakingWhileTheWheelsTurnLeavesSkidMarksAtTheRearWheels()
 	{
 		Hero hero = DriveCar1();
+		hero.RunClickDown();
 		Roll(5f);
 		Host.Run(0.5f);
 		Assert.Empty(Marks());
+		hero.RunClickUp();
 		hero.BreakOn();
+		Roll(15f); // 54 km/h: above the player's 45, the brake holds the turning wheels
 		Host.Step(0.02f);
 		Transform[] marks = Marks();
 		Assert.Equal(2, marks.Length);
