@@ -70,7 +70,7 @@ public static class Scene
 		GameObject player = Make("mainPlayer");
 		player.tag = "Player";
 		player.AddComponent<CharacterController>();
-		player.AddComponent<PlayerDamage>();
+		player.AddComponent<PlayerDamage>().health = 100;
 		var walk = player.AddComponent<joystickwalk>();
 		var controller = player.AddComponent<Controller3DExample>();
 		walk.JoyObject = controller.JoyObject = Make("joystick/knob").transform;
