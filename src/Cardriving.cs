@@ -389,16 +389,16 @@ public class Cardriving : MonoBehaviour
                 {
 
 
-                    GetComponent<Animation>().CrossFade("kali_death");
-                    // The trigger path is built from this object's own name under Male_Character.
-                    string newname1 = "Male_Character/" + gameObject.name + "/mafia_trigger";
+                    col.gameObject.GetComponent<Animation>().CrossFade("kali_death");
+                    // The trigger path is built from the hit member's name under Male_Character.
+                    string newname1 = "Male_Character/" + col.gameObject.name + "/mafia_trigger";
                     GameObject trigger2 = GameObject.Find(newname1);
                     mafia_bag_gang_fight para = trigger2.GetComponent<mafia_bag_gang_fight>();
                     Canvas copy = trigger2.GetComponent<Canvas>();
                     copy.enabled = true;
                     para.policeTakeDamage(100);
                     para.GetComponent<Animation>().CrossFade("kali_death");
-                    Destroy(GetComponent<CharacterController>());
+                    Destroy(col.gameObject.GetComponent<CharacterController>());
                     Destroy(col.gameObject, 2);
 
                 }
@@ -406,14 +406,15 @@ public class Cardriving : MonoBehaviour
                     if (col.gameObject.tag == "mafia_fight")
                     {
 
-                        string newname2 = "Male_Character/" + gameObject.name + "/mafia_trigger";
+                        tempmale = col.gameObject;
+                        string newname2 = "Male_Character/" + col.gameObject.name + "/mafia_trigger";
                         GameObject gameObject2 = GameObject.Find(newname2);
                         gameObject2.GetComponent<SphereCollider>().enabled = false;
-                        string newname3 = "Male_Character/" + gameObject.name;
+                        string newname3 = "Male_Character/" + col.gameObject.name;
                         GameObject gameObject3 = GameObject.Find(newname3);
                         gameObject3.GetComponent<Animation>().Stop("kali_run");
                         gameObject3.GetComponent<Animation>().Play("kali_idle");
-                        GetComponent<Animation>().CrossFade("kali_receive");
+                        gameObject3.GetComponent<Animation>().CrossFade("kali_receive");
 
                         Object.Instantiate(Resources.Load("BLOODY"), transform.position, transform.rotation);
                         GameObject for_sound = GameObject.Find("ForSound");
@@ -431,7 +432,7 @@ public class Cardriving : MonoBehaviour
     {
         // 20 s passes before the trigger turns on again.
         yield return new WaitForSeconds(20);
-        string mafiatrigger1 = "Male_Character/" + gameObject.name + "/mafia_trigger";
+        string mafiatrigger1 = "Male_Character/" + tempmale.name + "/mafia_trigger";
         GameObject trigger2 = GameObject.Find(mafiatrigger1);
         trigger2.GetComponent<SphereCollider>().enabled = true;
 

@@ -483,9 +483,7 @@ public partial class FireBullet : MonoBehaviour
 			}
 			else if (IsVisibleFrom(m21, playercamera))
 			{
-				// The m21 through m61 branches each disable the same component, then aim at their
-				// own target's transform.
-				buletarget_mafia3.enabled = false;
+				buletarget_mafia21.enabled = false;
 				tt.transform.LookAt(buletarget_mafia21.transform);
 				if (tt)
 				{
@@ -496,7 +494,7 @@ public partial class FireBullet : MonoBehaviour
 			}
 			else if (IsVisibleFrom(m31, playercamera))
 			{
-				buletarget_mafia3.enabled = false;
+				buletarget_mafia31.enabled = false;
 				tt.transform.LookAt(buletarget_mafia31.transform);
 				if (tt)
 				{
@@ -507,7 +505,7 @@ public partial class FireBullet : MonoBehaviour
 			}
 			else if (IsVisibleFrom(m41, playercamera))
 			{
-				buletarget_mafia3.enabled = false;
+				buletarget_mafia41.enabled = false;
 				tt.transform.LookAt(buletarget_mafia41.transform);
 				if (tt)
 				{
@@ -518,7 +516,7 @@ public partial class FireBullet : MonoBehaviour
 			}
 			else if (IsVisibleFrom(m51, playercamera))
 			{
-				buletarget_mafia3.enabled = false;
+				buletarget_mafia51.enabled = false;
 				tt.transform.LookAt(buletarget_mafia51.transform);
 				if (tt)
 				{
@@ -529,7 +527,7 @@ public partial class FireBullet : MonoBehaviour
 			}
 			else if (IsVisibleFrom(m61, playercamera))
 			{
-				buletarget_mafia3.enabled = false;
+				buletarget_mafia61.enabled = false;
 				tt.transform.LookAt(buletarget_mafia61.transform);
 				if (tt)
 				{

@@ -489,9 +489,7 @@ public partial class FireBullet : MonoBehaviour
 					}
 
 				} else if (IsVisibleFrom (m21, playercamera)) {
-					// In this branch and the next four, the component that gets disabled is always
-					// buletarget_mafia3, while the aim uses each branch's own field.
-					buletarget_mafia3.enabled = false;
+					buletarget_mafia21.enabled = false;
 					tt.transform.LookAt (buletarget_mafia21.transform);
 					if (tt) {
 
@@ -501,7 +499,7 @@ public partial class FireBullet : MonoBehaviour
 
 					}
 				} else if (IsVisibleFrom (m31, playercamera)) {
-					buletarget_mafia3.enabled = false;
+					buletarget_mafia31.enabled = false;
 					tt.transform.LookAt (buletarget_mafia31.transform);
 					if (tt) {
 
@@ -511,7 +509,7 @@ public partial class FireBullet : MonoBehaviour
 
 					}
 				} else if (IsVisibleFrom (m41, playercamera)) {
-					buletarget_mafia3.enabled = false;
+					buletarget_mafia41.enabled = false;
 					tt.transform.LookAt (buletarget_mafia41.transform);
 					if (tt) {
 
@@ -521,7 +519,7 @@ public partial class FireBullet : MonoBehaviour
 
 					}
 				} else if (IsVisibleFrom (m51, playercamera)) {
-					buletarget_mafia3.enabled = false;
+					buletarget_mafia51.enabled = false;
 					tt.transform.LookAt (buletarget_mafia51.transform);
 					if (tt) {
 
@@ -531,7 +529,7 @@ public partial class FireBullet : MonoBehaviour
 
 					}
 				} else if (IsVisibleFrom (m61, playercamera)) {
-					buletarget_mafia3.enabled = false;
+					buletarget_mafia61.enabled = false;
 					tt.transform.LookAt (buletarget_mafia61.transform);
 					if (tt) {
 

@@ -565,10 +565,7 @@ public partial class FireBullet : MonoBehaviour {
             else if (IsVisibleFrom(m21, playercamera))
             {
 
-                // The visibility test is on m21 and the aim is at buletarget_mafia21, but the
-                // component turned off is buletarget_mafia3. The same pattern repeats for m31
-                // through m61.
-                buletarget_mafia3.enabled = false;
+                buletarget_mafia21.enabled = false;
                 bullet.transform.LookAt(buletarget_mafia21.transform);
                 if (bullet)
                 {
@@ -581,7 +578,7 @@ public partial class FireBullet : MonoBehaviour {
             else if (IsVisibleFrom(m31, playercamera))
             {
 
-                buletarget_mafia3.enabled = false;
+                buletarget_mafia31.enabled = false;
                 bullet.transform.LookAt(buletarget_mafia31.transform);
                 if (bullet)
                 {
@@ -594,7 +591,7 @@ public partial class FireBullet : MonoBehaviour {
             else if (IsVisibleFrom(m41, playercamera))
             {
 
-                buletarget_mafia3.enabled = false;
+                buletarget_mafia41.enabled = false;
                 bullet.transform.LookAt(buletarget_mafia41.transform);
                 if (bullet)
                 {
@@ -607,7 +604,7 @@ public partial class FireBullet : MonoBehaviour {
             else if (IsVisibleFrom(m51, playercamera))
             {
 
-                buletarget_mafia3.enabled = false;
+                buletarget_mafia51.enabled = false;
                 bullet.transform.LookAt(buletarget_mafia51.transform);
                 if (bullet)
                 {
@@ -620,7 +617,7 @@ public partial class FireBullet : MonoBehaviour {
             else if (IsVisibleFrom(m61, playercamera))
             {
 
-                buletarget_mafia3.enabled = false;
+                buletarget_mafia61.enabled = false;
                 bullet.transform.LookAt(buletarget_mafia61.transform);
                 if (bullet)
                 {

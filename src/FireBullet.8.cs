@@ -602,9 +602,7 @@ public partial class FireBullet : MonoBehaviour
 				}
 				else if(IsVisibleFrom(m21,playercamera) == true )
 				{
-				// Branches for m21, m31, m41, m51 and m61 each disable buletarget_mafia3 but aim
-				// at their own target.
-				buletarget_mafia3.enabled=false;
+				buletarget_mafia21.enabled=false;
 				
 				TempBullet_Handler.transform.LookAt(buletarget_mafia21.transform);
 				
@@ -617,7 +615,7 @@ public partial class FireBullet : MonoBehaviour
 				}
 				else if(IsVisibleFrom(m31,playercamera) == true)
 				{
-				buletarget_mafia3.enabled=false;
+				buletarget_mafia31.enabled=false;
 				
 				TempBullet_Handler.transform.LookAt(buletarget_mafia31.transform);
 				
@@ -630,7 +628,7 @@ public partial class FireBullet : MonoBehaviour
 				}
 				else if(IsVisibleFrom(m41,playercamera) == true)
 				{
-				buletarget_mafia3.enabled=false;
+				buletarget_mafia41.enabled=false;
 				
 				TempBullet_Handler.transform.LookAt(buletarget_mafia41.transform);
 				
@@ -643,7 +641,7 @@ public partial class FireBullet : MonoBehaviour
 				}
 				else if(IsVisibleFrom(m51,playercamera) == true)
 				{
-				buletarget_mafia3.enabled=false;
+				buletarget_mafia51.enabled=false;
 				
 				TempBullet_Handler.transform.LookAt(buletarget_mafia51.transform);
 				
@@ -656,7 +654,7 @@ public partial class FireBullet : MonoBehaviour
 				}
 				else if(IsVisibleFrom(m61,playercamera) == true)
 				{
-				buletarget_mafia3.enabled=false;
+				buletarget_mafia61.enabled=false;
 				
 				TempBullet_Handler.transform.LookAt(buletarget_mafia61.transform);
 				

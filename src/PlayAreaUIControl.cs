@@ -1291,8 +1291,7 @@ public class PlayAreaUIControl : MonoBehaviour
                 fightingBT.enabled = false;
                 firingBT.enabled = true;
 
-                // Both the pistol and the rpg models are activated on this step.
-                pistolOJK.SetActive(true);
+                pistolOJK.SetActive(false);
                 ak47OJK.SetActive(false);
                 rpgOJK.SetActive(true);
                 machineGunOJK.SetActive(false);

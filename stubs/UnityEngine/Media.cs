@@ -42,10 +42,10 @@ namespace UnityEngine
 			float tanV = (float)Math.Tan(camera.fieldOfView * Mathf.Deg2Rad / 2f), tanH = tanV * camera.aspect;
 			return new[]
 			{
-				new Plane(Vector3.Cross(up, fwd + right * tanH), pos),
-				new Plane(Vector3.Cross(fwd - right * tanH, up), pos),
-				new Plane(Vector3.Cross(fwd + up * tanV, right), pos),
-				new Plane(Vector3.Cross(right, fwd - up * tanV), pos),
+				new Plane(Vector3.Cross(fwd + right * tanH, up), pos),
+				new Plane(Vector3.Cross(up, fwd - right * tanH), pos),
+				new Plane(Vector3.Cross(right, fwd + up * tanV), pos),
+				new Plane(Vector3.Cross(fwd - up * tanV, right), pos),
 				new Plane(fwd, pos + fwd * camera.nearClipPlane),
 				new Plane(-fwd, pos + fwd * camera.farClipPlane),
 			};
