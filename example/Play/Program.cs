@@ -17,9 +17,13 @@ while (Host.Level == "Loading")
 	Host.Step(0.02f);
 }
 Console.WriteLine("Loading " + loading.countertxt.text);
-Host.Run(5f);
+gamehandle handle = GameObject.Find("MapCamera").GetComponent<gamehandle>();
+for (int second = 0; second < 5; second++)
+{
+	Host.Run(1f);
+	Console.WriteLine("Clock: " + handle.timesTXT.text);
+}
 
 Console.WriteLine("Level: " + Host.Level);
 Console.WriteLine("Total_Money: " + PlayerPrefs.GetInt("Total_Money"));
 Console.WriteLine("GRAND_LEVEL: " + PlayerPrefs.GetInt("GRAND_LEVEL"));
-Console.WriteLine("Clock: " + GameObject.Find("MapCamera").GetComponent<gamehandle>().timesTXT.text);
