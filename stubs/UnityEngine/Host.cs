@@ -143,7 +143,17 @@ namespace UnityEngine
 			if (method == null || method.DeclaringType.Assembly == typeof(Host).Assembly) return null;
 			object[] args = method.GetParameters().Length == 0 ? null : new[] { argument };
 			try { return method.Invoke(target, args); }
-			catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); throw; }
+			catch (TargetInvocationException e) { LogException(e.InnerException, target); return null; }
+		}
+
+		// As Unity's console does, a script's exception is printed (type, message, the script's frame) and the frame goes on.
+		internal static void LogException(Exception e, Component source)
+		{
+			var trace = new System.Diagnostics.StackTrace(e, true);
+			var frame = trace.GetFrames().FirstOrDefault(f => f.GetMethod()?.DeclaringType?.Assembly == source.GetType().Assembly);
+			string at = frame == null ? source.GetType().Name : frame.GetMethod().DeclaringType.Name + "." + frame.GetMethod().Name
+				+ (frame.GetFileName() == null ? "" : " (at " + System.IO.Path.GetFileName(frame.GetFileName()) + ":" + frame.GetFileLineNumber() + ")");
+			Console.Error.WriteLine(e.GetType().Name + ": " + e.Message + "\n" + at);
 		}
 
 		internal static Coroutine StartRoutine(MonoBehaviour owner, IEnumerator routine, string name)
@@ -188,7 +198,8 @@ namespace UnityEngine
 
 		internal void Advance()
 		{
-			if (!routine.MoveNext()) { done = true; return; }
+			try { if (!routine.MoveNext()) { done = true; return; } }
+			catch (Exception e) { done = true; Host.LogException(e, owner); return; }
 			wait = routine.Current;
 			frame = Host.frame;
 			if (wait is WaitForSeconds w) wake = Time.now + w.seconds;

@@ -79,7 +79,9 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public bool isPlaying { get; private set; }
-		public float volume { get; set; } = 1f;
+		float m_volume = 1f;
+		// As in Unity, the volume is kept between 0 and 1.
+		public float volume { get { return m_volume; } set { m_volume = Mathf.Clamp01(value); } }
 		public float pitch { get; set; } = 1f;
 		public float minDistance { get; set; } = 1f;
 		public float dopplerLevel { get; set; } = 1f;

@@ -10,5 +10,10 @@ namespace UnityEngine.UI
 	}
 	public class Text : Behaviour { public string text { get; set; } = ""; }
 	public class Button : Behaviour { }
-	public class Scrollbar : Behaviour { public float size { get; set; } }
+	public class Scrollbar : Behaviour
+	{
+		float m_size;
+		// As in Unity, the size is kept between 0 and 1.
+		public float size { get { return m_size; } set { m_size = Mathf.Clamp01(value); } }
+	}
 }
