@@ -70,7 +70,8 @@ public static class Scene
 		GameObject player = Make("mainPlayer");
 		player.tag = "Player";
 		player.AddComponent<CharacterController>();
-		player.AddComponent<PlayerDamage>().health = 100;
+		var damage = player.AddComponent<PlayerDamage>();
+		damage.health = 100;
 		var walk = player.AddComponent<joystickwalk>();
 		var controller = player.AddComponent<Controller3DExample>();
 		walk.JoyObject = controller.JoyObject = Make("joystick/knob").transform;
@@ -78,7 +79,7 @@ public static class Scene
 		walk.bullObject.AddComponent<Animation>();
 		Add<FireBullet>("mainPlayer/GameObject/SpawnPoint");
 		hero.MainPlayer = player;
-		hero.joystick = Make("joystick");
+		hero.joystick = damage.joystick = Make("joystick");
 
 		Add<PlayAreaUIControl>("playarea");
 		Add<Animation>("playarea/missionplay");
@@ -91,6 +92,17 @@ public static class Scene
 		car.RearLeftWheel = Add<WheelCollider>("AI_Car_1/collider/RL (1)");
 		Add<cskid>("AI_Car_1/collider/RR (1)");
 		Add<cskid>("AI_Car_1/collider/RL (1)");
+		// Its path: the group is waypoint 0, 4 ahead of the car, then its children.
+		car.pathGroup = Make("AI_Car_1_path").transform;
+		car.pathGroup.position = new Vector3(0, 0, 4);
+		Make("AI_Car_1_path/wp1").transform.position = new Vector3(4, 0, 8);
+		Make("AI_Car_1_path/wp2").transform.position = new Vector3(8, 0, 4);
+		// The door, whose "car_open" plays as the player gets in and where he gets out.
+		hero.mainOJK = Add<Animation>("AI_Car_1/Cube_car1").gameObject;
+
+		var camera = Add<Camera>("Main Camera");
+		camera.tag = "MainCamera";
+		camera.gameObject.AddComponent<CamHandle>();
 	}
 
 	/// <summary>

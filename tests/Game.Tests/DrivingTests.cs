@@ -17,9 +17,6 @@ public class DrivingTests
 		{
 			Scene.Splash();
 			Scene.City();
-			Scene.Add<Camera>("Main Camera");
-			Scene.Add<CamHandle>("Main Camera");
-			Scene.Make("final_city").GetComponent<Hero>().mainOJK = Scene.Add<Animation>("car_door").gameObject;
 			GameObject mark = Host.Prefab("skidmark");
 			mark.AddComponent<destroytimeskid>();
 			foreach (string wheel in new[] { "RR (1)", "RL (1)" })

@@ -19,9 +19,6 @@ public class TrafficTests
 			GameObject.Find("mainPlayer").GetComponent<PlayerDamage>().health = 100;
 			car = GameObject.Find("AI_Car_1").GetComponent<Car1>();
 			car.MyCarRB = car.GetComponent<Rigidbody>();
-			car.pathGroup = Scene.Make("AI_Car_1_path").transform;
-			car.pathGroup.position = new Vector3(0, 0, 4);
-			Scene.Make("AI_Car_1_path/wp1").transform.position = new Vector3(4, 0, 8);
 			Scene.WireAll();
 		});
 		Host.Step(0.02f);

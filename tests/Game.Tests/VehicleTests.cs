@@ -4,7 +4,7 @@ using Xunit;
 
 public class VehicleTests
 {
-	// The city on the given level, with the main camera rig and whatever the test adds.
+	// The city on the given level, with whatever the test adds.
 	static Hero City(int level, Action extra = null)
 	{
 		Host.Reset();
@@ -17,10 +17,7 @@ public class VehicleTests
 		{
 			Scene.Splash();
 			Scene.City();
-			Scene.Add<Camera>("Main Camera");
-			Scene.Add<CamHandle>("Main Camera");
 			Scene.Add<BoxCollider>("AI_Car_1/collider");
-			Scene.Make("final_city").GetComponent<Hero>().mainOJK = Scene.Add<Animation>("car_door").gameObject;
 			Scene.Make("AI_Car_1/Cube_car1").transform.position = new Vector3(3, 0, 7);
 			extra?.Invoke();
 			Scene.WireAll();
