@@ -123,6 +123,7 @@ public class Car1 : MonoBehaviour {
             BGSound For_sound_ = For_sound_ob.GetComponent<BGSound>();
             // Only the user-driven car feeds its speed to the engine sound.
             For_sound_.CurentSpeed = (int)speed;
+            For_sound_.IsACCELARATING = IsAccelator;
             GameObject script_ob = GameObject.Find("/AI_Car_1/collider/RR (1)");
             cskid script_name = script_ob.GetComponent<cskid>();
             script_name.enabled = true;

@@ -105,6 +105,7 @@ public class Car2 : MonoBehaviour {
             GameObject For_sound_ob = GameObject.Find("ForSound");
             BGSound For_sound_ = For_sound_ob.GetComponent<BGSound>();
             For_sound_.CurentSpeed = (int)speed;
+            For_sound_.IsACCELARATING = IsAccelator;
 
         }
     }

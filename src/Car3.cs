@@ -67,13 +67,13 @@ public class Car3 : MonoBehaviour {
 			transform.Rotate (8, 8, 8);
 			transform.position = new Vector3 (transform.position.x+.05f, transform.position.y+.15f, transform.position.z+.05f);
 			}
-			GameObject ForsoundScript = GameObject.Find("ForSound");
-			BGSound BGScript = ForsoundScript.GetComponent<BGSound>();
-			// Feeds the engine sound with the whole-number speed every frame, whoever is driving.
-			BGScript.CurentSpeed = ((int)speed);
-
 			if(IsDriveUser == true)
 			{
+			GameObject ForsoundScript = GameObject.Find("ForSound");
+			BGSound BGScript = ForsoundScript.GetComponent<BGSound>();
+			// Feeds the engine sound with the whole-number speed every frame while the player drives.
+			BGScript.CurentSpeed = ((int)speed);
+			BGScript.IsACCELARATING = IsAccelator;
 			// The player gets a higher top speed and torque than the start values; they are set
 			// again on every frame while the player drives.
 			topSpeed= 45f;

@@ -87,6 +87,7 @@ using System;
 			GameObject ForsoundScript = GameObject.Find("ForSound");
 			BGSound BGScript = ForsoundScript.GetComponent<BGSound>();
 			BGScript.CurentSpeed = ((int)speed);
+			BGScript.IsACCELARATING = IsAccelator;
 			}
 		}
 		

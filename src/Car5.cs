@@ -107,6 +107,7 @@ public class Car5 : MonoBehaviour {
             GameObject Bg1 = GameObject.Find("ForSound");
             BGSound BGS = Bg1.GetComponent<BGSound>();
             BGS.CurentSpeed = (int)speed;
+            BGS.IsACCELARATING = IsAccelator;
         }
     }
 

@@ -103,6 +103,7 @@ public class Car6 : MonoBehaviour {
             GameObject Bg1 = GameObject.Find("ForSound");
             BGSound BGS = Bg1.GetComponent<BGSound>();
             BGS.CurentSpeed = (int)speed;
+            BGS.IsACCELARATING = IsAccelator;
         }
     }
 

@@ -77,16 +77,16 @@ public class Car7 : MonoBehaviour {
 
 		}
 
-		// The sound manager is looked up by name every frame. Speed is cut to a whole number, so
-		// 37.9 reports as 37.
-		GameObject SoundHandleobj1 = GameObject.Find ("ForSound");
-		BGSound cs1 = SoundHandleobj1.GetComponent<BGSound> ();
-		cs1.CurentSpeed = (int)speed;
-
-
 		// Car Control by Gamer
 		if (IsDriveUser) 
 		{
+			// The sound manager is looked up by name every frame while the player drives. Speed is
+			// cut to a whole number, so 37.9 reports as 37.
+			GameObject SoundHandleobj1 = GameObject.Find ("ForSound");
+			BGSound cs1 = SoundHandleobj1.GetComponent<BGSound> ();
+			cs1.CurentSpeed = (int)speed;
+			cs1.IsACCELARATING = IsAccelator;
+
 			// These limits are raised while the player drives: top speed 45 km/h, drive torque
 			// 100, coasting brake 45.
 			topSpeed = 45f;

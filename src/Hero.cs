@@ -1061,6 +1061,11 @@ using UnityEngine.UI;
 		joystick.SetActive (true);
 		fightanimation.enabled = true;
 	
+		// The engine sounds that CarTakeClick starts for every vehicle stop as the player gets out.
+		GameObject carSound = GameObject .Find("ForSound");
+		BGSound carSoundFunc= carSound.GetComponent<BGSound>();
+		carSoundFunc.StopCarEngineSound();
+		carSoundFunc.CarEngineStop();
 	
 		int gangsterVehicle = PlayerPrefs.GetInt ("Gangster_ChoosedVehicle");
 		

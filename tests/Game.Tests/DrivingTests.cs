@@ -4,7 +4,8 @@ using Xunit;
 
 public class DrivingTests
 {
-	// The city with the player at the wheel of AI_Car_1 (as the drive button takes it), the car standing.
+	// The city with the player at the wheel of AI_Car_1 (as the drive button takes it), the car
+	// standing, and AI_Car_3 and AI_Car_7 parked.
 	static Hero DriveCar1()
 	{
 		Host.Reset();
@@ -17,6 +18,8 @@ public class DrivingTests
 		{
 			Scene.Splash();
 			Scene.City();
+			Scene.Add<Car3>("AI_Car_3").gameObject.AddComponent<Rigidbody>();
+			Scene.Add<Car7>("AI_Car_7").gameObject.AddComponent<Rigidbody>();
 			GameObject mark = Host.Prefab("skidmark");
 			mark.AddComponent<destroytimeskid>();
 			foreach (string wheel in new[] { "RR (1)", "RL (1)" })
@@ -120,5 +123,23 @@ public class DrivingTests
 		Assert.Equal(20f, mesh.transform.eulerAngles.y, 1);
 		Assert.Equal(22.9f, mesh.rotationValue, 1);
 		Assert.True(mesh.transform.eulerAngles.x > 15f);
+	}
+
+	[Fact]
+	public void TheEngineSoundFollowsTheDrivenCarAndStopsWhenThePlayerGetsOut()
+	{
+		Hero hero = DriveCar1();
+		BGSound sound = GameObject.Find("ForSound").GetComponent<BGSound>();
+		hero.RunClickDown();
+		Roll(10f);
+		Host.Run(0.1f);
+		Assert.Equal(36f, sound.CurentSpeed);
+		// 36 of 54 km/h: the low layers cross-fade while the accelerator is held.
+		Assert.Equal(36f / 54f, sound.LowAcc.volume, 3);
+		Assert.Equal(18f / 54f, sound.LowDicc.volume, 3);
+
+		hero.HeroTakeClick();
+		Assert.False(sound.HighAcc.isPlaying || sound.LowAcc.isPlaying || sound.HighDicc.isPlaying || sound.LowDicc.isPlaying);
+		Assert.False(sound.CarEngineSound.isPlaying);
 	}
 }
