@@ -287,8 +287,7 @@ public class ShootingTests
 		for (int i = 0; i < 200; i++) { Host.Send(trigger, "OnTriggerStay", body); Host.Step(0.02f); }
 		Assert.Equal(2, Shots("policebullet").Length);
 		Assert.Equal("police_firing", police.GetComponent<Animation>().clip);
-		// Handed to PlayerDamage alone: Unity logs joystickwalk's throw on a collider without a parent.
-		player.GetComponent<PlayerDamage>().OnTriggerEnter(Shots("policebullet")[0].GetComponent<Collider>());
+		Host.Send(player, "OnTriggerEnter", Shots("policebullet")[0].GetComponent<Collider>());
 		Host.Step(0.02f);
 		Assert.Equal(95f, player.GetComponent<PlayerDamage>().health);
 		Assert.Single(Shots("policebullet"));
