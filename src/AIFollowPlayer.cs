@@ -114,7 +114,8 @@ public class AIFollowPlayer : MonoBehaviour
 
                 GameObject objBGSound = GameObject.Find("ForSound");
                 BGSound BGS1 = objBGSound.GetComponent<BGSound>();
-                BGS1.policesirenPlay();
+                if (!BGS1.policeCarsiner.isPlaying)
+                    BGS1.policesirenPlay();
 
 				gamehandle.p_sairan_lvl20=1;
 

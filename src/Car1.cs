@@ -149,14 +149,14 @@ public class Car1 : MonoBehaviour {
 
     void GetPath()
     {
-        // GetComponentsInChildren also returns pathGroup itself, so it becomes the first waypoint;
-        // the check only excludes this car's own transform.
+        // GetComponentsInChildren also returns pathGroup itself; the check leaves it out, so only
+        // its children are waypoints.
         Transform[] path1 = pathGroup.GetComponentsInChildren<Transform>();
         path = new List<Transform>();
 
         foreach (Transform path1vec in path1)
         {
-            if (path1vec != transform)
+            if (path1vec != pathGroup)
             {
                 path.Add(path1vec);
             }
@@ -365,7 +365,8 @@ public class Car1 : MonoBehaviour {
             ContactPoint contactPoint_ = col.contacts[0];
             GameObject plane_ = GameObject.FindWithTag("plane");
             GameObject plane111_ = Instantiate(Resources.Load("img"), contactPoint_.point, Quaternion.Euler(-90, -52, 0)) as GameObject;
-            Destroy(plane_.gameObject);
+            if (plane_ != null)
+                Destroy(plane_.gameObject);
 
         }
     }

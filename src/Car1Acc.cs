@@ -7,6 +7,8 @@ using UnityEngine;
 public class Car1Acc : MonoBehaviour {
     GameObject MyParent;
     Car1 PC;
+    // ENEMY and Player objects inside the trigger.
+    int blockers;
     void Start () {
         // Found by name, so only the object called AI_Car_1 is controlled.
         MyParent = GameObject.Find("AI_Car_1");
@@ -14,6 +16,8 @@ public class Car1Acc : MonoBehaviour {
     }
     void OnTriggerEnter(Collider other)
     {
+        if (other.tag == "ENEMY" || other.tag == "Player")
+            blockers++;
         if (!PC.IsDriveUser)
         {
             if (other.tag == "ENEMY")
@@ -40,16 +44,18 @@ public class Car1Acc : MonoBehaviour {
 
     void OnTriggerExit(Collider other)
     {
+        if (other.tag == "ENEMY" || other.tag == "Player")
+            blockers--;
         if (!PC.IsDriveUser)
         {
             if (other.tag == "ENEMY")
             {
-                // Any ENEMY leaving restarts the car even if another is still inside the trigger.
-                PC.IsRunnable = true;
+                // The car drives on only once no blocker is left inside the trigger.
+                PC.IsRunnable = blockers == 0;
             }
             if (other.tag == "Player")
             {
-                PC.IsRunnable = true;
+                PC.IsRunnable = blockers == 0;
                 PC.AheadPlayer = false;
             }
         }

@@ -124,13 +124,13 @@ public class Car2 : MonoBehaviour {
 
     void GetPath()
     {
-        // The result includes pathGroup itself as the first waypoint.
+        // The result includes pathGroup itself, which is left out of the waypoints.
         Transform[] path1 = pathGroup.GetComponentsInChildren<Transform>();
         path = new List<Transform>();
 
         foreach (Transform path1vec in path1)
         {
-            if (path1vec != transform)
+            if (path1vec != pathGroup)
             {
                 path.Add(path1vec);
             }
@@ -330,7 +330,8 @@ public class Car2 : MonoBehaviour {
             ContactPoint contactPoint_ = col.contacts[0];
             GameObject plane_ = GameObject.FindWithTag("plane");
             GameObject plane111_ = Instantiate(Resources.Load("img"), contactPoint_.point, Quaternion.Euler(-90, -52, 0)) as GameObject;
-            Destroy(plane_.gameObject);
+            if (plane_ != null)
+                Destroy(plane_.gameObject);
 
         }
     }

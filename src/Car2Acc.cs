@@ -6,6 +6,8 @@ using UnityEngine;
 public class Car2Acc : MonoBehaviour {
     GameObject MyParent;
     Car2 PC;
+    // ENEMY and Player objects inside the trigger.
+    int blockers;
 
     void Start () {
         // Looked up by exact name, so the car must be called AI_Car_2.
@@ -15,6 +17,8 @@ public class Car2Acc : MonoBehaviour {
 
     void OnTriggerEnter(Collider other)
     {
+        if (other.tag == "ENEMY" || other.tag == "Player")
+            blockers++;
         if (!PC.IsDriveUser)
         {
             if (other.tag == "ENEMY")
@@ -41,16 +45,18 @@ public class Car2Acc : MonoBehaviour {
 
     void OnTriggerExit(Collider other)
     {
+        if (other.tag == "ENEMY" || other.tag == "Player")
+            blockers--;
         if (!PC.IsDriveUser)
         {
             if (other.tag == "ENEMY")
             {
-                // Resumes as soon as any ENEMY leaves, even if another remains inside.
-                PC.IsRunnable = true;
+                // The car drives on only once no blocker is left inside the trigger.
+                PC.IsRunnable = blockers == 0;
             }
             if (other.tag == "Player")
             {
-                PC.IsRunnable = true;
+                PC.IsRunnable = blockers == 0;
                 PC.AheadPlayer = false;
             }
         }

@@ -248,11 +248,12 @@ public class Car3 : MonoBehaviour {
 		else if(col.gameObject.tag == "wall")
 		{
 			// The debris effect is placed at the first contact point, and the object tagged plane
-			// is destroyed.
+			// is destroyed if there is one.
 			ContactPoint CP = col.contacts[0];
 			GameObject go = GameObject.FindWithTag("plane");
 			GameObject CRUSH_Effect = Instantiate(Resources.Load("img"),CP.point,Quaternion.Euler(-90,-52,0)) as GameObject;
-			Destroy(go.gameObject);
+			if(go != null)
+				Destroy(go.gameObject);
 		}
 		
 	}
@@ -293,7 +294,7 @@ public class Car3 : MonoBehaviour {
 			gameScript.excellantIMG.enabled  = false;
 			
 			PlayerPrefs.SetInt("level_Money",PlayerPrefs.GetInt("Total_Money"));
-			
+			level_money.text = "" + PlayerPrefs.GetInt("level_Money");
 		} else if (dm1 == 1) {
 			gameScript.star1.enabled = true;
 			gameScript.badIMG.enabled = true;
@@ -343,6 +344,8 @@ public class Car3 : MonoBehaviour {
 		
 		private GameObject MyParent;
 		private Car3 PC;
+		// ENEMY and Player objects inside the trigger.
+		private int blockers;
 		
 		void Start () 
 		{
@@ -355,6 +358,8 @@ public class Car3 : MonoBehaviour {
 		/// </summary>
 		void OnTriggerEnter(Collider other)
 		{
+			if(other.tag == "ENEMY" || other.tag == "Player")
+				blockers++;
 			if(PC.IsDriveUser == false)
 			{
 			if(other.tag == "ENEMY")
@@ -380,17 +385,18 @@ public class Car3 : MonoBehaviour {
 		
 		void OnTriggerExit(Collider other)
 		{
-			// Leaving the trigger lets the car drive again. When several cars are inside, the
-			// first one to leave already releases the car.
+			if(other.tag == "ENEMY" || other.tag == "Player")
+				blockers--;
+			// Leaving the trigger lets the car drive again once the last ENEMY or Player is out.
 			if(PC.IsDriveUser == false)
 			{
 			if(other.tag == "ENEMY")
 			{
-				PC.IsRunnable = true;
+				PC.IsRunnable = blockers == 0;
 			}
 			if(other.tag == "Player")
 			{
-				PC.IsRunnable = true;
+				PC.IsRunnable = blockers == 0;
 				PC.AheadPlayer = false;
 			}
 			}

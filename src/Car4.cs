@@ -105,14 +105,14 @@ using System;
 		
 		void GetPath()
 		{
-			// GetComponentsInChildren includes pathGroup itself, so the group's own transform ends
-			// up in the route as a waypoint. The check only excludes this car's transform.
+			// GetComponentsInChildren includes pathGroup itself; the check leaves the group's own
+			// transform out of the route.
 			Transform[] PathTransforms = pathGroup.GetComponentsInChildren<Transform>();
 			path = new List<Transform>();
 			
 			for(int i=0; i<PathTransforms.Length; i++)
 			{
-				if(PathTransforms[i] != transform)
+				if(PathTransforms[i] != pathGroup)
 				{
 					path.Add(PathTransforms[i]);
 				}
@@ -319,7 +319,8 @@ using System;
 			ContactPoint CP = col.contacts[0];
 			GameObject go = GameObject.FindWithTag("plane");
 			GameObject CRUSH_Effect = Instantiate(Resources.Load("img"),CP.point,Quaternion.Euler(-90,-52,0)) as GameObject;
-			Destroy(go.gameObject);
+			if(go != null)
+				Destroy(go.gameObject);
 		}
 	}
 	public bool IsVisibleFrom(Renderer renderer, Camera camera) {
@@ -354,6 +355,8 @@ using System;
 		
 		private GameObject MyParent;
 		private Car4 PC;
+		// ENEMY and Player objects inside the trigger.
+		private int blockers;
 		
 		void Start () 
 		{
@@ -363,6 +366,8 @@ using System;
 		
 		void OnTriggerEnter(Collider other)
 		{
+			if(other.tag == "ENEMY" || other.tag == "Player")
+				blockers++;
 			// Braking only applies while the AI drives, and the brake torque of 100 is twice the
 			// player's reverse brake.
 			if(PC.IsDriveUser == false)
@@ -389,15 +394,17 @@ using System;
 		
 		void OnTriggerExit(Collider other)
 		{
+			if(other.tag == "ENEMY" || other.tag == "Player")
+				blockers--;
 			if(PC.IsDriveUser == false)
 			{
 			if(other.tag == "ENEMY")
 			{
-				PC.IsRunnable = true;
+				PC.IsRunnable = blockers == 0;
 			}
 			if(other.tag == "Player")
 			{
-				PC.IsRunnable = true;
+				PC.IsRunnable = blockers == 0;
 				PC.AheadPlayer = false;
 			}
 			}

@@ -125,13 +125,13 @@ public class Car5 : MonoBehaviour {
 
     private void GetPath()
     {
-        // GetComponentsInChildren includes pathGroup itself, so the group transform becomes
-        // waypoint 0 unless it is this car.
+        // GetComponentsInChildren includes pathGroup itself; the group transform is left out of
+        // the waypoints.
         Transform[] pathTransform = pathGroup.GetComponentsInChildren<Transform>();
         path = new List<Transform>();
         for (int i = 0; i < pathTransform.Length; i++)
         {
-            if (pathTransform[i] != this.transform)
+            if (pathTransform[i] != pathGroup)
             {
                 path.Add(pathTransform[i]);
             }

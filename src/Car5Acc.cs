@@ -8,6 +8,8 @@ public class Car5Acc : MonoBehaviour {
 
     GameObject MyParent;
     Car5 PC;
+    // ENEMY and Player objects inside the trigger.
+    int blockers;
     // Use this for initialization
     void Start()
     {
@@ -19,6 +21,8 @@ public class Car5Acc : MonoBehaviour {
 
     void OnTriggerEnter(Collider other)
     {
+        if (other.tag == "ENEMY" || other.tag == "Player")
+            blockers++;
         if (!PC.IsDriveUser)
         {
             if (other.tag == "ENEMY")
@@ -47,16 +51,18 @@ public class Car5Acc : MonoBehaviour {
 
     void OnTriggerExit(Collider other)
     {
+        if (other.tag == "ENEMY" || other.tag == "Player")
+            blockers--;
         if (!PC.IsDriveUser)
         {
             if (other.tag == "ENEMY")
             {
-                // Exit resumes driving even if another blocker is still inside the trigger.
-                PC.IsRunnable = true;
+                // The car drives on only once no blocker is left inside the trigger.
+                PC.IsRunnable = blockers == 0;
             }
             if (other.tag == "Player")
             {
-                PC.IsRunnable = true;
+                PC.IsRunnable = blockers == 0;
                 PC.AheadPlayer = false;
             }
         }

@@ -121,12 +121,12 @@ public class Car6 : MonoBehaviour {
 
     private void GetPath()
     {
-        // Includes pathGroup itself as the first waypoint unless it is this car.
+        // Includes pathGroup itself, which is left out of the waypoints.
         Transform[] pathTransform = pathGroup.GetComponentsInChildren<Transform>();
         path = new List<Transform>();
         for (int i = 0; i < pathTransform.Length; i++)
         {
-            if (pathTransform[i] != this.transform)
+            if (pathTransform[i] != pathGroup)
             {
                 path.Add(pathTransform[i]);
             }

@@ -7,6 +7,8 @@ public class Car6Acc : MonoBehaviour {
 
     GameObject MyParent;
     Car6 PC;
+    // ENEMY and Player objects inside the trigger.
+    int blockers;
     // Use this for initialization
     void Start()
     {
@@ -17,6 +19,8 @@ public class Car6Acc : MonoBehaviour {
 
     void OnTriggerEnter(Collider other)
     {
+        if (other.tag == "ENEMY" || other.tag == "Player")
+            blockers++;
         if (!PC.IsDriveUser)
         {
             if (other.tag == "ENEMY")
@@ -44,16 +48,18 @@ public class Car6Acc : MonoBehaviour {
 
     void OnTriggerExit(Collider other)
     {
+        if (other.tag == "ENEMY" || other.tag == "Player")
+            blockers--;
         if (!PC.IsDriveUser)
         {
             if (other.tag == "ENEMY")
             {
-                // Any exit resumes driving, even with another blocker still inside.
-                PC.IsRunnable = true;
+                // The car drives on only once no blocker is left inside the trigger.
+                PC.IsRunnable = blockers == 0;
             }
             if (other.tag == "Player")
             {
-                PC.IsRunnable = true;
+                PC.IsRunnable = blockers == 0;
                 PC.AheadPlayer = false;
             }
         }

@@ -239,11 +239,10 @@ public class Car7 : MonoBehaviour {
 		} else if (col.gameObject.tag=="wall") {
 
 			ContactPoint contact = col.contacts[0];
-			// An object tagged "plane" must exist here, because the call returns null when none is
-			// found.
 			GameObject img1 = GameObject.FindWithTag ("plane");
 			GameObject fireBall2 = Instantiate (Resources.Load ("img"),contact.point, Quaternion.Euler(-90,-52,0)) as GameObject;
-			Destroy (img1.gameObject);
+			if (img1 != null)
+				Destroy (img1.gameObject);
 
 
 
@@ -321,7 +320,8 @@ public class Car7 : MonoBehaviour {
 	public void OnTriggerExit(Collider other){
 		if(other.gameObject.tag=="wall"){
 			GameObject img1 = GameObject.FindWithTag ("plane");
-			Destroy (img1.gameObject);
+			if (img1 != null)
+				Destroy (img1.gameObject);
 		}
 	}
 

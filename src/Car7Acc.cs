@@ -1,13 +1,16 @@
 using UnityEngine;
 
 /// <summary>
-/// Stops the AI car while an ENEMY or Player is in this trigger, and lets it run again on exit.
+/// Stops the AI car while an ENEMY or Player is in this trigger, and lets it run again once the
+/// last one has left.
 /// This only applies when the car isn't user-driven.
 /// </summary>
 public class Car7Acc : MonoBehaviour {
 
 	private GameObject MyParent;
 	private Car7 PC;
+	// ENEMY and Player objects inside the trigger.
+	private int blockers;
 
 
 	// Use this for initialization
@@ -17,6 +20,8 @@ public class Car7Acc : MonoBehaviour {
 		PC = MyParent.GetComponent<Car7> ();
 	}
 	void OnTriggerEnter (Collider other){
+		if (other.tag == "ENEMY" || other.tag == "Player")
+			blockers++;
 		if (!PC.IsDriveUser) {
 			if (other.tag == "ENEMY") {
 				PC.IsRunnable = false;
@@ -36,12 +41,14 @@ public class Car7Acc : MonoBehaviour {
 		}
 	}
 	void OnTriggerExit(Collider other){
+		if (other.tag == "ENEMY" || other.tag == "Player")
+			blockers--;
 		if (!PC.IsDriveUser) {
 			if (other.tag == "ENEMY") {
-				PC.IsRunnable = true;
+				PC.IsRunnable = blockers == 0;
 			}
 			if (other.tag == "Player") {
-				PC.IsRunnable = true;
+				PC.IsRunnable = blockers == 0;
 				PC.AheadPlayer = false;
 			}
 		}

@@ -92,7 +92,7 @@ public static class Scene
 		car.RearLeftWheel = Add<WheelCollider>("AI_Car_1/collider/RL (1)");
 		Add<cskid>("AI_Car_1/collider/RR (1)");
 		Add<cskid>("AI_Car_1/collider/RL (1)");
-		// Its path: the group is waypoint 0, 4 ahead of the car, then its children.
+		// Its path: the group, 4 ahead of the car, and its children, the waypoints.
 		car.pathGroup = Make("AI_Car_1_path").transform;
 		car.pathGroup.position = new Vector3(0, 0, 4);
 		Make("AI_Car_1_path/wp1").transform.position = new Vector3(4, 0, 8);

@@ -1,11 +1,12 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
 // The AI cars on their waypoints and the police car.
 public class TrafficTests
 {
-	// The city with AI_Car_1 at the origin facing +z; its path group (waypoint 0) lies 4 ahead
-	// and waypoint 1 ahead to the right.
+	// The city with AI_Car_1 at the origin facing +z; its path group lies 4 ahead, its waypoint 0
+	// ahead to the right at (4, 0, 8) and waypoint 1 to the right at (8, 0, 4).
 	static Car1 BuildCity()
 	{
 		Car1 car = null;
@@ -32,17 +33,41 @@ public class TrafficTests
 		Host.Run(0.5f);
 		Assert.Equal(0, car.RearLeftWheel.motorTorque);
 
-		// After a second it drives toward waypoint 0, straight ahead, with the skid marks off.
+		// After a second it drives toward waypoint 0, not the group, with the skid marks off.
 		Host.Run(0.6f);
 		Assert.Equal(50, car.RearLeftWheel.motorTorque);
-		Assert.Equal(0, car.FrontLeftWheel.steerAngle, 3);
+		Assert.Equal(22.36f, car.FrontLeftWheel.steerAngle, 2);
 		Assert.False(GameObject.Find("/AI_Car_1/collider/RR (1)").GetComponent<cskid>().enabled);
 
-		// Rolling on at 3 m/s it reaches waypoint 0 and turns toward waypoint 1 on its right.
-		car.MyCarRB.velocity = new Vector3(0, 0, 3);
-		Host.Run(1.5f);
+		// Rolling on toward it, it reaches waypoint 0 and turns toward waypoint 1 on its right.
+		car.MyCarRB.velocity = new Vector3(1.5f, 0, 3);
+		Host.Run(2.5f);
 		Assert.True(car.FrontLeftWheel.steerAngle > 30);
 		Assert.Equal(car.FrontLeftWheel.steerAngle, car.FrontRightWheel.steerAngle);
+	}
+
+	[Fact]
+	public void AICarsTakeTheirPathGroupsChildrenAsWaypoints()
+	{
+		Car2 car2 = null;
+		Car4 car4 = null;
+		Host.Reset();
+		Host.Build(() =>
+		{
+			car2 = Scene.Add<Car2>("AI_Car_2");
+			car2.MyCarRB = car2.gameObject.AddComponent<Rigidbody>();
+			car4 = Scene.Add<Car4>("AI_Car_4");
+			car4.MyCarRB = car4.gameObject.AddComponent<Rigidbody>();
+			car2.pathGroup = car4.pathGroup = Scene.Make("path").transform;
+			car2.pathGroup.position = new Vector3(0, 0, 4);
+			Scene.Make("path/wp1").transform.position = new Vector3(4, 0, 4);
+			Scene.WireAll();
+		});
+
+		// Both steer for the waypoint ahead to the right, not for the group straight ahead.
+		Host.Run(1.2f);
+		Assert.Equal(35.36f, car2.FrontLeftWheel.steerAngle, 2);
+		Assert.Equal(35.36f, car4.FrontLeftWheel.steerAngle, 2);
 	}
 
 	[Fact]
@@ -67,6 +92,49 @@ public class TrafficTests
 		// Ten seconds without moving puts it back at its spawn point.
 		Host.Run(10f);
 		Assert.Equal(new Vector3(-41.02f, -34.21f, 21.94f), car.transform.position);
+	}
+
+	[Fact]
+	public void AICarsStayStoppedUntilTheLastBlockerLeavesTheSensor()
+	{
+		Car6 car6 = null;
+		Car7 car7 = null;
+		Host.Reset();
+		Host.Build(() =>
+		{
+			car6 = Scene.Add<Car6>("AI_Car_6");
+			car6.MyCarRB = car6.gameObject.AddComponent<Rigidbody>();
+			car6.pathGroup = Scene.Make("path").transform;
+			Scene.Make("path/wp1").transform.position = new Vector3(0, 0, 8);
+			Scene.Add<Car6Acc>("AI_Car_6/front");
+			car7 = Scene.Add<Car7>("AI_Car_7");
+			Scene.Add<Car7Acc>("AI_Car_7/front");
+			Scene.WireAll();
+		});
+		Collider enemy = Scene.Make("AI_Car_2").AddComponent<BoxCollider>(), player = Scene.Make("mainPlayer").AddComponent<CharacterController>();
+		enemy.tag = "ENEMY";
+		player.tag = "Player";
+		GameObject[] sensors = { GameObject.Find("AI_Car_6/front"), GameObject.Find("AI_Car_7/front") };
+		Host.Run(1.2f);
+		Assert.Equal(50, car6.RearLeftWheel.motorTorque);
+
+		// The enemy car drives off, but the player still stands in front of both.
+		foreach (GameObject sensor in sensors)
+		{
+			Host.Send(sensor, "OnTriggerEnter", enemy);
+			Host.Send(sensor, "OnTriggerEnter", player);
+			Host.Send(sensor, "OnTriggerExit", enemy);
+		}
+		Host.Step(0.02f);
+		Assert.False(car6.IsRunnable || car7.IsRunnable);
+		Assert.Equal(0, car6.RearLeftWheel.motorTorque);
+		Assert.Equal(100, car6.RearLeftWheel.brakeTorque);
+
+		foreach (GameObject sensor in sensors)
+			Host.Send(sensor, "OnTriggerExit", player);
+		Host.Step(0.02f);
+		Assert.True(car6.IsRunnable && car7.IsRunnable);
+		Assert.Equal(50, car6.RearLeftWheel.motorTorque);
 	}
 
 	[Fact]
@@ -95,6 +163,32 @@ public class TrafficTests
 		Assert.False(car.gameObject.activeSelf);
 		Assert.NotNull(GameObject.Find("AI_Car_1Blast(Clone)"));
 		Assert.NotNull(GameObject.Find("Bomb_Blast(Clone)"));
+	}
+
+	[Fact]
+	public void AWallHitWithThePlaneAlreadyGoneStillLeavesItsMark()
+	{
+		Car3 car3 = null;
+		Car4 car4 = null;
+		Host.Reset();
+		Host.Build(() =>
+		{
+			car3 = Scene.Add<Car3>("AI_Car_3");
+			car4 = Scene.Add<Car4>("AI_Car_4");
+			Scene.Make("plane").tag = "plane";
+			Scene.WireAll();
+		});
+		GameObject wall = Scene.Make("wall");
+		wall.tag = "wall";
+		var hit = new Collision(wall, new ContactPoint(new Vector3(0, 0, 2), -Vector3.forward, null));
+
+		car3.OnCollisionEnter(hit);
+		Host.Step(0.02f);
+		Assert.Null(GameObject.FindWithTag("plane"));
+
+		car3.OnCollisionEnter(hit);
+		car4.OnCollisionEnter(hit);
+		Assert.Equal(3, Host.Roots().Count(t => t.name == "img(Clone)"));
 	}
 
 	// The police car AI_Car_312 at the origin facing +z, its four front sensors, and the player
