@@ -91,9 +91,9 @@ public class Cardriving : MonoBehaviour
                 speedFactor = GetComponent<Rigidbody>().velocity.magnitude / topSpeed;
                 speedFactor = speedFactor * 3.2f;
 
-                // Example: wheel radius 0.5 at 100 rpm gives 6*0.5*100*60/500 = 36. The reverse
-                // branch divides by 1000, so the same wheel gives 18.
-                currentSpeed = 6 * WheelColliderArray[2].radius * WheelColliderArray[2].rpm * 60 / 500;
+                // Example: wheel radius 0.5 at 100 rpm gives 6*0.5*100*60/1000 = 18 km/h, as in
+                // the reverse branch.
+                currentSpeed = 6 * WheelColliderArray[2].radius * WheelColliderArray[2].rpm * 60 / 1000;
                 currentSpeed = Mathf.Round(currentSpeed);
                 // velocity in m/s times 3.6 gives km/h, so topSpeed acts as a km/h limit here.
                 // Above the limit, drive torque is cut and the brake torque is
@@ -119,9 +119,8 @@ public class Cardriving : MonoBehaviour
                     if (speed <= topSpeed)
                     {
                         WLSettings(0, reverseMaxTroque * -1);
-                        // Reverse pushes along the negative local up axis, while forward pushes
-                        // along local right.
-                        rb.AddForce(transform.up * (reverseMaxTroque * -1));
+                        // Reverse pushes along the negative local right axis, against forward.
+                        rb.AddForce(transform.right * (reverseMaxTroque * -1));
                     }
                     else
                         WLSettings(0 + deAccelarationSpeed, 0);
@@ -138,9 +137,8 @@ public class Cardriving : MonoBehaviour
 
             }
 
-        // control is fixed at 3, so only the button branch steers. The saved "control" value only
-        // affects the stick read in Update.
-        int control = 3;
+        // The saved "control" value picks the steering; without one the buttons steer.
+        int control = PlayerPrefs.GetInt("control", 3);
 
         if (control == 2)
         {// KEYBOARD CONTROLS
@@ -207,18 +205,20 @@ public class Cardriving : MonoBehaviour
             else
                 if (control == 3)
                 {// MOBILE BUTTON CONTROL
-                    // Reads leftCheck and rightCheck, not the B flags that the button handlers
-                    // set. When neither is set, the angle is reset to 0.
-                    if (leftCheck)
+                    // Reads the B flags that the button handlers set. When neither is set, the
+                    // angle is reset to 0.
+                    if (leftCheckB)
                     {                        
                         speedFactor = GetComponent<Rigidbody>().velocity.magnitude / topSpeed;
+                        currentsteer = Mathf.Lerp(lowspeedSteer, highspeedsteer, speedFactor) * -1;
                         WheelColliderArray[0].steerAngle = currentsteer;
                         WheelColliderArray[1].steerAngle = currentsteer;                      
                     }
                     else
-                        if (rightCheck)
+                        if (rightCheckB)
                         {                           
                             speedFactor = GetComponent<Rigidbody>().velocity.magnitude / topSpeed;
+                            currentsteer = Mathf.Lerp(lowspeedSteer, highspeedsteer, speedFactor);
                             WheelColliderArray[0].steerAngle = currentsteer;
                             WheelColliderArray[1].steerAngle = currentsteer;
                            

@@ -292,6 +292,8 @@ public class DriveMe : MonoBehaviour
 			this.gameObject.GetComponent<Animation>().Play("Take 001");
 
 			GetComponent<Rigidbody>().useGravity=true;
+			// Clears kinematic in case the fans fold inside StartSkyFly's 0.1 s kinematic window.
+			GetComponent<Rigidbody>().isKinematic=false;
 
 			// IsMainFan is left as it is, so a car that lost its main fan still cannot take off.
 			this.IsFlyCar=false;
@@ -322,6 +324,7 @@ public class DriveMe : MonoBehaviour
 				if(IsMainFan)
 				{
 					GetComponent<Rigidbody>().useGravity=true;
+					GetComponent<Rigidbody>().isKinematic=false;
 					
 					IsFlyCar=false;
 					IsFan=false;
@@ -389,6 +392,7 @@ public class DriveMe : MonoBehaviour
 			if(IsFan==true&&IsFlyCar==true&&IsTriger==true)
 			{
 				this.gameObject.GetComponent<Animation>()["Take 001"].speed = -1.0f; 
+				this.gameObject.GetComponent<Animation>()["Take 001"].time = this.gameObject.GetComponent<Animation>()["Take 001"].length; 
 				this.gameObject.GetComponent<Animation>().Play("Take 001");
 
 				GetComponent<Rigidbody>().useGravity=true;

@@ -1190,6 +1190,8 @@ using UnityEngine.UI;
 			fire_tank.enabled = false;
 			tank_cam.enabled = false;
 			joystick.SetActive (true);
+			left_tank_somke.SetActive (false);
+			right_tank_somke.SetActive (false);
 		}
 		else if(gangsterVehicle == 9){
 			

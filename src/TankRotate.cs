@@ -37,7 +37,7 @@ public class TankRotate : MonoBehaviour
 
         if (JoyObject.transform.localPosition.y > 0.05f)
         {
-            // Raising stops at -40. Lowering moves 6 degrees a frame while m is below 0.
+            // Raising stops at -40. Lowering moves 0.3 degrees a frame while m is below 0.
             if (m > -40)
             {
                 Debug.Log("y1");
@@ -50,7 +50,7 @@ public class TankRotate : MonoBehaviour
             if (m < 0)
             {
                 Debug.Log("y2");
-                FirePureObj.transform.Rotate(6, 0, 0);
+                FirePureObj.transform.Rotate(0.3f, 0, 0);
             }
         }
     }

@@ -112,7 +112,8 @@ namespace UnityEngine
 				return s;
 			}
 		}
-		public bool Play(string animation) { clip = animation; this[animation].time = 0f; return true; }
+		// As in Unity, Play does not rewind: the clip goes on from the time its state holds.
+		public bool Play(string animation) { clip = animation; return true; }
 		public void CrossFade(string animation) { if (clip != animation) Play(animation); }
 		public void Stop(string name) { if (clip == name) clip = null; }
 	}

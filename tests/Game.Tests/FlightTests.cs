@@ -140,6 +140,37 @@ public class FlightTests
 	}
 
 	[Fact]
+	public void LandingFoldsTheFansBackFromTheClipsEndAndFreesTheBody()
+	{
+		BuildFlyCar();
+		DriveMe car = FlyCar();
+		Rigidbody body = car.GetComponent<Rigidbody>();
+		AnimationState fans = car.GetComponent<Animation>()["Take 001"];
+		GameObject rock = GameObject.Find("rock");
+		GameObject fan = GameObject.Find("flycar_1/fan_main");
+
+		// An obstacle in established flight plays the fans backwards from their end.
+		TakeOff(car);
+		Host.Run(3.2f);
+		Host.Send(car.gameObject, "OnTriggerEnter", rock.AddComponent<BoxCollider>());
+		Assert.Equal(-1f, fans.speed);
+		Assert.Equal(fans.length, fans.time);
+
+		// Folding the fans, or losing the main fan, while the body is held kinematic 3 s into
+		// the flight leaves it free.
+		TakeOff(car);
+		Host.Run(3.02f);
+		Assert.True(body.isKinematic);
+		car.PlaneTakeClick();
+		Assert.False(body.isKinematic);
+		TakeOff(car);
+		Host.Run(3.02f);
+		Assert.True(body.isKinematic);
+		Host.Send(car.gameObject, "OnCollisionEnter", new Collision(rock, new ContactPoint(fan.transform.position, Vector3.up, fan.GetComponent<BoxCollider>())));
+		Assert.False(body.isKinematic);
+	}
+
+	[Fact]
 	public void AnObstacleEndsAnEstablishedFlightAndLosingTheMainFanGroundsTheCar()
 	{
 		BuildFlyCar();

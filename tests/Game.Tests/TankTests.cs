@@ -86,6 +86,45 @@ public class TankTests
 	}
 
 	[Fact]
+	public void SteeringButtonsTurnTheFrontWheelsByTheSpeed()
+	{
+		Cardriving tank = BuildTank();
+
+		// At rest the buttons give the full 30 degrees: left negative, right positive.
+		tank.leftCheckDown();
+		Host.Step(0.02f);
+		Assert.Equal(-30f, tank.WheelColliderArray[0].steerAngle, 3);
+		Assert.Equal(-30f, tank.WheelColliderArray[1].steerAngle, 3);
+		tank.leftCheckUp();
+		tank.rightCheckDown();
+		tank.rb.velocity = new Vector3(25, 0, 0);
+		Host.Step(0.02f);
+		Assert.Equal(22.5f, tank.WheelColliderArray[0].steerAngle, 3);
+		tank.rightCheckUp();
+		Host.Step(0.02f);
+		Assert.Equal(0f, tank.WheelColliderArray[0].steerAngle);
+	}
+
+	[Fact]
+	public void TheSavedControlSettingPicksTheSteering()
+	{
+		Cardriving tank = BuildTank();
+		tank.stick = GameObject.Find("joystick/knob").transform;
+
+		// Stick: x 0.4 gives 10 degrees.
+		PlayerPrefs.SetInt("control", 4);
+		tank.stick.localPosition = new Vector3(0.4f, 0, 0);
+		Host.Run(0.1f);
+		Assert.Equal(10f, tank.WheelColliderArray[0].steerAngle, 3);
+
+		// Keyboard: the left arrow at rest turns 30 degrees left.
+		PlayerPrefs.SetInt("control", 2);
+		Host.Press("left");
+		Host.Step(0.02f);
+		Assert.Equal(-30f, tank.WheelColliderArray[0].steerAngle, 3);
+	}
+
+	[Fact]
 	public void TurretAndBarrelFollowTheKnobWithinTheirLimits()
 	{
 		BuildTank();
@@ -100,14 +139,15 @@ public class TankTests
 		for (int i = 0; i < 20; i++) Host.Step(0.02f);
 		Assert.Equal(357f, turret.localEulerAngles.y, 2);
 
-		// Up raises the barrel 0.3 degrees a frame and stops at 40; down lowers it back to level.
+		// Up raises the barrel 0.3 degrees a frame and stops at 40; down lowers it as smoothly
+		// back to level.
 		knob.localPosition = new Vector3(0, 0.5f, 0);
 		Host.Run(4f);
 		float raised = barrel.eulerAngles.x - 360;
 		Assert.InRange(raised, -40.31f, -40f);
 		knob.localPosition = new Vector3(0, -0.5f, 0);
-		Host.Run(0.5f);
-		Assert.InRange(barrel.eulerAngles.x, 0f, 6f);
+		Host.Run(4f);
+		Assert.InRange((barrel.eulerAngles.x + 180) % 360 - 180, -0.01f, 0.31f);
 	}
 
 	[Fact]
