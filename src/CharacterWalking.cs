@@ -42,7 +42,7 @@ public class CharacterWalking : MonoBehaviour {
       	for (int i =0; i< pathTransform.Length; i++)
         {
            
-		if(pathTransform[i] != transform)
+		if(pathTransform[i] != pathGroup)
             {
                 path.Add(pathTransform[i]);
             }

@@ -2,9 +2,8 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// Handles hits on a female pedestrian from enemies, the player car, tanks and bikes. A single
-/// 100-point hit kills when MaleHealth starts at 100 or less, and MaleTakeDamage keeps health
-/// within 0 to 100.
+/// Handles hits on a female pedestrian from enemies, the player car, tanks and bikes. Such a hit
+/// takes all of MaleHealth and kills, and MaleTakeDamage keeps health within 0 to 100.
 /// </summary>
 public class GirlFightControl : MonoBehaviour {
 
@@ -49,7 +48,7 @@ public class GirlFightControl : MonoBehaviour {
             // compile error. It runs up to its first yield at once, which starts the death
             // crossfade before the damage below.
             StartCoroutine("maleDeath");
-            MaleTakeDamage(100);
+            MaleTakeDamage(MaleHealth);
             if (MaleHealth <= 0)
             {
                 gamehandle.citizen_kill = gamehandle.citizen_kill + 1;
@@ -57,19 +56,16 @@ public class GirlFightControl : MonoBehaviour {
                 // Names must match exactly, including the " (n)" suffix Unity gives duplicated
                 // scene objects. Any other name takes the CharacterWalking branch, for example a
                 // copy numbered 12.
-                if ((col.gameObject.transform).name == "citizen30 (1)" || (col.gameObject.transform).name == "citizen30 (2)" ||
-                     (col.gameObject.transform).name == "citizen30 (3)" || (col.gameObject.transform).name == "citizen30 (4)" ||
-                     (col.gameObject.transform).name == "citizen30 (5)" || (col.gameObject.transform).name == "citizen30 (6)" ||
-                     (col.gameObject.transform).name == "citizen30 (7)" || (col.gameObject.transform).name == "citizen30 (8)" ||
-                     (col.gameObject.transform).name == "citizen30 (9)" || (col.gameObject.transform).name == "citizen30 (10)" ||
-                     (col.gameObject.transform).name == "citizen30 (11)")
+                if (transform.name == "citizen30 (1)" || transform.name == "citizen30 (2)" ||
+                     transform.name == "citizen30 (3)" || transform.name == "citizen30 (4)" ||
+                     transform.name == "citizen30 (5)" || transform.name == "citizen30 (6)" ||
+                     transform.name == "citizen30 (7)" || transform.name == "citizen30 (8)" ||
+                     transform.name == "citizen30 (9)" || transform.name == "citizen30 (10)" ||
+                     transform.name == "citizen30 (11)")
                 {
                     Debug.Log("wander");
 
-                    // FindWithTag returns one active object with this tag, not necessarily this
-                    // pedestrian. It returns null when there is none, and the next line then
-                    // throws.
-                    GameObject TargetObj = GameObject.FindWithTag("girl_citizen");
+                    GameObject TargetObj = gameObject;
 
                     WanderMale ShotScript = (WanderMale)TargetObj.gameObject.GetComponent("WanderMale");
                     ShotScript.enabled = false;
@@ -77,18 +73,17 @@ public class GirlFightControl : MonoBehaviour {
                 else
                 {
                     Debug.Log("chacrcter");
-                    GameObject TargetObj = GameObject.FindWithTag("girl_citizen");
-                    // CharacterWalking is read from the colliding object here. If it has none, the
-                    // cast yields null and the next line throws.
-                    CharacterWalking ShotScript = (CharacterWalking)col.gameObject.GetComponent("CharacterWalking");
+                    GameObject TargetObj = gameObject;
+                    CharacterWalking ShotScript = (CharacterWalking)TargetObj.gameObject.GetComponent("CharacterWalking");
                     ShotScript.enabled = false;
                 }
 
                 GetComponent<Animation>().Stop("woman2_walk");
-                // CharacterController is itself a collider. Removing it stops the body from taking
-                // further contacts through it, and Destroy only takes effect at the end of the
-                // frame.
+                // CharacterController and SphereCollider are the body's colliders. Removing them
+                // stops the body from taking further contacts, and Destroy only takes effect at the
+                // end of the frame.
                 Destroy(GetComponent<CharacterController>());
+                Destroy(GetComponent<SphereCollider>());
                 // PlayerPrefs.GetInt returns 0 for a missing key, so the first kill stores 100.
                 PlayerPrefs.SetInt("Total_Money", PlayerPrefs.GetInt("Total_Money") + 100);
                 // The 3-second delay lets the death animation play. The Instantiate below still
@@ -105,34 +100,35 @@ public class GirlFightControl : MonoBehaviour {
             BGSound Bg = male.GetComponent<BGSound>();  //for sound
             Bg.GirlHitPlay();           //for sound
             StartCoroutine("maleDeath");
-            MaleTakeDamage(100);
+            MaleTakeDamage(MaleHealth);
             if (MaleHealth <= 0)
             {
                 GetComponent<Animation>().Stop("woman2_walk");
                 gamehandle.citizen_kill = gamehandle.citizen_kill + 1;
                 GetComponent<Animation>().CrossFade("woman2_death");
-                if ((col.gameObject.transform).name == "citizen30 (1)" || (col.gameObject.transform).name == "citizen30 (2)" ||
-                     (col.gameObject.transform).name == "citizen30 (3)" || (col.gameObject.transform).name == "citizen30 (4)" ||
-                     (col.gameObject.transform).name == "citizen30 (5)" || (col.gameObject.transform).name == "citizen30 (6)" ||
-                     (col.gameObject.transform).name == "citizen30 (7)" || (col.gameObject.transform).name == "citizen30 (8)" ||
-                     (col.gameObject.transform).name == "citizen30 (9)" || (col.gameObject.transform).name == "citizen30 (10)" ||
-                     (col.gameObject.transform).name == "citizen30 (11)")
+                if (transform.name == "citizen30 (1)" || transform.name == "citizen30 (2)" ||
+                     transform.name == "citizen30 (3)" || transform.name == "citizen30 (4)" ||
+                     transform.name == "citizen30 (5)" || transform.name == "citizen30 (6)" ||
+                     transform.name == "citizen30 (7)" || transform.name == "citizen30 (8)" ||
+                     transform.name == "citizen30 (9)" || transform.name == "citizen30 (10)" ||
+                     transform.name == "citizen30 (11)")
                 {
                     Debug.Log("wander");
 
-                    GameObject TargetObj = GameObject.FindWithTag("girl_citizen");
+                    GameObject TargetObj = gameObject;
 
                     WanderMale ShotScript = (WanderMale)TargetObj.gameObject.GetComponent("WanderMale");
                     ShotScript.enabled = false;
                 }
                 else
                 {
-                    GameObject TargetObj1 = GameObject.FindWithTag("girl_citizen");
+                    GameObject TargetObj1 = gameObject;
                     Debug.Log("chacrcter");
                     CharacterWalking ShotScript1 = (CharacterWalking)TargetObj1.gameObject.GetComponent("CharacterWalking");
                     ShotScript1.enabled = false;
                 }
                 Destroy(GetComponent<CharacterController>());
+                Destroy(GetComponent<SphereCollider>());
                 PlayerPrefs.SetInt("Total_Money", PlayerPrefs.GetInt("Total_Money") + 100);
                 Instantiate(Resources.Load("blood_Dust"), transform.position, transform.rotation);
                 Destroy(gameObject, 3);
@@ -145,22 +141,22 @@ public class GirlFightControl : MonoBehaviour {
             BGSound Bg = male.GetComponent<BGSound>();  //for sound
             Bg.GirlHitPlay();           //for sound
             StartCoroutine("maleDeath");
-            MaleTakeDamage(100);
+            MaleTakeDamage(MaleHealth);
             if (MaleHealth <= 0)
             {
                 GetComponent<Animation>().Stop("woman2_walk");
                 gamehandle.citizen_kill = gamehandle.citizen_kill + 1;
                 GetComponent<Animation>().CrossFade("woman2_death");
-                if ((col.gameObject.transform).name == "citizen30 (1)" || (col.gameObject.transform).name == "citizen30 (2)" ||
-                     (col.gameObject.transform).name == "citizen30 (3)" || (col.gameObject.transform).name == "citizen30 (4)" ||
-                     (col.gameObject.transform).name == "citizen30 (5)" || (col.gameObject.transform).name == "citizen30 (6)" ||
-                     (col.gameObject.transform).name == "citizen30 (7)" || (col.gameObject.transform).name == "citizen30 (8)" ||
-                     (col.gameObject.transform).name == "citizen30 (9)" || (col.gameObject.transform).name == "citizen30 (10)" ||
-                     (col.gameObject.transform).name == "citizen30 (11)")
+                if (transform.name == "citizen30 (1)" || transform.name == "citizen30 (2)" ||
+                     transform.name == "citizen30 (3)" || transform.name == "citizen30 (4)" ||
+                     transform.name == "citizen30 (5)" || transform.name == "citizen30 (6)" ||
+                     transform.name == "citizen30 (7)" || transform.name == "citizen30 (8)" ||
+                     transform.name == "citizen30 (9)" || transform.name == "citizen30 (10)" ||
+                     transform.name == "citizen30 (11)")
                 {
                     Debug.Log("wander");
 
-                    GameObject TargetObj = GameObject.FindWithTag("girl_citizen");
+                    GameObject TargetObj = gameObject;
 
                     WanderMale ShotScript = (WanderMale)TargetObj.gameObject.GetComponent("WanderMale");
                     ShotScript.enabled = false;
@@ -169,11 +165,12 @@ public class GirlFightControl : MonoBehaviour {
                 else
                 {
                     Debug.Log("chacrcter");
-                    GameObject TargetObj = GameObject.FindWithTag("girl_citizen");
+                    GameObject TargetObj = gameObject;
                     CharacterWalking ShotScript = (CharacterWalking)TargetObj.gameObject.GetComponent("CharacterWalking");
                     ShotScript.enabled = false;
                 }
                 Destroy(GetComponent<CharacterController>());
+                Destroy(GetComponent<SphereCollider>());
                 PlayerPrefs.SetInt("Total_Money", PlayerPrefs.GetInt("Total_Money") + 100);
                 Instantiate(Resources.Load("blood_Dust"), transform.position, transform.rotation);
                 Destroy(gameObject, 3);
@@ -185,22 +182,22 @@ public class GirlFightControl : MonoBehaviour {
             BGSound Bg = male.GetComponent<BGSound>();  //for sound
             Bg.GirlHitPlay();           //for sound
             StartCoroutine("maleDeath");
-            MaleTakeDamage(100);
+            MaleTakeDamage(MaleHealth);
             if (MaleHealth <= 0)
             {
                 GetComponent<Animation>().Stop("woman2_walk");
                 gamehandle.citizen_kill = gamehandle.citizen_kill + 1;
                 GetComponent<Animation>().CrossFade("woman2_death");
-                if ((col.gameObject.transform).name == "citizen30 (1)" || (col.gameObject.transform).name == "citizen30 (2)" ||
-                     (col.gameObject.transform).name == "citizen30 (3)" || (col.gameObject.transform).name == "citizen30 (4)" ||
-                     (col.gameObject.transform).name == "citizen30 (5)" || (col.gameObject.transform).name == "citizen30 (6)" ||
-                     (col.gameObject.transform).name == "citizen30 (7)" || (col.gameObject.transform).name == "citizen30 (8)" ||
-                     (col.gameObject.transform).name == "citizen30 (9)" || (col.gameObject.transform).name == "citizen30 (10)" ||
-                     (col.gameObject.transform).name == "citizen30 (11)")
+                if (transform.name == "citizen30 (1)" || transform.name == "citizen30 (2)" ||
+                     transform.name == "citizen30 (3)" || transform.name == "citizen30 (4)" ||
+                     transform.name == "citizen30 (5)" || transform.name == "citizen30 (6)" ||
+                     transform.name == "citizen30 (7)" || transform.name == "citizen30 (8)" ||
+                     transform.name == "citizen30 (9)" || transform.name == "citizen30 (10)" ||
+                     transform.name == "citizen30 (11)")
                 {
                     Debug.Log("wander");
 
-                    GameObject TargetObj = GameObject.FindWithTag("girl_citizen");
+                    GameObject TargetObj = gameObject;
 
                     WanderMale ShotScript = (WanderMale)TargetObj.gameObject.GetComponent("WanderMale");
                     ShotScript.enabled = false;
@@ -208,11 +205,12 @@ public class GirlFightControl : MonoBehaviour {
                 else
                 {
                     Debug.Log("chacrcter");
-                    GameObject TargetObj = GameObject.FindWithTag("girl_citizen");
+                    GameObject TargetObj = gameObject;
                     CharacterWalking ShotScript = (CharacterWalking)TargetObj.gameObject.GetComponent("CharacterWalking");
                     ShotScript.enabled = false;
                 }
                 Destroy(GetComponent<CharacterController>());
+                Destroy(GetComponent<SphereCollider>());
                 PlayerPrefs.SetInt("Total_Money", PlayerPrefs.GetInt("Total_Money") + 100);
                 Instantiate(Resources.Load("blood_Dust"), transform.position, transform.rotation);
                 Destroy(gameObject, 3);
@@ -231,9 +229,9 @@ public class GirlFightControl : MonoBehaviour {
       // later CrossFade.
       GetComponent<Animation>().Play("woman_reation");
 
-        // A hit of 100 on health of exactly 100 leaves 0, which is not below 0. That death is
-        // therefore handled by the caller's <= 0 check. Health under 100 goes negative, is clamped
-        // to 0 and takes this branch.
+        // A collision takes all the health left, which leaves 0, not below 0: that death is
+        // handled by the caller's <= 0 check. Other hits that take health below 0 are clamped to
+        // 0 and take this branch.
         MaleHealth -= amount;
 		if (MaleHealth < 0) {
 			MaleHealth = 0;

@@ -40,10 +40,12 @@ public class mafia_bag_gang_fight : MonoBehaviour
 
     private void Update()
     {
-        // Setting health to 3 right after stops this branch from running again next frame, so the
-        // payout of 200 and the kill count happen once.
+        // Setting health to 3 right after stops this branch from running again next frame, and
+        // IsFight false keeps later hits off the dead member, so the payout of 200 and the kill
+        // count happen once.
         if (policeHealth <= 0f)
         {
+            IsFight = false;
             GameObject mafia = GameObject.FindWithTag("mafiatrigger");
             mafia.GetComponent<SphereCollider>().enabled = false;
             GetComponent<Animation>().Play("sam_death");
@@ -81,8 +83,7 @@ public class mafia_bag_gang_fight : MonoBehaviour
                 GameObject mafia = GameObject.FindWithTag("mafiatrigger");
                 mafia.GetComponent<SphereCollider>().enabled = false;
                 string bodyname = "Male_Character/" + gameObject.name;
-                // Finds any one "mafia_fight" object, not necessarily this one.
-                GameObject mafia1 = GameObject.FindWithTag("mafia_fight");
+                GameObject mafia1 = gameObject;
                 mafia1.gameObject.GetComponent<Animation>().Stop("sam_run");
                 mafia1.gameObject.GetComponent<Animation>().Play("sam_idle");
                 GetComponent<Animation>().CrossFade("sam_reaction");
@@ -105,7 +106,7 @@ public class mafia_bag_gang_fight : MonoBehaviour
     private IEnumerator DisableCanas(GameObject tempG)
     {
         yield return new WaitForSeconds(5f);
-        foreach (GameObject mafia in GameObject.FindGameObjectsWithTag("mafia"))
+        foreach (GameObject mafia in GameObject.FindGameObjectsWithTag("mafiatrigger"))
         {
             if (mafia)
             {
@@ -123,6 +124,7 @@ public class mafia_bag_gang_fight : MonoBehaviour
     /// </summary>
     public void policeTakeDamage(float amount)
     {
+        if (!IsFight) return;
         policeHealth -= amount;
         maleHealthBar.size = policeHealth / 100f;
         GetComponent<Animation>().CrossFade("sam_reaction");

@@ -2,9 +2,8 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// Handles hits on a male pedestrian from enemies, the player car, bikes and tanks. A single
-/// 100-point hit kills when MaleHealth starts at 100 or less, and MaleTakeDamage keeps health
-/// within 0 to 100.
+/// Handles hits on a male pedestrian from enemies, the player car, bikes and tanks. Such a hit
+/// takes all of MaleHealth and kills, and MaleTakeDamage keeps health within 0 to 100.
 /// </summary>
 public class MaleFightControl : MonoBehaviour {
 
@@ -62,7 +61,7 @@ public class MaleFightControl : MonoBehaviour {
 				// The coroutine is started by name, so renaming maleDeath breaks this call without
 				// a compile error. It runs up to its first yield at once.
 				StartCoroutine("maleDeath");
-				MaleTakeDamage(100);
+				MaleTakeDamage(MaleHealth);
 				if (MaleHealth <= 0) {
                 gamehandle.citizen_kill = gamehandle.citizen_kill + 1;
                 GetComponent<Animation>().CrossFade("male2_3_death");
@@ -71,23 +70,20 @@ public class MaleFightControl : MonoBehaviour {
                 GetComponent<Animation>().Stop("male3_walk");
                 // Only "citizen27 (1)" and "citizen29 (1)" to "citizen29 (8)" take the WanderMale
                 // branch. Names must match exactly, suffix included.
-                if ((col.gameObject.transform).name == "citizen27 (1)" || (col.gameObject.transform).name == "citizen29 (1)"||
-                     (col.gameObject.transform).name== "citizen29 (2)"|| (col.gameObject.transform).name== "citizen29 (3)"||
-                     (col.gameObject.transform).name== "citizen29 (4)"|| (col.gameObject.transform).name== "citizen29 (5)"||
-                     (col.gameObject.transform).name== "citizen29 (6)"|| (col.gameObject.transform).name== "citizen29 (7)"||
-                     (col.gameObject.transform).name == "citizen29 (8)")
+                if (transform.name == "citizen27 (1)" || transform.name == "citizen29 (1)"||
+                     transform.name== "citizen29 (2)"|| transform.name== "citizen29 (3)"||
+                     transform.name== "citizen29 (4)"|| transform.name== "citizen29 (5)"||
+                     transform.name== "citizen29 (6)"|| transform.name== "citizen29 (7)"||
+                     transform.name == "citizen29 (8)")
                     {
-                        // FindWithTag returns one active object with this tag, not necessarily
-                        // this pedestrian. It returns null when there is none, and the next line
-                        // then throws.
-                        GameObject TargetObj = GameObject.FindWithTag("male_citizen");                    
+                        GameObject TargetObj = gameObject;
 
                         WanderMale ShotScript = (WanderMale)TargetObj.gameObject.GetComponent("WanderMale");
                         ShotScript.enabled = false;
                     }
                     else
                     {
-                        GameObject TargetObj = GameObject.FindWithTag("male_citizen");
+                        GameObject TargetObj = gameObject;
                         CharacterWalking ShotScript = (CharacterWalking)TargetObj.gameObject.GetComponent("CharacterWalking");
                         ShotScript.enabled = false;
                     }
@@ -108,26 +104,26 @@ public class MaleFightControl : MonoBehaviour {
                 BGSound Bg = male.GetComponent<BGSound>();  //for sound
                 Bg.ManHitPlay();           //for sound
 				StartCoroutine("maleDeath");
-				MaleTakeDamage(100);
+				MaleTakeDamage(MaleHealth);
 			if (MaleHealth <= 0) {
                 gamehandle.citizen_kill = gamehandle.citizen_kill + 1;
                 GetComponent<Animation>().CrossFade("male2_3_death");
                 GetComponent<Animation>().Stop("male2_walk");
                 GetComponent<Animation>().Stop("male3_walk");
-                if ((col.gameObject.transform).name == "citizen27 (1)" || (col.gameObject.transform).name == "citizen29 (1)"||
-                     (col.gameObject.transform).name== "citizen29 (2)"|| (col.gameObject.transform).name== "citizen29 (3)"||
-                     (col.gameObject.transform).name== "citizen29 (4)"|| (col.gameObject.transform).name== "citizen29 (5)"||
-                     (col.gameObject.transform).name== "citizen29 (6)"|| (col.gameObject.transform).name== "citizen29 (7)"||
-                     (col.gameObject.transform).name == "citizen29 (8)")
+                if (transform.name == "citizen27 (1)" || transform.name == "citizen29 (1)"||
+                     transform.name== "citizen29 (2)"|| transform.name== "citizen29 (3)"||
+                     transform.name== "citizen29 (4)"|| transform.name== "citizen29 (5)"||
+                     transform.name== "citizen29 (6)"|| transform.name== "citizen29 (7)"||
+                     transform.name == "citizen29 (8)")
                     {
-                        GameObject TargetObj = GameObject.FindWithTag("male_citizen");
+                        GameObject TargetObj = gameObject;
 
                         WanderMale ShotScript = (WanderMale)TargetObj.gameObject.GetComponent("WanderMale");
                         ShotScript.enabled = false;
                     }
                     else
                     {
-                        GameObject TargetObj = GameObject.FindWithTag("male_citizen");
+                        GameObject TargetObj = gameObject;
                         CharacterWalking ShotScript = (CharacterWalking)TargetObj.gameObject.GetComponent("CharacterWalking");
                         ShotScript.enabled = false;
                     }
@@ -143,26 +139,26 @@ public class MaleFightControl : MonoBehaviour {
             BGSound Bg = male.GetComponent<BGSound>();  //for sound
             Bg.ManHitPlay();           //for sound
             StartCoroutine("maleDeath");
-                MaleTakeDamage(100);
+                MaleTakeDamage(MaleHealth);
                 if (MaleHealth <= 0) {
                 gamehandle.citizen_kill = gamehandle.citizen_kill + 1;
                 GetComponent<Animation>().CrossFade("male2_3_death");
                 GetComponent<Animation>().Stop("male2_walk");
                 GetComponent<Animation>().Stop("male3_walk");
-                if ((col.gameObject.transform).name == "citizen27 (1)" || (col.gameObject.transform).name == "citizen29 (1)"||
-                     (col.gameObject.transform).name== "citizen29 (2)"|| (col.gameObject.transform).name== "citizen29 (3)"||
-                     (col.gameObject.transform).name== "citizen29 (4)"|| (col.gameObject.transform).name== "citizen29 (5)"||
-                     (col.gameObject.transform).name== "citizen29 (6)"|| (col.gameObject.transform).name== "citizen29 (7)"||
-                     (col.gameObject.transform).name == "citizen29 (8)")
+                if (transform.name == "citizen27 (1)" || transform.name == "citizen29 (1)"||
+                     transform.name== "citizen29 (2)"|| transform.name== "citizen29 (3)"||
+                     transform.name== "citizen29 (4)"|| transform.name== "citizen29 (5)"||
+                     transform.name== "citizen29 (6)"|| transform.name== "citizen29 (7)"||
+                     transform.name == "citizen29 (8)")
                     {
-                        GameObject TargetObj = GameObject.FindWithTag("male_citizen");
+                        GameObject TargetObj = gameObject;
 
                         WanderMale ShotScript = (WanderMale)TargetObj.gameObject.GetComponent("WanderMale");
                         ShotScript.enabled = false;
                     }
                     else
                     {
-                        GameObject TargetObj = GameObject.FindWithTag("male_citizen");
+                        GameObject TargetObj = gameObject;
                         CharacterWalking ShotScript = (CharacterWalking)TargetObj.gameObject.GetComponent("CharacterWalking");
                         ShotScript.enabled = false;
                     }
@@ -178,26 +174,26 @@ public class MaleFightControl : MonoBehaviour {
                 BGSound Bg = male.GetComponent<BGSound>();  //for sound
                 Bg.ManHitPlay();            //for sound
                 StartCoroutine("maleDeath");
-				MaleTakeDamage(100);
+				MaleTakeDamage(MaleHealth);
 			if (MaleHealth <= 0) {
                 gamehandle.citizen_kill = gamehandle.citizen_kill + 1;
                 GetComponent<Animation>().CrossFade("male2_3_death");
                 GetComponent<Animation>().Stop("male2_walk");
                 GetComponent<Animation>().Stop("male3_walk");
-                if ((col.gameObject.transform).name == "citizen27 (1)"|| (col.gameObject.transform).name== "citizen29 (1)"||
-                     (col.gameObject.transform).name== "citizen29 (2)"|| (col.gameObject.transform).name== "citizen29 (3)"||
-                     (col.gameObject.transform).name== "citizen29 (4)"|| (col.gameObject.transform).name== "citizen29 (5)"||
-                     (col.gameObject.transform).name== "citizen29 (6)"|| (col.gameObject.transform).name== "citizen29 (7)"||
-                     (col.gameObject.transform).name == "citizen29 (8)")
+                if (transform.name == "citizen27 (1)"|| transform.name== "citizen29 (1)"||
+                     transform.name== "citizen29 (2)"|| transform.name== "citizen29 (3)"||
+                     transform.name== "citizen29 (4)"|| transform.name== "citizen29 (5)"||
+                     transform.name== "citizen29 (6)"|| transform.name== "citizen29 (7)"||
+                     transform.name == "citizen29 (8)")
                 {
-                        GameObject TargetObj = GameObject.FindWithTag("male_citizen");
+                        GameObject TargetObj = gameObject;
 
                         WanderMale ShotScript = (WanderMale)TargetObj.gameObject.GetComponent("WanderMale");
                         ShotScript.enabled = false;
                     }
                     else
                     {
-                        GameObject TargetObj = GameObject.FindWithTag("male_citizen");
+                        GameObject TargetObj = gameObject;
                         CharacterWalking ShotScript = (CharacterWalking)TargetObj.gameObject.GetComponent("CharacterWalking");
                         ShotScript.enabled = false;
                     }
@@ -218,9 +214,9 @@ public class MaleFightControl : MonoBehaviour {
       // Death returns only through the branch below or the caller.
       GetComponent<Animation>().CrossFade("bag_reaction");
 
-        // A hit of 100 on health of exactly 100 leaves 0, which is not below 0. That death is
-        // handled by the caller's <= 0 check. Health under 100 goes negative, is clamped to 0 and
-        // takes this branch.
+        // A collision takes all the health left, which leaves 0, not below 0: that death is
+        // handled by the caller's <= 0 check. Other hits that take health below 0 are clamped to
+        // 0 and take this branch.
         MaleHealth -= amount;
 		if (MaleHealth < 0) {
 			MaleHealth = 0;

@@ -61,7 +61,8 @@ public class PlayerAnimationControl : MonoBehaviour
 		GameObject Leg2 = GameObject.Find ("mainPlayer/GameObject/Bind_Hips/Bind_RightUpLeg/Bind_RightLeg/Bind_RightFoot/Bind_RightToeBase");
 		Leg2.GetComponent<Collider> ().enabled = true;
 		// The colliders stay live for 3.5 seconds, not just the swing. A second attack inside that
-		// window starts another timer, and the first timer to finish turns them off.
+		// window stops the earlier timer and starts its own, so they stay live 3.5 seconds from it.
+		StopCoroutine ("dstycollider");
 		StartCoroutine ("dstycollider");
 
 		// Random.Range with int bounds excludes the upper one, so only indices 0 to 2 are used;

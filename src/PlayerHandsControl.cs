@@ -78,8 +78,8 @@ public class PlayerHandsControl : MonoBehaviour {
 				CharacterWalking tryyu = (CharacterWalking)col.gameObject.GetComponent<CharacterWalking>();
 				tryyu.enabled = false;
 			}
-			// This cross-fade replaces the death cross-fade above in the same frame, so the idle
-			// clip is the one that ends up playing.
+			// MaleTakeDamage below cross-fades on to the hit reaction, or to the death clip when the
+			// punch kills, so this idle does not stay.
 			col.GetComponent<Animation> ().CrossFade ("male1_idle");
 			Instantiate(Resources.Load("blood_Dust"),transform.position , transform.rotation) ;
 			tempint.MaleTakeDamage(30f);

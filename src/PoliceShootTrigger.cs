@@ -58,7 +58,7 @@ public class PoliceShootTrigger : MonoBehaviour
             // The fighter runs toward the chosen cube, but distance is measured to the player
             // collider.
             temppolice = TEMP.transform.position;
-            GameObject mafia1 = GameObject.FindWithTag("mafia_fight");
+            GameObject mafia1 = transform.parent.gameObject;
            
            
 
@@ -95,7 +95,7 @@ public class PoliceShootTrigger : MonoBehaviour
         else if (col.gameObject.tag == "ENEMY")
         {
             temppolice = col.transform.position;
-            GameObject mafia1 = GameObject.FindWithTag("mafia_fight");
+            GameObject mafia1 = transform.parent.gameObject;
 
             if (check)
             {
@@ -127,7 +127,7 @@ public class PoliceShootTrigger : MonoBehaviour
     {
         if (col.gameObject.tag == "Player")
         {
-            GameObject mafia = GameObject.FindWithTag("mafia_fight");
+            GameObject mafia = transform.parent.gameObject;
             mafia.GetComponent<Animation>().Stop("sam_run");
             mafia.GetComponent<Animation>().Play("sam_idle");
         }
@@ -135,7 +135,7 @@ public class PoliceShootTrigger : MonoBehaviour
     IEnumerator wait_punch()
     {
         FireTime = 1;
-        GameObject mafia=GameObject.FindWithTag("mafia_fight");
+        GameObject mafia=transform.parent.gameObject;
         mafia.gameObject.GetComponent<Animation>().Play("sam_punch");
         mafia.gameObject.GetComponent<Animation>()["sam_punch"].speed = 0.8f;
 

@@ -27,7 +27,7 @@ public class CitizenTests
 		return go;
 	}
 
-	// A path group at the origin (it counts as waypoint 0, as in the scene) with points under it.
+	// A path group at the origin with points under it; the group itself is no waypoint.
 	static CharacterWalking Walker(string name, string tag, params Vector3[] points)
 	{
 		var walk = Citizen(name, tag).AddComponent<CharacterWalking>();
@@ -102,6 +102,26 @@ public class CitizenTests
 	}
 
 	[Fact]
+	public void ARunOverCitizenStopsItsOwnWalkerNotAnothers()
+	{
+		CharacterWalking walker = null;
+		WanderMale wander = null;
+		City(() =>
+		{
+			walker = Walker("citizen3", "male_citizen", new Vector3(10, 0, 0));
+			walker.gameObject.AddComponent<MaleFightControl>();
+			wander = Citizen("citizen29 (2)", "male_citizen").AddComponent<WanderMale>();
+			wander.gameObject.AddComponent<MaleFightControl>().MaleHealth = 100;
+			Scene.Add<BGSound>("ForSound");
+		});
+		GameObject car = Scene.Make("AI_Car_1");
+		car.tag = "PlayerCar";
+		Host.Send(wander.gameObject, "OnCollisionEnter", new Collision(car));
+		Assert.False(wander.enabled);
+		Assert.True(walker.enabled);
+	}
+
+	[Fact]
 	public void PathWalkerVisitsItsWaypointsInOrderAndLoops()
 	{
 		CharacterWalking walker = null;
@@ -112,8 +132,8 @@ public class CitizenTests
 			Host.Step(0.02f);
 			if (visited.Count == 0 || visited[visited.Count - 1] != walker.curentObj) visited.Add(walker.curentObj);
 		}
-		Assert.Equal(new[] { 1, 2, 0, 1 }, visited);
-		Near(Vector3.zero, walker.transform.position, 0.6f);
+		Assert.Equal(new[] { 0, 1, 0, 1 }, visited);
+		Near(new Vector3(4, 0, 0), walker.transform.position, 0.6f);
 	}
 
 	[Fact]

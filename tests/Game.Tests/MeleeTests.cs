@@ -93,6 +93,15 @@ public class MeleeTests
 		Assert.True(GameObject.Find(RightHand).GetComponent<Collider>().enabled);
 		Host.Run(0.2f);
 		foreach (string limb in limbs) Assert.False(GameObject.Find(limb).GetComponent<Collider>().enabled);
+
+		// A second attack inside the window keeps them armed for its own three and a half seconds.
+		punch.allanim();
+		Host.Run(2f);
+		punch.allanim();
+		Host.Run(2f);
+		foreach (string limb in limbs) Assert.True(GameObject.Find(limb).GetComponent<Collider>().enabled);
+		Host.Run(1.6f);
+		foreach (string limb in limbs) Assert.False(GameObject.Find(limb).GetComponent<Collider>().enabled);
 	}
 
 	[Fact]
@@ -125,6 +134,12 @@ public class MeleeTests
 		Assert.False(trigger.GetComponent<SphereCollider>().enabled);
 		Assert.Null(gang.GetComponent<CharacterController>());
 		Assert.Equal("sam_death", gang.GetComponent<Animation>().clip);
+
+		// A kick on the body before it goes counts and pays nothing more.
+		Host.Send(foot, "OnTriggerEnter", gang.GetComponent<Collider>());
+		Host.Step(0.02f);
+		Assert.Equal(1200, PlayerPrefs.GetInt("Total_Money"));
+		Assert.Equal(1, gamehandle.citizen_kill);
 		Host.Run(2.1f);
 		Assert.False(gang);
 	}
@@ -163,20 +178,23 @@ public class MeleeTests
 	[Fact]
 	public void AGangFighterRunsAtThePlayerPunchesAndHisHandHurts()
 	{
-		GameObject fighter = null, hand = null;
+		GameObject fighter = null, hand = null, other = null;
 		City(() =>
 		{
+			// Another gang member elsewhere shares the tag; the trigger moves its own fighter.
+			other = Citizen("Male_Character/sam1", "mafia_fight");
+			other.transform.position = new Vector3(20, 0, 0);
 			fighter = Citizen("Male_Character/sam2", "mafia_fight");
 			fighter.transform.position = new Vector3(0, 0, 5);
 			for (int i = 1; i <= 4; i++) Scene.Make("mainPlayer/Cube_" + i).transform.position = new Vector3(0, 0, 0.3f * i);
-			Scene.Add<PoliceShootTrigger>("fight_trigger").Who = 1;
+			Scene.Add<PoliceShootTrigger>("Male_Character/sam2/mafia_trigger").Who = 1;
 			hand = Scene.Make("Male_Character/sam2/hand");
 			hand.AddComponent<policehandfight>();
 		});
 		GameObject player = GameObject.Find("mainPlayer");
 		var damage = player.GetComponent<PlayerDamage>();
 		Collider body = player.GetComponent<Collider>();
-		GameObject trigger = GameObject.Find("fight_trigger");
+		GameObject trigger = GameObject.Find("Male_Character/sam2/mafia_trigger");
 
 		Host.Send(trigger, "OnTriggerEnter", body);
 		for (int i = 0; i < 150 && !fighter.GetComponent<Animation>().IsPlaying("sam_punch"); i++)
@@ -186,6 +204,8 @@ public class MeleeTests
 		}
 		Assert.True(fighter.GetComponent<Animation>().IsPlaying("sam_punch"));
 		Assert.InRange(fighter.transform.position.z, 0.3f, 0.6f);
+		Assert.Equal(new Vector3(20, 0, 0), other.transform.position);
+		Assert.Null(other.GetComponent<Animation>().clip);
 
 		Host.Send(hand, "OnTriggerEnter", body);
 		Assert.Equal(90f, damage.health);

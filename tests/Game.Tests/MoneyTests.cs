@@ -42,6 +42,36 @@ public class MoneyTests
 	}
 
 	[Fact]
+	public void AHurtPedestrianRunOverCountsAndPaysOnce()
+	{
+		Player();
+		PlayerPrefs.SetInt("Total_Money", 500);
+		var girl = Scene.Make("citizen5");
+		girl.tag = "girl_citizen";
+		girl.AddComponent<Animation>();
+		girl.AddComponent<CharacterController>();
+		girl.AddComponent<SphereCollider>();
+		girl.AddComponent<CharacterWalking>();
+		girl.AddComponent<GirlFightControl>().MaleHealth = 40;
+		var man = Scene.Make("citizen3");
+		man.tag = "male_citizen";
+		man.AddComponent<Animation>();
+		man.AddComponent<CharacterWalking>();
+		man.AddComponent<MaleFightControl>().MaleHealth = 40;
+		var car = Scene.Make("AI_Car_1");
+		car.tag = "PlayerCar";
+		Host.Send(girl, "OnCollisionEnter", new Collision(car));
+		Host.Send(man, "OnCollisionEnter", new Collision(car));
+		Host.Step(0.02f);
+
+		Assert.Equal(2, gamehandle.citizen_kill);
+		Assert.Equal(600, PlayerPrefs.GetInt("Total_Money"));
+		Assert.Single(Host.Roots(), t => t.name == "money(Clone)");
+		// The dying girl keeps no collider, so no second car can hit her again.
+		Assert.Null(girl.GetComponent<Collider>());
+	}
+
+	[Fact]
 	public void CoinPaysOnlyOnceAndOnlyThePlayer()
 	{
 		var player = Player();
