@@ -15,6 +15,9 @@ public partial class FireBullet : MonoBehaviour {
 
 
 			
+		// The flag starts at 0 here, so that dis_fire tells after the first chain whether it aimed.
+		int kept = dis_fire;
+		dis_fire = 0;
 		// Order is priority: only the first target the player camera reports as visible is
 		// handled. If that one is out of range or the player is not firing, later targets in this
 		// chain are not tried this frame, even if they are closer. The order here is c1, c2, c5,
@@ -71,8 +74,6 @@ public partial class FireBullet : MonoBehaviour {
 				if (z111 < 20)
 				{
 					
-					// Unlike c1, c2 sets dis_fire to 1 again after this check, so firing is not
-					// required for the flag.
 					if (pistol_run_firing == 1)
 					{
 						maincamera1.transform.LookAt(redtarget_czn2.transform);
@@ -83,10 +84,6 @@ public partial class FireBullet : MonoBehaviour {
 						}
 						dis_fire = 1;
 					}
-
-					// Runs whenever c2 is in range, firing or not. In this branch dis_fire becomes
-					// 1 just for being near a visible c2.
-					dis_fire = 1;
 				}
 			}
 
@@ -934,6 +931,10 @@ public partial class FireBullet : MonoBehaviour {
 
 
 
+		// Without an aim of the first chain, the flag takes back its value from before it.
+		int firstAim = dis_fire;
+		if (firstAim == 0) dis_fire = kept;
+
 		// This second chain starts fresh. It is not an else of the first, so it runs every frame
 		// no matter what the first chain found.
 		if (IsVisibleFrom(c1w, playercamera))
@@ -977,7 +978,6 @@ public partial class FireBullet : MonoBehaviour {
 				if (z111 < 20)
 				{
 
-					// As with c2, the c2w branch sets dis_fire again after this check.
 					if (pistol_run_firing == 1)
 					{
 						maincamera1.transform.LookAt(redtarget_czn2w.transform);
@@ -988,10 +988,6 @@ public partial class FireBullet : MonoBehaviour {
 						}
 						dis_fire = 1;
 					}
-
-					// Runs whenever c2w is in range and visible, even with pistol_run_firing not
-					// 1.
-					dis_fire = 1;
 				}
 			}
 
@@ -1366,11 +1362,10 @@ public partial class FireBullet : MonoBehaviour {
 
 		else
 		{
-			// This is the only place dis_fire is cleared, and only when none of the w targets is
-			// visible. A visible target from the first chain does not stop this. A visible w
-			// target that is out of range, or a player not firing, also does not clear the flag.
-			// In that case dis_fire keeps whatever value it had.
-			dis_fire = 0;
+			// dis_fire is cleared only when none of the w targets is visible and the first chain
+			// did not aim this frame. A visible w target that is out of range, or a player not
+			// firing, does not clear the flag. In that case dis_fire keeps whatever value it had.
+			dis_fire = firstAim;
 		}
 
 	}

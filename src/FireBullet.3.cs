@@ -89,9 +89,8 @@ public partial class FireBullet : MonoBehaviour
                 }else if (IsVisibleFrom(c25, playercamera)) {
    				    buletarget_czn25.enabled = false;
                 }
-				// This chain covers c26 to c30, then the mafia and police characters, then c1w to
-				// c5w. Only one of all of these is switched off per shot, and c1w to c5w lose a
-				// marker only when no citizen, mafia or police character in this chain is visible.
+				// This chain covers c26 to c30, then the mafia and police characters. Only one of
+				// these is switched off per shot.
 				if (IsVisibleFrom(c26, playercamera)) {
 				    buletarget_czn26.enabled = false;
                 }else if (IsVisibleFrom(c27, playercamera)) {
@@ -128,7 +127,8 @@ public partial class FireBullet : MonoBehaviour
 				    buletarget_policeman2.enabled = false;
                 }else if (IsVisibleFrom(policmanR3, playercamera)) {
 				    buletarget_policeman3.enabled = false;
-				}else if (IsVisibleFrom(c1w, playercamera)) {
+				}
+				if (IsVisibleFrom(c1w, playercamera)) {
 				    buletarget_czn1w.enabled = false;
                 }else if (IsVisibleFrom(c2w, playercamera)) {
 				    buletarget_czn2w.enabled = false;
@@ -139,8 +139,8 @@ public partial class FireBullet : MonoBehaviour
                 }else if (IsVisibleFrom(c5w, playercamera)) {
    				    buletarget_czn5w.enabled = false;
                 }
-				// The "w" characters from c6w on sit in their own chains of five, each checked
-				// regardless of the chains before.
+				// The "w" characters sit in their own chains of five, each checked regardless of
+				// the chains before.
 				if (IsVisibleFrom(c6w, playercamera)) {
 				    buletarget_czn6w.enabled = false;
                 }else if (IsVisibleFrom(c7w, playercamera)) {
@@ -295,8 +295,8 @@ public partial class FireBullet : MonoBehaviour
                 }else if (IsVisibleFrom(policmanR3, playercamera)) {
                     buletarget_policeman3.enabled = false;
                 }
-                // Here the c1w to c5w chain stands alone, unlike in the pistol branch, so one of
-                // them can lose a marker in the same shot as a mafia or police character.
+                // Here too the c1w to c5w chain stands alone, so one of them can lose a marker in
+                // the same shot as a mafia or police character.
                 if (IsVisibleFrom(c1w, playercamera)) {
                     buletarget_czn1w.enabled = false;
                 }else if (IsVisibleFrom(c2w, playercamera)) {

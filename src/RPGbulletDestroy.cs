@@ -37,9 +37,9 @@ public class RPGbulletDestroy : MonoBehaviour {
 	void OnCollisionEnter(Collision col){
 		if (col.gameObject.tag == "mafia_fight") {
 			mafia_bag_gang_fight mbgfscript =col.gameObject.GetComponent<mafia_bag_gang_fight>();
-			// The coroutine runs on this rocket, so destroying it two lines later stops the
-			// coroutine before its 5 second wait ends.
-			StartCoroutine(DisableCanas(col.gameObject));
+			// The coroutine runs on the lasting sound object, as this rocket is destroyed two lines
+			// later.
+			GameObject.Find("ForSound").GetComponent<BGSound>().StartCoroutine(DisableCanas(col.gameObject));
 			mbgfscript.policeTakeDamage(100);
 			Destroy (this.gameObject);
 			GameObject gg = GameObject.Find("ForSound");

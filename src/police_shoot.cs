@@ -117,12 +117,12 @@ public class police_shoot : MonoBehaviour {
 			GameObject newMuzzleFlash1 = Instantiate(somke_effect,Pistol_somke_point.transform.position,Pistol_somke_point.transform.rotation) as GameObject;
 			
 			
-			// Three-second cooldown. The pistol sound plays at its end, not with the shot.
-			yield return new WaitForSeconds(3f);
-			
 			GameObject objBGSound=GameObject.Find("ForSound");
 			BGSound script2= objBGSound.GetComponent<BGSound>();
 			script2.PistolPlay();
+			
+			// Three-second cooldown.
+			yield return new WaitForSeconds(3f);
 			FireTime=0;
 			
 		}

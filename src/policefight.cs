@@ -43,7 +43,8 @@ public class policefight : MonoBehaviour
 						// tagged policeman is handled here.
 						GameObject gameObject1 = GameObject.FindWithTag ("policeman");
 						GameObject gameObject2 = GameObject.FindWithTag ("policeman/firing_trigger");
-						gameObject2.gameObject.GetComponent<SphereCollider> ().enabled = false;
+						if(gameObject2)
+							gameObject2.gameObject.GetComponent<SphereCollider> ().enabled = false;
 						if(gameObject1)
 						{
 			Debug.Log("police1");

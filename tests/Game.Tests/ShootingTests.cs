@@ -9,7 +9,7 @@ public class ShootingTests
 	// The city with the player's gun: the bullet and rocket prefabs, and every target renderer of
 	// the aim assist out of the camera's view until a test places one, but for a walker of the
 	// "w" set far down the street (the city always has one of them in view: the aim assist's
-	// second chain drops dis_fire in a frame where none is).
+	// second chain drops dis_fire in a frame where none is and the first chain does not aim).
 	static FireBullet City(int gun, System.Action more = null)
 	{
 		Host.Reset();
@@ -129,6 +129,9 @@ public class ShootingTests
 		Assert.False(fire.IsVisibleFrom(fire.c1, fire.playercamera));
 		Assert.True(Faces(fire.maincamera1.transform, new Vector3(-4, 3, 12), true));
 		Assert.Equal(1, FireBullet.dis_fire);
+		fire.c1w.transform.position = new Vector3(0, -1000, 0);
+		Host.Step(0.02f);
+		Assert.Equal(1, FireBullet.dis_fire);
 
 		fire.c2.transform.position = new Vector3(0, 0, 25);
 		fire.maincamera1.transform.rotation = Quaternion.identity;
@@ -165,6 +168,23 @@ public class ShootingTests
 		int fired = Shots("bullet").Length;
 		Host.Run(0.5f);
 		Assert.Equal(fired, Shots("bullet").Length);
+	}
+
+	[Fact]
+	public void TheShotgunAndMachineGunSwitchOffTheMarkerOfTheGangsterTheyAimAt()
+	{
+		foreach (int gun in new[] { 4, 3 })
+		{
+			FireBullet fire = City(gun);
+			fire.m21.transform.position = new Vector3(0, 0, 15);
+			FireBullet.dis_fire = 1;
+			Host.Step(0.02f);
+
+			fire.bulletfire();
+			Host.Run(1.5f);
+			Assert.False(fire.buletarget_mafia21.enabled);
+			Assert.True(fire.buletarget_mafia3.enabled);
+		}
 	}
 
 	[Fact]
@@ -322,5 +342,31 @@ public class ShootingTests
 		Assert.False(police);
 		Host.Run(2f);
 		Assert.False(GameObject.Find("police_car"));
+	}
+
+	[Fact]
+	public void AnOfficerOfTheLevel8GroupDiesAndPaysOnALevelWithoutAPolicemansTrigger()
+	{
+		GameObject police = null;
+		City(0, () =>
+		{
+			police = Scene.Make("police_man_group_lv8/police_man (1)");
+			police.tag = "policeman2";
+			police.AddComponent<Animation>();
+			police.AddComponent<CharacterController>();
+			police.AddComponent<policefight>().mafiahealth = 30;
+			Scene.Add<SphereCollider>("police_man_group_lv8/police_man (1)/firing_trigger");
+		});
+		FireBullet.pistol_run_firing = 1;
+		GameObject bullet = (GameObject)Object.Instantiate(Prefab<DestroyBullet>("bullet"), Vector3.zero, Quaternion.identity);
+		Host.Step(0.02f);
+
+		Hit(bullet, police);
+		Host.Step(0.02f);
+		Assert.Equal("police_death", police.GetComponent<Animation>().clip);
+		Assert.Equal(0, FireBullet.pistol_run_firing);
+		Assert.NotNull(GameObject.Find("money(Clone)"));
+		Host.Run(5f);
+		Assert.False(police);
 	}
 }
