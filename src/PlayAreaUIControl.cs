@@ -373,6 +373,7 @@ public class PlayAreaUIControl : MonoBehaviour
                     shotgunOJK.SetActive(true);
                     machineGunOJK.SetActive(false);
                     firingBT.enabled = true;
+                    fightingBT.enabled = false;
 
                     pistolOJK.SetActive(false);
                     rpgOJK.SetActive(false);
@@ -543,6 +544,7 @@ public class PlayAreaUIControl : MonoBehaviour
                     shotgunOJK.SetActive(true);
                     machineGunOJK.SetActive(false);
                     firingBT.enabled = true;
+                    fightingBT.enabled = false;
 
                     pistolOJK.SetActive(false);
                     rpgOJK.SetActive(false);
@@ -850,6 +852,7 @@ public class PlayAreaUIControl : MonoBehaviour
                     PlayerPrefs.SetInt("gun", 3);
                     machineGunOJK.SetActive(true);
                     firingBT.enabled = true;
+                    fightingBT.enabled = false;
                     pistolOJK.SetActive(false);
                     rpgOJK.SetActive(false);
                     ak47OJK.SetActive(false);
@@ -1150,10 +1153,10 @@ public class PlayAreaUIControl : MonoBehaviour
 
                 changeItem[0].enabled = false;//fight
                 changeItem[1].enabled = false;//pistol
-                changeItem[2].enabled = false;//ak47                                            
+                changeItem[2].enabled = true;//ak47                                            
                 changeItem[3].enabled = false;//rpg
                 changeItem[4].enabled = false;//shotgun
-                changeItem[5].enabled = true;
+                changeItem[5].enabled = false;
 
                 fightingBT.enabled = false;
                 firingBT.enabled = true;
@@ -1186,7 +1189,7 @@ public class PlayAreaUIControl : MonoBehaviour
                 BTSoundObj();
             }
 
-            else if(PlayerPrefs.GetInt("gun")==0 && changeItem[2].enabled==true)
+            else if(PlayerPrefs.GetInt("gun")==1 && changeItem[2].enabled==true)
             {
                 changeItem[0].enabled=false;
                 changeItem[1].enabled=true;

@@ -403,6 +403,7 @@ public class shopscene : MonoBehaviour {
 			pistolPriceTXT.enabled = false;
 			rockePriceTXT.enabled = false;
 			CurentWeapon = 2;
+			leftweaspon1.enabled = true;
 
 			if(PlayerPrefs.GetInt("AK47_PURCHASE")==0)
 			{gunlock.enabled = true;

@@ -32,7 +32,7 @@ public class WeaponTests
 	}
 
 	// The weapon in hand: its icon alone, its model alone (icons 1-5: pistol, ak47, rpg, shotgun,
-	// machine gun), and "gun" when given.
+	// machine gun), one action button (fire when armed, fight when not), and "gun" when given.
 	static void Holds(PlayAreaUIControl ui, int icon, int? gun = null)
 	{
 		Assert.Equal(icon, Icon(ui));
@@ -40,6 +40,7 @@ public class WeaponTests
 		GameObject[] models = { ui.pistolOJK, ui.ak47OJK, ui.rpgOJK, ui.shotgunOJK, ui.machineGunOJK };
 		for (int m = 0; m < models.Length; m++) Assert.Equal(m + 1 == icon, models[m].activeSelf);
 		Assert.Equal(icon != 0, ui.firingBT.enabled);
+		Assert.Equal(icon == 0, ui.fightingBT.enabled);
 		if (gun != null) Assert.Equal(gun, PlayerPrefs.GetInt("gun"));
 	}
 
@@ -143,6 +144,37 @@ public class WeaponTests
 		ui.rightclick();
 		Holds(ui, 0);
 		Assert.Equal(1, shopscene.pistolparches);
+	}
+
+	[Fact]
+	public void WithThePackTheFistRightclicksToTheShotgunOnLevels3To15()
+	{
+		foreach (int level in new[] { 4, 10 })
+		{
+			var ui = PlayArea(level);
+			PlayerPrefs.SetInt("Pack_Objeck", 1);
+			ui.rightclick();
+			Holds(ui, 4, 4);
+		}
+	}
+
+	[Fact]
+	public void OnLevels7To15LeftclickStepsBackFromTheAk47ToThePistol()
+	{
+		var ui = PlayArea(10);
+		shopscene.pistolparches = shopscene.ak47parches = 1;
+		ui.rightclick();
+		ui.rightclick();
+		Holds(ui, 2, 1);
+		ui.leftclick();
+		Holds(ui, 1, 0);
+		ui.leftclick();
+		Holds(ui, 0);
+		// From the fist the left button draws the ak47, and steps on back to the pistol.
+		ui.leftclick();
+		Holds(ui, 2, 1);
+		ui.leftclick();
+		Holds(ui, 1, 0);
 	}
 
 	[Fact]
