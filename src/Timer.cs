@@ -70,8 +70,8 @@ public class Timer : MonoBehaviour {
 		// The first pass sets timer to 0.1, which is still above 0, so the next frame counts down
 		// from 0.1. The block only runs again once that 0.1 has gone below zero.
 		if (TimesUpCount == 0) {
-				// Each level number read from GRAND_LEVEL has its own branch. No branch exists for
-				// 8 or for values outside 1 to 24, so for those TimesUpCount stays 0, play is
+				// Each level number read from GRAND_LEVEL has a branch (8 shares 9's). No branch
+				// exists for values outside 1 to 24, so for those TimesUpCount stays 0, play is
 				// never paused, and this check repeats on every frame.
 				if (PlayerPrefs.GetInt("GRAND_LEVEL") == 1) {
 
@@ -189,7 +189,7 @@ public class Timer : MonoBehaviour {
 					gamehandle.ak47Unlock = 1;
 				}
 
-				else if (PlayerPrefs.GetInt("GRAND_LEVEL") == 9) {
+				else if (PlayerPrefs.GetInt("GRAND_LEVEL") == 8 || PlayerPrefs.GetInt("GRAND_LEVEL") == 9) {
 					
 					
 					timer=0.1f;

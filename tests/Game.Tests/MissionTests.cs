@@ -89,6 +89,23 @@ public class MissionTests
 	}
 
 	[Fact]
+	public void TimeUpOnLevelEightShowsTheFailureScreenAndUnlocksAk47()
+	{
+		var handle = City(8);
+		gamehandle.ak47Unlock = 0;
+		Timer.timer = 0.01f;
+		Host.Step(0.02f);
+
+		Assert.True(handle.levelcompoletedCANVAS.enabled && handle.badIMG.enabled);
+		Assert.Equal(0f, Time.timeScale);
+		Assert.Equal(1, Timer.TimesUpCount);
+		Assert.Equal(1, gamehandle.ak47Unlock);
+		var timer = GameObject.Find("MapCamera").GetComponent<Timer>();
+		Assert.True(timer.lvl_homeBT.enabled);
+		Assert.False(timer.lvl_continueBT.enabled);
+	}
+
+	[Fact]
 	public void ClockRunsDownInTimesText()
 	{
 		var handle = City(1);
