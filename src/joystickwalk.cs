@@ -662,9 +662,9 @@ public class joystickwalk : MonoBehaviour
 
 			{
 
-				// Unlike the other bands, x between 0.05 and 0.080 sets run speed but starts no
-				// clip, so whichever clip was already playing keeps playing.
-				Controller3DExample.movementSpeed = 3.0f;
+				Controller3DExample.movementSpeed = 0.5f;
+
+				bullObject.GetComponent<Animation>().CrossFade("sam_walk");
 
 				bullObject.GetComponent<Animation>().Stop("sam_pistolRUN");
 
@@ -716,8 +716,8 @@ public class joystickwalk : MonoBehaviour
 
 			{
 
-				// Forward and backward walking move at 0.5 and play the walk clip; running at 3.0
-				// needs the stick past 0.5 on y.
+				// Walking in any direction moves at 0.5 and plays the walk clip; running at 3.0
+				// needs the stick past 0.5 on y or 0.080 on x.
 				Controller3DExample.movementSpeed = 0.5f;
 
 				bullObject.GetComponent<Animation>().CrossFade("sam_walk");
@@ -750,11 +750,11 @@ public class joystickwalk : MonoBehaviour
 
 
 
-			}else if(JoyObject.transform.localPosition.x < -0.002f)
+			}else if(JoyObject.transform.localPosition.x < -0.05f)
 
 			{
 
-				Controller3DExample.movementSpeed = 0.05f;
+				Controller3DExample.movementSpeed = 0.5f;
 
 				bullObject.GetComponent<Animation>().CrossFade("sam_walk");
 
@@ -900,12 +900,10 @@ public class joystickwalk : MonoBehaviour
 
 			// Hero turn left and right
 
-			if(LeftTurn)this.transform.Rotate(0,-1,0);
+			if(LeftTurn)this.transform.Rotate(0,-60*Time.deltaTime,0);
 
-			// Turning is one degree per frame, so the turn rate depends on frame rate, unlike the
-			// forward move, which is scaled by Time.deltaTime. At 60 fps that is 60 degrees per
-			// second.
-			if(RightTurn)this.transform.Rotate(0,1,0);
+			// Turning is 60 degrees per second, scaled by Time.deltaTime like the forward move.
+			if(RightTurn)this.transform.Rotate(0,60*Time.deltaTime,0);
 
 
 
@@ -925,14 +923,14 @@ public class joystickwalk : MonoBehaviour
 
 	/// <summary>
 	/// Vehicles are recognised by the name of the collider's parent, so a collider with no parent
-	/// causes an error here and a renamed vehicle object is ignored. Each match stores a vehicle id
+	/// or a renamed vehicle object is ignored. Each match stores a vehicle id
 	/// from 1 to 11 under Gangster_CurentVehicle.
 	/// </summary>
 	public void OnTriggerEnter(Collider col)
 
 	{
 
-		if(col)
+		if(col && col.transform.parent)
 
 		{
 
@@ -1246,7 +1244,7 @@ public class joystickwalk : MonoBehaviour
 
 	{
 
-		if(other)
+		if(other && other.transform.parent)
 
 		{
 

@@ -38,6 +38,13 @@ public class WalkTests
 		Assert.Equal(0.5f, Controller3DExample.movementSpeed);
 		Assert.True(Body().IsPlaying("sam_walk"));
 
+		// A slight push left walks as fast as a slight push forward.
+		knob.localPosition = new Vector3(-0.06f, 0, 0);
+		float left = player.transform.position.x;
+		Host.Step(0.1f);
+		Assert.Equal(0.5f, Controller3DExample.movementSpeed);
+		Assert.Equal(left - 0.05f, player.transform.position.x, 3);
+
 		FireBullet.pistol_run_firing = 1;
 		knob.localPosition = new Vector3(-0.1f, 0, 0);
 		float x = player.transform.position.x;
@@ -63,7 +70,7 @@ public class WalkTests
 
 		Host.Press("right");
 		Host.Run(0.2f);
-		Assert.Equal(10f, player.transform.eulerAngles.y, 2);
+		Assert.Equal(12f, player.transform.eulerAngles.y, 2);
 		Host.Release("right");
 		Host.Release("up");
 		Host.Step(0.02f);
