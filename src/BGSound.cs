@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// One persistent sound hub. Effects play only when "gang_Sound" is 1, and music only when
-/// "gang_Music" is 1. Most Stop methods ignore these settings.
+/// "gang_Music" is 1. The Stop methods ignore these settings.
 /// </summary>
 public class BGSound : MonoBehaviour {
 
@@ -160,8 +160,8 @@ public class BGSound : MonoBehaviour {
      
     public void StopCarEngineSound()
     {
-		// Unlike most Stop methods, this acts only while sound is enabled.
-		if (PlayerPrefs.GetInt("gang_Sound") == 1)
+		// This acts only while the engine sound runs, whatever the sound setting is now.
+		if (EngineSoundOnOff == true)
         {
             HighAcc.dopplerLevel = 0f;
             LowAcc.dopplerLevel = 0f;
@@ -193,9 +193,9 @@ public class BGSound : MonoBehaviour {
     }
     public void ManHitStop()
     {
-        // Stops one randomly chosen hit source, not all of them.
-        int rand = Random.Range(0, ManHit.Length);
-        ManHit[rand].Stop();
+        // ManHitPlay picks a random source, so every hit source is stopped.
+        foreach (AudioSource hit in ManHit)
+            hit.Stop();
     }
 
     public void carAccsidentPlay()
@@ -398,8 +398,9 @@ public class BGSound : MonoBehaviour {
     }
     public void PunchStop()
     {
-        // Only the third punch source is stopped, so punch needs at least three entries.
-        punch[2].Stop();
+        // PunchPlay picks a random source, so every punch source is stopped.
+        foreach (AudioSource p in punch)
+            p.Stop();
     }
     public void StartBKPlay()
     {

@@ -33,8 +33,8 @@ public class PlayerDamage : MonoBehaviour
 			
 		life.text = "" + health;
 
-		// healthcanvasCount acts as a once-only latch. Setting health back to 1 and the count to 1
-		// below stops this block from running again on later frames.
+		// healthcanvasCount acts as a once-only latch. Setting the count to 1 below stops this
+		// block from running again on later frames; health stays 0, so the text shows 0.
 		if (health <=0f && healthcanvasCount == 0) {
 
 			youLossCanvas.enabled = true;
@@ -47,7 +47,7 @@ public class PlayerDamage : MonoBehaviour
 			// player can't move or receive more trigger hits.
 			gameObject.GetComponent<Collider> ().enabled = false;
 			gameObject.GetComponent<CharacterController> ().enabled = false;
-			health = 1f;
+			health = 0f;
 			healthcanvasCount = 1;
 			GameObject anim = GameObject.Find ("mainPlayer/GameObject");
 			anim.GetComponent<Animation> ().CrossFade ("sam_death");
