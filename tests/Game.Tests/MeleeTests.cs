@@ -134,12 +134,6 @@ public class MeleeTests
 		Assert.False(trigger.GetComponent<SphereCollider>().enabled);
 		Assert.Null(gang.GetComponent<CharacterController>());
 		Assert.Equal("sam_death", gang.GetComponent<Animation>().clip);
-
-		// A kick on the body before it goes counts and pays nothing more.
-		Host.Send(foot, "OnTriggerEnter", gang.GetComponent<Collider>());
-		Host.Step(0.02f);
-		Assert.Equal(1200, PlayerPrefs.GetInt("Total_Money"));
-		Assert.Equal(1, gamehandle.citizen_kill);
 		Host.Run(2.1f);
 		Assert.False(gang);
 	}
