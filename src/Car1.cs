@@ -100,13 +100,13 @@ public class Car1 : MonoBehaviour {
                 RunJeep();
                 // Skid effects are switched off while the AI drives and back on when the user
                 // drives.
-                GameObject script_ob = GameObject.Find("/AI_Car_1/collider/RR (1)");
-                cskid script_name = script_ob.GetComponent<cskid>();
-                script_name.enabled = false;
+                GameObject wheelRR = GameObject.Find("/AI_Car_1/collider/RR (1)");
+                cskid skidRR = wheelRR.GetComponent<cskid>();
+                skidRR.enabled = false;
 
-                GameObject script_ob1 = GameObject.Find("/AI_Car_1/collider/RL (1)");
-                cskid script_name1 = script_ob1.GetComponent<cskid>();
-                script_name1.enabled = false;
+                GameObject wheelRL = GameObject.Find("/AI_Car_1/collider/RL (1)");
+                cskid skidRL = wheelRL.GetComponent<cskid>();
+                skidRL.enabled = false;
 
 
             }
@@ -124,13 +124,13 @@ public class Car1 : MonoBehaviour {
             // Only the user-driven car feeds its speed to the engine sound.
             For_sound_.CurentSpeed = (int)speed;
             For_sound_.IsACCELARATING = IsAccelator;
-            GameObject script_ob = GameObject.Find("/AI_Car_1/collider/RR (1)");
-            cskid script_name = script_ob.GetComponent<cskid>();
-            script_name.enabled = true;
+            GameObject wheelRR = GameObject.Find("/AI_Car_1/collider/RR (1)");
+            cskid skidRR = wheelRR.GetComponent<cskid>();
+            skidRR.enabled = true;
 
-            GameObject script_ob1 = GameObject.Find("/AI_Car_1/collider/RL (1)");
-            cskid script_name1 = script_ob1.GetComponent<cskid>();
-            script_name1.enabled = true;
+            GameObject wheelRL = GameObject.Find("/AI_Car_1/collider/RL (1)");
+            cskid skidRL = wheelRL.GetComponent<cskid>();
+            skidRL.enabled = true;
 
         }
     }
