@@ -205,8 +205,8 @@ using UnityEngine.UI;
 			
 			// The tank uses forCheck and revCheck in place of IsAccelator and IsBreak. Forward
 			// clears reverse here, and BreakOn does the opposite.
-			GameObject car7 = GameObject .Find("Tank");
-			Cardriving func= car7.GetComponent<Cardriving>();
+			GameObject tank = GameObject .Find("Tank");
+			Cardriving func= tank.GetComponent<Cardriving>();
 			func.forCheck=true;
 			func.revCheck=false;
 			
@@ -218,16 +218,16 @@ using UnityEngine.UI;
 			
 			// The bike and the flying car take method calls, not flags, so their Down and Up calls
 			// must stay paired with RunClickUp.
-			GameObject car7 = GameObject .Find("Sam_bike_lvl22");
-			RealBikeDrive func= car7.GetComponent<RealBikeDrive>();
+			GameObject sambike = GameObject .Find("Sam_bike_lvl22");
+			RealBikeDrive func= sambike.GetComponent<RealBikeDrive>();
 			func.AccelerationDown();
 			
 		}
 
 		if (gangsterVehicle == 10) {
 			Debug.Log ("flufaf");	
-			GameObject car7 = GameObject.Find ("flycar_1");
-			DriveMe func = car7.GetComponent<DriveMe> ();
+			GameObject flycar = GameObject.Find ("flycar_1");
+			DriveMe func = flycar.GetComponent<DriveMe> ();
 			func.LiverDown();
 		}
 
@@ -309,8 +309,8 @@ using UnityEngine.UI;
 		//--------tank
 		if(gangsterVehicle == 8){
 			
-			GameObject car7 = GameObject .Find("Tank");
-			Cardriving func= car7.GetComponent<Cardriving>();
+			GameObject tank = GameObject .Find("Tank");
+			Cardriving func= tank.GetComponent<Cardriving>();
 			func.forCheck=false;
 			
 			
@@ -319,15 +319,15 @@ using UnityEngine.UI;
 		
 		if(gangsterVehicle == 9){
 			
-			GameObject car7 = GameObject .Find("Sam_bike_lvl22");
-			RealBikeDrive func= car7.GetComponent<RealBikeDrive>();
+			GameObject sambike = GameObject .Find("Sam_bike_lvl22");
+			RealBikeDrive func= sambike.GetComponent<RealBikeDrive>();
 			func.AccelerationUp();
 		}
 
 		if (gangsterVehicle == 10) {
 
-			GameObject car7 = GameObject.Find ("flycar_1");
-			DriveMe func = car7.GetComponent<DriveMe> ();
+			GameObject flycar = GameObject.Find ("flycar_1");
+			DriveMe func = flycar.GetComponent<DriveMe> ();
 			func.LiverUp();
 		}
 		
@@ -409,8 +409,8 @@ using UnityEngine.UI;
 		//-----tank
 		if(gangsterVehicle == 8){
 			
-			GameObject car7 = GameObject .Find("Tank");
-			Cardriving func= car7.GetComponent<Cardriving>();
+			GameObject tank = GameObject .Find("Tank");
+			Cardriving func= tank.GetComponent<Cardriving>();
 			func.revCheck=true;
 			func.forCheck=false;
 			
@@ -420,8 +420,8 @@ using UnityEngine.UI;
 
 		if(gangsterVehicle == 9){
 			Debug.Log("ReverseDown");
-			GameObject car7 = GameObject .Find("Sam_bike_lvl22");
-			RealBikeDrive func= car7.GetComponent<RealBikeDrive>();
+			GameObject sambike = GameObject .Find("Sam_bike_lvl22");
+			RealBikeDrive func= sambike.GetComponent<RealBikeDrive>();
 			func.ReverseDown();
 			
 		}
@@ -429,8 +429,8 @@ using UnityEngine.UI;
 		//fly car 
 
 		if (gangsterVehicle == 10) {
-			GameObject car7 = GameObject.Find ("flycar_1");
-			DriveMe func = car7.GetComponent<DriveMe> ();
+			GameObject flycar = GameObject.Find ("flycar_1");
+			DriveMe func = flycar.GetComponent<DriveMe> ();
 			func.BreakDown ();
 
 		}
@@ -507,8 +507,8 @@ using UnityEngine.UI;
 		//-----tank
 		if(gangsterVehicle == 8){
 			
-			GameObject car7 = GameObject .Find("Tank");
-			Cardriving func= car7.GetComponent<Cardriving>();
+			GameObject tank = GameObject .Find("Tank");
+			Cardriving func= tank.GetComponent<Cardriving>();
 			func.revCheck=false;
 			
 		}
@@ -517,15 +517,15 @@ using UnityEngine.UI;
 		
 		if(gangsterVehicle == 9){
 			Debug.Log("reversUP");
-			GameObject car7 = GameObject .Find("Sam_bike_lvl22");
-			RealBikeDrive func= car7.GetComponent<RealBikeDrive>();
+			GameObject sambike = GameObject .Find("Sam_bike_lvl22");
+			RealBikeDrive func= sambike.GetComponent<RealBikeDrive>();
 			func.ReverseUp();
 		}
 
 		if (gangsterVehicle == 10) {
 
-			GameObject car7 = GameObject.Find ("flycar_1");
-			DriveMe func = car7.GetComponent<DriveMe> ();
+			GameObject flycar = GameObject.Find ("flycar_1");
+			DriveMe func = flycar.GetComponent<DriveMe> ();
 			func.BreakUp ();
 		}
 		
@@ -538,8 +538,8 @@ using UnityEngine.UI;
 	/// </summary>
 	public void CarTakeClick(){
 
-		int car_level = PlayerPrefs.GetInt ("Gangster_CurentVehicle");
-		PlayerPrefs.SetInt ("Gangster_ChoosedVehicle",car_level);
+		int currentVehicle = PlayerPrefs.GetInt ("Gangster_CurentVehicle");
+		PlayerPrefs.SetInt ("Gangster_ChoosedVehicle",currentVehicle);
 		AccelaterBT.enabled = true;
 		BreakBT.enabled = true;
 		SteeringWheel.enabled = true;
@@ -561,7 +561,7 @@ using UnityEngine.UI;
 
 
 
-		// This reads back the value written a few lines above, so it always equals car_level.
+		// This reads back the value written a few lines above, so it always equals currentVehicle.
 		int gangsterVehicle = PlayerPrefs.GetInt ("Gangster_ChoosedVehicle");
 		
 		if(gangsterVehicle == 1){
@@ -881,10 +881,10 @@ using UnityEngine.UI;
 			right_tank_somke.SetActive (true);
 			playerCar_pOS=1;
 			
-			GameObject car7 = GameObject .Find("Tank");
+			GameObject tank = GameObject .Find("Tank");
 			// func2 is fetched but never used. GetComponent still runs, so a missing Tank object
 			// throws here.
-			Cardriving func2= car7.GetComponent<Cardriving>();
+			Cardriving func2= tank.GetComponent<Cardriving>();
 			
 			MainPlayer.SetActive (false);
 			BT_PLAYER.enabled = true;
@@ -921,16 +921,16 @@ using UnityEngine.UI;
 		}
 		else if(gangsterVehicle == 9){
 
-			GameObject car7 = GameObject .Find("Sam_bike_lvl22");
-			RealBikeDrive func1= car7.GetComponent<RealBikeDrive>();
+			GameObject sambike = GameObject .Find("Sam_bike_lvl22");
+			RealBikeDrive func1= sambike.GetComponent<RealBikeDrive>();
 
 			SteeringWheel.enabled = false;
 			bike_hero_lvl22.SetActive (true);
 			MainPlayer.SetActive (false);
 
 			//---------------------------
-			GameObject canvas = GameObject .Find("MapCamera");
-			gamehandle func2= canvas.GetComponent<gamehandle>();
+			GameObject mapCamera = GameObject .Find("MapCamera");
+			gamehandle func2= mapCamera.GetComponent<gamehandle>();
 
 			bike_saletionLEFT_lvl22.SetActive (true);
 			bike_saletionRIGHT_lvl22.SetActive (true);
