@@ -287,16 +287,16 @@ public class Car7 : MonoBehaviour {
 			// On GRAND_LEVEL 4 or 11, continue is shown and home is hidden.
 			int gf = PlayerPrefs.GetInt ("GRAND_LEVEL");
 			if(gf==4){
-				GameObject Lvl7ToLvl8 = GameObject.Find ("MapCamera");
-				Timer lvlAK = Lvl7ToLvl8.GetComponent<Timer> ();
-				lvlAK.lvl_continueBT.enabled = true;
-				lvlAK.lvl_homeBT.enabled = false;
+				GameObject mapCamera = GameObject.Find ("MapCamera");
+				Timer levelTimer = mapCamera.GetComponent<Timer> ();
+				levelTimer.lvl_continueBT.enabled = true;
+				levelTimer.lvl_homeBT.enabled = false;
 			}
 			else if(gf==11){
-				GameObject Lvl7ToLvl8 = GameObject.Find ("MapCamera");
-				Timer lvlAK = Lvl7ToLvl8.GetComponent<Timer> ();
-				lvlAK.lvl_continueBT.enabled = true;
-				lvlAK.lvl_homeBT.enabled = false;
+				GameObject mapCamera = GameObject.Find ("MapCamera");
+				Timer levelTimer = mapCamera.GetComponent<Timer> ();
+				levelTimer.lvl_continueBT.enabled = true;
+				levelTimer.lvl_homeBT.enabled = false;
 
 			}
 
