@@ -393,11 +393,11 @@ public class Cardriving : MonoBehaviour
                     // The trigger path is built from the hit member's name under Male_Character.
                     string newname1 = "Male_Character/" + col.gameObject.name + "/mafia_trigger";
                     GameObject trigger2 = GameObject.Find(newname1);
-                    mafia_bag_gang_fight para = trigger2.GetComponent<mafia_bag_gang_fight>();
-                    Canvas copy = trigger2.GetComponent<Canvas>();
-                    copy.enabled = true;
-                    para.policeTakeDamage(100);
-                    para.GetComponent<Animation>().CrossFade("kali_death");
+                    mafia_bag_gang_fight gangFight = trigger2.GetComponent<mafia_bag_gang_fight>();
+                    Canvas canvas = trigger2.GetComponent<Canvas>();
+                    canvas.enabled = true;
+                    gangFight.policeTakeDamage(100);
+                    gangFight.GetComponent<Animation>().CrossFade("kali_death");
                     Destroy(col.gameObject.GetComponent<CharacterController>());
                     Destroy(col.gameObject, 2);
 
