@@ -16,9 +16,9 @@ public class TankRotate : MonoBehaviour
     void Update()
     {
         // eulerAngles.x is 0..360. Values above 290 are shifted to negative, so 320 reads as -40.
-        float m = FirePureObj.transform.eulerAngles.x;
-        if (m > 290 && m < 360)
-            m = m - 360;
+        float pitch = FirePureObj.transform.eulerAngles.x;
+        if (pitch > 290 && pitch < 360)
+            pitch = pitch - 360;
 
         // 0.05 is the stick dead zone. Yaw moves 0.3 degrees per frame, so the turn rate depends
         // on frame rate.
@@ -37,8 +37,8 @@ public class TankRotate : MonoBehaviour
 
         if (JoyObject.transform.localPosition.y > 0.05f)
         {
-            // Raising stops at -40. Lowering moves 0.3 degrees a frame while m is below 0.
-            if (m > -40)
+            // Raising stops at -40. Lowering moves 0.3 degrees a frame while pitch is below 0.
+            if (pitch > -40)
             {
                 Debug.Log("y1");
                 FirePureObj.transform.Rotate(-0.3f, 0, 0);
@@ -47,7 +47,7 @@ public class TankRotate : MonoBehaviour
         else
           if (JoyObject.transform.localPosition.y < -0.05f)
         {
-            if (m < 0)
+            if (pitch < 0)
             {
                 Debug.Log("y2");
                 FirePureObj.transform.Rotate(0.3f, 0, 0);
