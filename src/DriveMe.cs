@@ -61,8 +61,7 @@ public class DriveMe : MonoBehaviour
 		if(!IsFlyCar)
 		{
 			// The joystick offset becomes a steer angle in degrees. For example, x = 1.5 gives 30.
-			float value=	JoyObject.transform.localPosition.x*20;
-			currentsteer=value;
+			currentsteer=JoyObject.transform.localPosition.x*20;
 			RunCar();
 
 			// Take-off needs the fans unfolded, the main fan still attached, and at least 45 km/h,
