@@ -29,7 +29,7 @@ public partial class FireBullet : MonoBehaviour
 			player.GetComponent<Animation>().CrossFade("sam_ak47");
 
 			//Instantiate and throw the bullet forward
-			GameObject TempBullet_Handler = Instantiate(Bullet, ak47_point.transform.position, transform.rotation) as GameObject;
+			GameObject TempBullet_Handler = Instantiate(Bullet, ak47_point.transform.position, transform.rotation);
 			// The force is applied once, in the spawn direction, before the wait. Turning the
 			// bullet later with LookAt changes its rotation but not the velocity it already has.
 			TempBullet_Handler.GetComponent<Rigidbody>().AddForce(TempBullet_Handler.transform.forward * 1.0f);
@@ -40,7 +40,7 @@ public partial class FireBullet : MonoBehaviour
 			//wait for one or more frames
 
 			//Instantiate a new MuzzleFlash each time
-			GameObject newMuzzleFlash = Instantiate(Terrorist_Mozzel, ak47_point.transform.position, ak47_point.transform.rotation) as GameObject;
+			GameObject newMuzzleFlash = Instantiate(Terrorist_Mozzel, ak47_point.transform.position, ak47_point.transform.rotation);
 			
 			//Select a random material for the muzzle flash
 			int materialId = Mathf.RoundToInt(Random.Range(0, materials.Length));
@@ -52,7 +52,7 @@ public partial class FireBullet : MonoBehaviour
 
 			// Neither the smoke nor the muzzle flash is destroyed here, so each shot leaves two
 			// more objects in the scene unless their prefabs remove themselves.
-			GameObject newMuzzleFlash2 = Instantiate(somke_effect, ak47_point.transform.position, ak47_point.transform.rotation) as GameObject;
+			GameObject newMuzzleFlash2 = Instantiate(somke_effect, ak47_point.transform.position, ak47_point.transform.rotation);
 
 			// A bullet, flash and smoke are spawned on every pass whatever this flag holds. The
 			// flag only decides whether the shot is aimed or the idle animation plays.

@@ -66,7 +66,7 @@ public partial class FireBullet : MonoBehaviour
 
         // The rocket starts with this controller's rotation. If no target in the chain is visible,
         // it keeps that heading. The prefab must carry a Rigidbody or the next line throws.
-        GameObject rocket = Instantiate(rocketbull, rpg_point.transform.position, transform.rotation) as GameObject;
+        GameObject rocket = Instantiate(rocketbull, rpg_point.transform.position, transform.rotation);
         // The force is applied before any LookAt below. It is computed along the rocket's spawn
         // heading, not the aimed one. With the default ForceMode.Force and a magnitude of 1, a
         // single call adds very little velocity.

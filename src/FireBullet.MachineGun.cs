@@ -18,8 +18,8 @@ public partial class FireBullet : MonoBehaviour
 			// The flash and smoke are placed at the muzzle's position and rotation. Nothing here
 			// keeps or destroys them, so their lifetime must be handled by the spawned prefabs
 			// themselves.
-			GameObject newMuzzleFlash = Instantiate (machineGun_mozzel, Terrorist_Mozzel_Pos.transform.position , Terrorist_Mozzel_Pos.transform.rotation) as GameObject;
-			GameObject newMuzzleFlash1 = Instantiate (somke_effect,Terrorist_Mozzel_Pos.transform.position , Terrorist_Mozzel_Pos.transform.rotation)as GameObject;
+			GameObject newMuzzleFlash = Instantiate (machineGun_mozzel, Terrorist_Mozzel_Pos.transform.position , Terrorist_Mozzel_Pos.transform.rotation);
+			GameObject newMuzzleFlash1 = Instantiate (somke_effect,Terrorist_Mozzel_Pos.transform.position , Terrorist_Mozzel_Pos.transform.rotation);
 			// GameObject.Find runs on every shot, ten times a second. If no object named
 			// "ForSound" exists, sound is null and the next line throws, which ends the coroutine.
 			GameObject sound = GameObject.Find("ForSound");
@@ -34,7 +34,7 @@ public partial class FireBullet : MonoBehaviour
 			// The bullet spawns at machinPOint but takes this object's rotation, not the rotation
 			// of the spawn point. The force on the next line uses the bullet's forward at spawn
 			// time, so the later LookAt turns the bullet only after the force is applied.
-			GameObject tt = Instantiate(Bullet, machinPOint.transform.position, transform.rotation) as GameObject;
+			GameObject tt = Instantiate(Bullet, machinPOint.transform.position, transform.rotation);
             // The force is 0.5 in the default Force mode, so the bullet's speed depends on its
             // Rigidbody mass and drag. Changing the mass changes how fast bullets travel.
             tt.GetComponent<Rigidbody>().AddForce(tt.transform.forward * 0.5f);

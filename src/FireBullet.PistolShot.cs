@@ -21,14 +21,14 @@ public partial class FireBullet : MonoBehaviour {
 
         // The bullet starts at the smoke point but takes this object's rotation, not the point's.
         // Its forward axis therefore matches the shooter's facing at the moment of spawning.
-        var bullet = (GameObject)Instantiate(Bullet, Pistol_somke_point1.transform.position, transform.rotation);
+        var bullet = Instantiate(Bullet, Pistol_somke_point1.transform.position, transform.rotation);
         // The force uses the bullet's forward at spawn time, before any LookAt below. AddForce
         // with no mode applies it as a continuous force for one physics step, so the 0.8 is scaled
         // by the step length.
         bullet.GetComponent<Rigidbody>().AddForce(bullet.transform.forward * 0.8f);
         // The muzzle flash takes both the position and the rotation of the muzzle point, so it
         // lines up with the barrel.
-        var blast = (GameObject)Instantiate(Terrorist_Mozzel, Pistol_mozeel_point.transform.position, Pistol_mozeel_point.transform.rotation);
+        var blast = Instantiate(Terrorist_Mozzel, Pistol_mozeel_point.transform.position, Pistol_mozeel_point.transform.rotation);
         // With int arguments, Random.Range never returns the upper bound, so random1 falls between
         // 0 and materials.Length - 1. For example, with 3 materials it is 0, 1 or 2. The array
         // must not be empty, or the next line indexes past its end.
@@ -37,7 +37,7 @@ public partial class FireBullet : MonoBehaviour {
         // does not change other objects that share the asset.
         blast.GetComponent<Renderer>().material = materials[random1];//HERE WE'LL COME TO KNOW ABOUT OUR MATERIAL NAME	
         // The smoke is placed and turned by the same point the bullet spawned from.
-        var flame = (GameObject)Instantiate(somke_effect, Pistol_somke_point1.transform.position, Pistol_somke_point1.transform.rotation);
+        var flame = Instantiate(somke_effect, Pistol_somke_point1.transform.position, Pistol_somke_point1.transform.rotation);
        
         // for lvl1
         if (dis_fire == 1)

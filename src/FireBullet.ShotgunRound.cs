@@ -19,13 +19,13 @@ public partial class FireBullet : MonoBehaviour
 		// The bullet spawns at shotgun_point but takes this object's rotation, while the flash and
 		// smoke below take shotgun_point's own rotation. The two only match if those transforms
 		// are aligned.
-		GameObject tt = Instantiate(Bullet, shotgun_point.transform.position, transform.rotation) as GameObject;
+		GameObject tt = Instantiate(Bullet, shotgun_point.transform.position, transform.rotation);
 		// The force vector is built from the bullet's forward direction at spawn, which comes from
 		// this object's rotation. The LookAt calls further down turn the bullet's transform
 		// afterwards but do not change this vector. With the default ForceMode.Force, 0.5 is
 		// applied over one physics step, so the resulting speed depends on the Rigidbody mass.
 		tt.GetComponent<Rigidbody>().AddForce(tt.transform.forward * 0.5f);
-		GameObject newMuzzleFlash = Instantiate(Terrorist_Mozzel, shotgun_point.transform.position, shotgun_point.transform.rotation) as GameObject;
+		GameObject newMuzzleFlash = Instantiate(Terrorist_Mozzel, shotgun_point.transform.position, shotgun_point.transform.rotation);
 		// The int overload of Random.Range excludes the upper bound, so the index runs from 0 to
 		// materials.Length - 1. For a 3-element array it picks 0, 1 or 2. An empty array gives
 		// Range(0, 0), which returns 0, and the indexing on the next line then throws.
@@ -36,7 +36,7 @@ public partial class FireBullet : MonoBehaviour
 		newMuzzleFlash.GetComponent<Renderer>().material = materials[materialId];
 		// The smoke effect is spawned at the same point and rotation as the muzzle flash. Nothing
 		// further here touches it, so its lifetime is left to whatever the prefab itself does.
-		GameObject newMuzzleFlash1 = Instantiate(somke_effect, shotgun_point.transform.position, shotgun_point.transform.rotation) as GameObject;
+		GameObject newMuzzleFlash1 = Instantiate(somke_effect, shotgun_point.transform.position, shotgun_point.transform.rotation);
 		// dis_fire is read when the delay ends, not when the coroutine starts, so a change during
 		// the 1.3 seconds decides whether this shot aims or stops the animations. Only the value 1
 		// enables aiming; every other value takes the else branch.

@@ -158,7 +158,7 @@ public class RunBullet : MonoBehaviour
         {
             carcamcsharp.FireZoom = true;
             // Only one bullet per press: the coroutine fires once, then waits 0.5 s.
-            GameObject SpanBullet = (GameObject)Instantiate(Bullet, Bullet_Pos.transform.position, Bullet_Pos.transform.rotation);
+            GameObject SpanBullet = Instantiate(Bullet, Bullet_Pos.transform.position, Bullet_Pos.transform.rotation);
             // Force of 50 along the bullet's forward axis, using the default force mode.
             SpanBullet.GetComponent<Rigidbody>().AddForce(SpanBullet.transform.forward * Speed);
             yield return new WaitForSeconds(
