@@ -30,9 +30,9 @@ public partial class FireBullet : MonoBehaviour {
 			{
 				// Distance is full 3D, height included. A target 15 units away and 15 units above
 				// is about 21.2 away and is skipped.
-				float z111 = Vector3.Distance(other1.position, transform.position);
+				float dist = Vector3.Distance(other1.position, transform.position);
 				// Strict less-than: a target at exactly 20 units is out of range.
-				if (z111 < 20)
+				if (dist < 20)
 				{
 					// Logs every frame the c1 target is in range, whether or not the player is
 					// firing.
@@ -70,8 +70,8 @@ public partial class FireBullet : MonoBehaviour {
 		{
 			if (other2)
 			{
-				float z111 = Vector3.Distance(other2.position, transform.position);
-				if (z111 < 20)
+				float dist = Vector3.Distance(other2.position, transform.position);
+				if (dist < 20)
 				{
 					
 					if (pistol_run_firing == 1)
@@ -94,10 +94,10 @@ public partial class FireBullet : MonoBehaviour {
 			{
 				if (other5)
 				{
-					float z111 = Vector3.Distance(other5.position, transform.position);
+					float dist = Vector3.Distance(other5.position, transform.position);
 					// From here on, range and firing are tested together. Out of range and not
 					// firing give the same result: nothing changes.
-					if (z111 < 20 && pistol_run_firing == 1)
+					if (dist < 20 && pistol_run_firing == 1)
 					{
 						
 						// Straight aim first, then the level aim below overrides it. The same
@@ -122,8 +122,8 @@ public partial class FireBullet : MonoBehaviour {
 			{
 				if (other3)
 				{
-					float z111 = Vector3.Distance(other3.position, transform.position);
-					if (z111 < 20 && pistol_run_firing == 1)
+					float dist = Vector3.Distance(other3.position, transform.position);
+					if (dist < 20 && pistol_run_firing == 1)
 					{
 						
 						maincamera1.transform.LookAt(redtarget_czn3.transform);
@@ -147,8 +147,8 @@ public partial class FireBullet : MonoBehaviour {
 			{
 				if (other4)
 				{
-					float z111 = Vector3.Distance(other4.position, transform.position);
-					if (z111 < 20 && pistol_run_firing == 1)
+					float dist = Vector3.Distance(other4.position, transform.position);
+					if (dist < 20 && pistol_run_firing == 1)
 					{
 						maincamera1.transform.LookAt(redtarget_czn4.transform);
 						if (maincamera1) {
@@ -173,8 +173,8 @@ public partial class FireBullet : MonoBehaviour {
 				// measured from otherm, but the camera turns toward a different transform.
 				if (otherm1)
 				{
-				float z111 = Vector3.Distance(otherm1.position, transform.position);
-				if (z111 < 20 && pistol_run_firing == 1)
+				float dist = Vector3.Distance(otherm1.position, transform.position);
+				if (dist < 20 && pistol_run_firing == 1)
 				{
 						// Aims at buletarget_mafia1 even though the distance came from otherm1.
 						// Keep these two paired when moving targets.
@@ -198,8 +198,8 @@ public partial class FireBullet : MonoBehaviour {
 		{
 			if (otherm2)
 			{
-				float z111 = Vector3.Distance(otherm2.position, transform.position);
-				if (z111 < 20 && pistol_run_firing == 1)
+				float dist = Vector3.Distance(otherm2.position, transform.position);
+				if (dist < 20 && pistol_run_firing == 1)
 				{
 					maincamera1.transform.LookAt(buletarget_mafia2.transform);
 					if (maincamera1) {
@@ -217,8 +217,8 @@ public partial class FireBullet : MonoBehaviour {
 			{
 			if (otherm3)
 			{
-				float z111 = Vector3.Distance(otherm3.position, transform.position);
-				if (z111 < 20 && pistol_run_firing == 1)
+				float dist = Vector3.Distance(otherm3.position, transform.position);
+				if (dist < 20 && pistol_run_firing == 1)
 				{
 					
 					maincamera1.transform.LookAt(buletarget_mafia3.transform);
@@ -241,8 +241,8 @@ public partial class FireBullet : MonoBehaviour {
 			{
 			if (otherm4)
 			{
-				float z111 = Vector3.Distance(otherm4.position, transform.position);
-				if (z111 < 20 && pistol_run_firing == 1)
+				float dist = Vector3.Distance(otherm4.position, transform.position);
+				if (dist < 20 && pistol_run_firing == 1)
 				{
 
 					maincamera1.transform.LookAt(buletarget_mafia4.transform);
@@ -265,8 +265,8 @@ public partial class FireBullet : MonoBehaviour {
 			// redtarget_policeman.
 			if (otherpolicmanR)
 			{
-				float z111 = Vector3.Distance(otherpolicmanR.position, transform.position);
-				if (z111 < 20 && pistol_run_firing == 1)
+				float dist = Vector3.Distance(otherpolicmanR.position, transform.position);
+				if (dist < 20 && pistol_run_firing == 1)
 				{
 
 					// The level aim below replaces this straight aim, as in the citizen branches.
@@ -289,8 +289,8 @@ public partial class FireBullet : MonoBehaviour {
 			{
 			if (other6)
 			{
-				float z111 = Vector3.Distance(other6.position, transform.position);
-				if (z111 < 20 && pistol_run_firing == 1)
+				float dist = Vector3.Distance(other6.position, transform.position);
+				if (dist < 20 && pistol_run_firing == 1)
 				{
 					maincamera1.transform.LookAt(redtarget_czn6.transform);
 					if (maincamera1) {
@@ -307,8 +307,8 @@ public partial class FireBullet : MonoBehaviour {
 		{
 			if (other7)
 			{
-				float z111 = Vector3.Distance(other7.position, transform.position);
-				if (z111 < 20 && pistol_run_firing == 1)
+				float dist = Vector3.Distance(other7.position, transform.position);
+				if (dist < 20 && pistol_run_firing == 1)
 				{
 
 					maincamera1.transform.LookAt(redtarget_czn7.transform);
@@ -326,8 +326,8 @@ public partial class FireBullet : MonoBehaviour {
 		{
 			if (other8)
 			{
-				float z111 = Vector3.Distance(other8.position, transform.position);
-				if (z111 < 20 && pistol_run_firing == 1)
+				float dist = Vector3.Distance(other8.position, transform.position);
+				if (dist < 20 && pistol_run_firing == 1)
 				{
 					
 					maincamera1.transform.LookAt(redtarget_czn8.transform);
@@ -346,8 +346,8 @@ public partial class FireBullet : MonoBehaviour {
 		{
 			if (other9)
 			{
-				float z111 = Vector3.Distance(other9.position, transform.position);
-				if (z111 < 20 && pistol_run_firing == 1)
+				float dist = Vector3.Distance(other9.position, transform.position);
+				if (dist < 20 && pistol_run_firing == 1)
 				{
 					
 					maincamera1.transform.LookAt(redtarget_czn9.transform);
@@ -366,8 +366,8 @@ public partial class FireBullet : MonoBehaviour {
 		{
 			if (other10)
 			{
-				float z111 = Vector3.Distance(other10.position, transform.position);
-				if (z111 < 20 && pistol_run_firing == 1)
+				float dist = Vector3.Distance(other10.position, transform.position);
+				if (dist < 20 && pistol_run_firing == 1)
 				{
 					
 					maincamera1.transform.LookAt(redtarget_czn10.transform);
@@ -386,8 +386,8 @@ public partial class FireBullet : MonoBehaviour {
 		{
 			if (other11)
 			{
-				float z111 = Vector3.Distance(other11.position, transform.position);
-				if (z111 < 20 && pistol_run_firing == 1)
+				float dist = Vector3.Distance(other11.position, transform.position);
+				if (dist < 20 && pistol_run_firing == 1)
 				{
 					maincamera1.transform.LookAt(redtarget_czn11.transform);
 					if (maincamera1) {
@@ -404,8 +404,8 @@ public partial class FireBullet : MonoBehaviour {
 		{
 			if (other12)
 			{
-				float z111 = Vector3.Distance(other12.position, transform.position);
-				if (z111 < 20 && pistol_run_firing == 1)
+				float dist = Vector3.Distance(other12.position, transform.position);
+				if (dist < 20 && pistol_run_firing == 1)
 				{
 					maincamera1.transform.LookAt(redtarget_czn12.transform);
 					if (maincamera1) {
@@ -423,8 +423,8 @@ public partial class FireBullet : MonoBehaviour {
 		{
 			if (other13)
 			{
-				float z111 = Vector3.Distance(other13.position, transform.position);
-				if (z111 < 20 && pistol_run_firing == 1)
+				float dist = Vector3.Distance(other13.position, transform.position);
+				if (dist < 20 && pistol_run_firing == 1)
 				{
 					maincamera1.transform.LookAt(redtarget_czn13.transform);
 					if (maincamera1) {
@@ -443,8 +443,8 @@ public partial class FireBullet : MonoBehaviour {
 		{
 			if (other14)
 			{
-				float z111 = Vector3.Distance(other14.position, transform.position);
-				if (z111 < 20 && pistol_run_firing == 1)
+				float dist = Vector3.Distance(other14.position, transform.position);
+				if (dist < 20 && pistol_run_firing == 1)
 				{
 					maincamera1.transform.LookAt(redtarget_czn14.transform);
 					if (maincamera1) {
@@ -462,8 +462,8 @@ public partial class FireBullet : MonoBehaviour {
 		{
 			if (other15)
 			{
-				float z111 = Vector3.Distance(other15.position, transform.position);
-				if (z111 < 20 && pistol_run_firing == 1)
+				float dist = Vector3.Distance(other15.position, transform.position);
+				if (dist < 20 && pistol_run_firing == 1)
 				{
 					maincamera1.transform.LookAt(redtarget_czn15.transform);
 					if (maincamera1) {
@@ -481,8 +481,8 @@ public partial class FireBullet : MonoBehaviour {
 		{
 			if (other16)
 			{
-				float z111 = Vector3.Distance(other16.position, transform.position);
-				if (z111 < 20 && pistol_run_firing == 1)
+				float dist = Vector3.Distance(other16.position, transform.position);
+				if (dist < 20 && pistol_run_firing == 1)
 				{
 					maincamera1.transform.LookAt(redtarget_czn16.transform);
 					if (maincamera1) {
@@ -499,8 +499,8 @@ public partial class FireBullet : MonoBehaviour {
 		{
 			if (other17)
 			{
-				float z111 = Vector3.Distance(other17.position, transform.position);
-				if (z111 < 20 && pistol_run_firing == 1)
+				float dist = Vector3.Distance(other17.position, transform.position);
+				if (dist < 20 && pistol_run_firing == 1)
 				{
 					maincamera1.transform.LookAt(redtarget_czn17.transform);
 					if (maincamera1) {
@@ -517,8 +517,8 @@ public partial class FireBullet : MonoBehaviour {
 		{
 			if (other18)
 			{
-				float z111 = Vector3.Distance(other18.position, transform.position);
-				if (z111 < 20 && pistol_run_firing == 1)
+				float dist = Vector3.Distance(other18.position, transform.position);
+				if (dist < 20 && pistol_run_firing == 1)
 				{
 					maincamera1.transform.LookAt(redtarget_czn18.transform);
 					if (maincamera1) {
@@ -539,8 +539,8 @@ public partial class FireBullet : MonoBehaviour {
 		{
 			if (other19)
 			{
-				float z111 = Vector3.Distance(other19.position, transform.position);
-				if (z111 < 20 && pistol_run_firing == 1)
+				float dist = Vector3.Distance(other19.position, transform.position);
+				if (dist < 20 && pistol_run_firing == 1)
 				{
 					maincamera1.transform.LookAt(redtarget_czn19.transform);
 					if (maincamera1) {
@@ -557,8 +557,8 @@ public partial class FireBullet : MonoBehaviour {
 		{
 			if (other20)
 			{
-				float z111 = Vector3.Distance(other20.position, transform.position);
-				if (z111 < 20 && pistol_run_firing == 1)
+				float dist = Vector3.Distance(other20.position, transform.position);
+				if (dist < 20 && pistol_run_firing == 1)
 				{
 					maincamera1.transform.LookAt(redtarget_czn20.transform);
 					if (maincamera1) {
@@ -577,8 +577,8 @@ public partial class FireBullet : MonoBehaviour {
 		{
 			if (other21)
 			{
-				float z111 = Vector3.Distance(other21.position, transform.position);
-				if (z111 < 20 && pistol_run_firing == 1)
+				float dist = Vector3.Distance(other21.position, transform.position);
+				if (dist < 20 && pistol_run_firing == 1)
 				{
 					maincamera1.transform.LookAt(redtarget_czn21.transform);
 					if (maincamera1) {
@@ -596,8 +596,8 @@ public partial class FireBullet : MonoBehaviour {
 		{
 			if (other22)
 			{
-				float z111 = Vector3.Distance(other22.position, transform.position);
-				if (z111 < 20 && pistol_run_firing == 1)
+				float dist = Vector3.Distance(other22.position, transform.position);
+				if (dist < 20 && pistol_run_firing == 1)
 				{
 					maincamera1.transform.LookAt(redtarget_czn22.transform);
 					if (maincamera1) {
@@ -615,8 +615,8 @@ public partial class FireBullet : MonoBehaviour {
 		{
 			if (other23)
 			{
-				float z111 = Vector3.Distance(other23.position, transform.position);
-				if (z111 < 20 && pistol_run_firing == 1)
+				float dist = Vector3.Distance(other23.position, transform.position);
+				if (dist < 20 && pistol_run_firing == 1)
 				{
 					maincamera1.transform.LookAt(redtarget_czn23.transform);
 					if (maincamera1) {
@@ -634,8 +634,8 @@ public partial class FireBullet : MonoBehaviour {
 		{
 			if (other24)
 			{
-				float z111 = Vector3.Distance(other24.position, transform.position);
-				if (z111 < 20 && pistol_run_firing == 1)
+				float dist = Vector3.Distance(other24.position, transform.position);
+				if (dist < 20 && pistol_run_firing == 1)
 				{
 					maincamera1.transform.LookAt(redtarget_czn24.transform);
 					if (maincamera1) {
@@ -652,8 +652,8 @@ public partial class FireBullet : MonoBehaviour {
 		else if (IsVisibleFrom(c25, playercamera))
 		{
 			if (other25) {
-				float z111 = Vector3.Distance(other25.position, transform.position);
-				if (z111 < 20 && pistol_run_firing == 1)
+				float dist = Vector3.Distance(other25.position, transform.position);
+				if (dist < 20 && pistol_run_firing == 1)
 				{
 					maincamera1.transform.LookAt(redtarget_czn25.transform);
 					if (maincamera1) {
@@ -671,8 +671,8 @@ public partial class FireBullet : MonoBehaviour {
 		{
 			if (other26)
 			{
-				float z111 = Vector3.Distance(other26.position, transform.position);
-				if (z111 < 20 && pistol_run_firing == 1)
+				float dist = Vector3.Distance(other26.position, transform.position);
+				if (dist < 20 && pistol_run_firing == 1)
 				{
 					maincamera1.transform.LookAt(redtarget_czn26.transform);
 					if (maincamera1) {
@@ -689,8 +689,8 @@ public partial class FireBullet : MonoBehaviour {
 		else if (IsVisibleFrom(c27, playercamera)) {
 			if (other27)
 			{
-				float z111 = Vector3.Distance(other27.position, transform.position);
-				if (z111 < 20 && pistol_run_firing == 1)
+				float dist = Vector3.Distance(other27.position, transform.position);
+				if (dist < 20 && pistol_run_firing == 1)
 				{
 					maincamera1.transform.LookAt(redtarget_czn27.transform);
 					if (maincamera1) {
@@ -710,8 +710,8 @@ public partial class FireBullet : MonoBehaviour {
 		{
 			if (other28)
 			{
-				float z111 = Vector3.Distance(other28.position, transform.position);
-				if (z111 < 20 && pistol_run_firing == 1)
+				float dist = Vector3.Distance(other28.position, transform.position);
+				if (dist < 20 && pistol_run_firing == 1)
 				{
 					maincamera1.transform.LookAt(redtarget_czn28.transform);
 					if (maincamera1) {
@@ -730,8 +730,8 @@ public partial class FireBullet : MonoBehaviour {
 		{
 			if (other29)
 			{
-				float z111 = Vector3.Distance(other29.position, transform.position);
-				if (z111 < 20 && pistol_run_firing == 1)
+				float dist = Vector3.Distance(other29.position, transform.position);
+				if (dist < 20 && pistol_run_firing == 1)
 				{
 					maincamera1.transform.LookAt(redtarget_czn29.transform);
 					if (maincamera1) {
@@ -750,8 +750,8 @@ public partial class FireBullet : MonoBehaviour {
 
 		{
 			if (other30) {
-				float z111 = Vector3.Distance(other30.position, transform.position);
-				if (z111 < 20 && pistol_run_firing == 1)
+				float dist = Vector3.Distance(other30.position, transform.position);
+				if (dist < 20 && pistol_run_firing == 1)
 				{
 					maincamera1.transform.LookAt(redtarget_czn30.transform);
 					if (maincamera1) {
@@ -769,8 +769,8 @@ public partial class FireBullet : MonoBehaviour {
 		{
 			if (otherpolicmanR1)
 			{
-				float z111 = Vector3.Distance(otherpolicmanR1.position, transform.position);
-				if (z111 < 20 && pistol_run_firing == 1)
+				float dist = Vector3.Distance(otherpolicmanR1.position, transform.position);
+				if (dist < 20 && pistol_run_firing == 1)
 				{
 					maincamera1.transform.LookAt(redtarget_policeman1.transform);
 					if (maincamera1) {
@@ -789,8 +789,8 @@ public partial class FireBullet : MonoBehaviour {
 		{
 			if (otherpolicmanR2)
 			{
-				float z111 = Vector3.Distance(otherpolicmanR2.position, transform.position);
-				if (z111 < 20 && pistol_run_firing == 1)
+				float dist = Vector3.Distance(otherpolicmanR2.position, transform.position);
+				if (dist < 20 && pistol_run_firing == 1)
 				{
 					maincamera1.transform.LookAt(redtarget_policeman2.transform);
 					if (maincamera1) {
@@ -810,8 +810,8 @@ public partial class FireBullet : MonoBehaviour {
 		{
 			if (otherpolicmanR3)
 			{
-				float z111 = Vector3.Distance(otherpolicmanR3.position, transform.position);
-				if (z111 < 20 && pistol_run_firing == 1)
+				float dist = Vector3.Distance(otherpolicmanR3.position, transform.position);
+				if (dist < 20 && pistol_run_firing == 1)
 				{
 					maincamera1.transform.LookAt(redtarget_policeman3.transform);
 					if (maincamera1) {
@@ -830,8 +830,8 @@ public partial class FireBullet : MonoBehaviour {
 		{
 			if (otherm21)
 			{
-				float z111 = Vector3.Distance(otherm21.position, transform.position);
-				if (z111 < 20 && pistol_run_firing == 1)
+				float dist = Vector3.Distance(otherm21.position, transform.position);
+				if (dist < 20 && pistol_run_firing == 1)
 				{
 					maincamera1.transform.LookAt(buletarget_mafia21.transform);
 					if (maincamera1) {
@@ -852,8 +852,8 @@ public partial class FireBullet : MonoBehaviour {
 		{
 			if (otherm31)
 			{
-				float z111 = Vector3.Distance(otherm31.position, transform.position);
-				if (z111 < 20 && pistol_run_firing == 1)
+				float dist = Vector3.Distance(otherm31.position, transform.position);
+				if (dist < 20 && pistol_run_firing == 1)
 				{
 					maincamera1.transform.LookAt(buletarget_mafia31.transform);
 					if (maincamera1) {
@@ -873,8 +873,8 @@ public partial class FireBullet : MonoBehaviour {
 		{
 			if (otherm41)
 			{
-				float z111 = Vector3.Distance(otherm41.position, transform.position);
-				if (z111 < 20 && pistol_run_firing == 1)
+				float dist = Vector3.Distance(otherm41.position, transform.position);
+				if (dist < 20 && pistol_run_firing == 1)
 				{
 					maincamera1.transform.LookAt(buletarget_mafia41.transform);
 					if (maincamera1) {
@@ -894,8 +894,8 @@ public partial class FireBullet : MonoBehaviour {
 		{
 			if (otherm51)
 			{
-				float z111 = Vector3.Distance(otherm51.position, transform.position);
-				if (z111 < 20 && pistol_run_firing == 1)
+				float dist = Vector3.Distance(otherm51.position, transform.position);
+				if (dist < 20 && pistol_run_firing == 1)
 				{
 					maincamera1.transform.LookAt(buletarget_mafia51.transform);
 					if (maincamera1) {
@@ -911,8 +911,8 @@ public partial class FireBullet : MonoBehaviour {
 
 		else if (IsVisibleFrom(m61, playercamera)) {
 			if (otherm61) {
-				float z111 = Vector3.Distance(otherm61.position, transform.position);
-				if (z111 < 20 && pistol_run_firing == 1)
+				float dist = Vector3.Distance(otherm61.position, transform.position);
+				if (dist < 20 && pistol_run_firing == 1)
 				{
 					maincamera1.transform.LookAt(buletarget_mafia61.transform);
 					if (maincamera1) {
@@ -941,8 +941,8 @@ public partial class FireBullet : MonoBehaviour {
 		{
 			if (other1w)
 			{
-				float z111 = Vector3.Distance(other1w.position, transform.position);
-				if (z111 < 20)
+				float dist = Vector3.Distance(other1w.position, transform.position);
+				if (dist < 20)
 				{
 					// Same per-frame log as the c1 branch, for c1w.
 					Debug.Log("enter distance");
@@ -974,8 +974,8 @@ public partial class FireBullet : MonoBehaviour {
 		{
 			if (other2w)
 			{
-				float z111 = Vector3.Distance(other2w.position, transform.position);
-				if (z111 < 20)
+				float dist = Vector3.Distance(other2w.position, transform.position);
+				if (dist < 20)
 				{
 
 					if (pistol_run_firing == 1)
@@ -999,10 +999,10 @@ public partial class FireBullet : MonoBehaviour {
 			{
 				if (other5w)
 				{
-					float z111 = Vector3.Distance(other5w.position, transform.position);
+					float dist = Vector3.Distance(other5w.position, transform.position);
 					// Range and firing are combined; failing either leaves dis_fire and the camera
 					// as they were.
-					if (z111 < 20 && pistol_run_firing == 1)
+					if (dist < 20 && pistol_run_firing == 1)
 					{
 
 						maincamera1.transform.LookAt(redtarget_czn5w.transform);
@@ -1025,8 +1025,8 @@ public partial class FireBullet : MonoBehaviour {
 			{
 				if (other3w)
 				{
-					float z111 = Vector3.Distance(other3w.position, transform.position);
-					if (z111 < 20 && pistol_run_firing == 1)
+					float dist = Vector3.Distance(other3w.position, transform.position);
+					if (dist < 20 && pistol_run_firing == 1)
 					{
 
 						maincamera1.transform.LookAt(redtarget_czn3w.transform);
@@ -1050,8 +1050,8 @@ public partial class FireBullet : MonoBehaviour {
 			{
 				if (other4w)
 				{
-					float z111 = Vector3.Distance(other4w.position, transform.position);
-					if (z111 < 20 && pistol_run_firing == 1)
+					float dist = Vector3.Distance(other4w.position, transform.position);
+					if (dist < 20 && pistol_run_firing == 1)
 					{
 						maincamera1.transform.LookAt(redtarget_czn4w.transform);
 						if (maincamera1) {
@@ -1076,8 +1076,8 @@ public partial class FireBullet : MonoBehaviour {
 		{
 			if (other6w)
 			{
-				float z111 = Vector3.Distance(other6w.position, transform.position);
-				if (z111 < 20 && pistol_run_firing == 1)
+				float dist = Vector3.Distance(other6w.position, transform.position);
+				if (dist < 20 && pistol_run_firing == 1)
 				{
 					maincamera1.transform.LookAt(redtarget_czn6w.transform);
 					if (maincamera1) {
@@ -1094,8 +1094,8 @@ public partial class FireBullet : MonoBehaviour {
 		{
 			if (other7w)
 			{
-				float z111 = Vector3.Distance(other7w.position, transform.position);
-				if (z111 < 20 && pistol_run_firing == 1)
+				float dist = Vector3.Distance(other7w.position, transform.position);
+				if (dist < 20 && pistol_run_firing == 1)
 				{
 
 					maincamera1.transform.LookAt(redtarget_czn7w.transform);
@@ -1113,8 +1113,8 @@ public partial class FireBullet : MonoBehaviour {
 		{
 			if (other8w)
 			{
-				float z111 = Vector3.Distance(other8w.position, transform.position);
-				if (z111 < 20 && pistol_run_firing == 1)
+				float dist = Vector3.Distance(other8w.position, transform.position);
+				if (dist < 20 && pistol_run_firing == 1)
 				{
 
 					maincamera1.transform.LookAt(redtarget_czn8w.transform);
@@ -1133,8 +1133,8 @@ public partial class FireBullet : MonoBehaviour {
 		{
 			if (other9w)
 			{
-				float z111 = Vector3.Distance(other9w.position, transform.position);
-				if (z111 < 20 && pistol_run_firing == 1)
+				float dist = Vector3.Distance(other9w.position, transform.position);
+				if (dist < 20 && pistol_run_firing == 1)
 				{
 
 					maincamera1.transform.LookAt(redtarget_czn9w.transform);
@@ -1153,8 +1153,8 @@ public partial class FireBullet : MonoBehaviour {
 		{
 			if (other10w)
 			{
-				float z111 = Vector3.Distance(other10w.position, transform.position);
-				if (z111 < 20 && pistol_run_firing == 1)
+				float dist = Vector3.Distance(other10w.position, transform.position);
+				if (dist < 20 && pistol_run_firing == 1)
 				{
 
 					maincamera1.transform.LookAt(redtarget_czn10w.transform);
@@ -1173,8 +1173,8 @@ public partial class FireBullet : MonoBehaviour {
 		{
 			if (other11w)
 			{
-				float z111 = Vector3.Distance(other11w.position, transform.position);
-				if (z111 < 20 && pistol_run_firing == 1)
+				float dist = Vector3.Distance(other11w.position, transform.position);
+				if (dist < 20 && pistol_run_firing == 1)
 				{
 					maincamera1.transform.LookAt(redtarget_czn11w.transform);
 					if (maincamera1) {
@@ -1191,8 +1191,8 @@ public partial class FireBullet : MonoBehaviour {
 		{
 			if (other12w)
 			{
-				float z111 = Vector3.Distance(other12w.position, transform.position);
-				if (z111 < 20 && pistol_run_firing == 1)
+				float dist = Vector3.Distance(other12w.position, transform.position);
+				if (dist < 20 && pistol_run_firing == 1)
 				{
 					maincamera1.transform.LookAt(redtarget_czn12w.transform);
 					if (maincamera1) {
@@ -1210,8 +1210,8 @@ public partial class FireBullet : MonoBehaviour {
 		{
 			if (other13w)
 			{
-				float z111 = Vector3.Distance(other13w.position, transform.position);
-				if (z111 < 20 && pistol_run_firing == 1)
+				float dist = Vector3.Distance(other13w.position, transform.position);
+				if (dist < 20 && pistol_run_firing == 1)
 				{
 					maincamera1.transform.LookAt(redtarget_czn13w.transform);
 					if (maincamera1) {
@@ -1230,8 +1230,8 @@ public partial class FireBullet : MonoBehaviour {
 		{
 			if (other14w)
 			{
-				float z111 = Vector3.Distance(other14w.position, transform.position);
-				if (z111 < 20 && pistol_run_firing == 1)
+				float dist = Vector3.Distance(other14w.position, transform.position);
+				if (dist < 20 && pistol_run_firing == 1)
 				{
 					maincamera1.transform.LookAt(redtarget_czn14w.transform);
 					if (maincamera1) {
@@ -1249,8 +1249,8 @@ public partial class FireBullet : MonoBehaviour {
 		{
 			if (other15w)
 			{
-				float z111 = Vector3.Distance(other15w.position, transform.position);
-				if (z111 < 20 && pistol_run_firing == 1)
+				float dist = Vector3.Distance(other15w.position, transform.position);
+				if (dist < 20 && pistol_run_firing == 1)
 				{
 					maincamera1.transform.LookAt(redtarget_czn15w.transform);
 					if (maincamera1) {
@@ -1268,8 +1268,8 @@ public partial class FireBullet : MonoBehaviour {
 		{
 			if (other16w)
 			{
-				float z111 = Vector3.Distance(other16w.position, transform.position);
-				if (z111 < 20 && pistol_run_firing == 1)
+				float dist = Vector3.Distance(other16w.position, transform.position);
+				if (dist < 20 && pistol_run_firing == 1)
 				{
 					maincamera1.transform.LookAt(redtarget_czn16w.transform);
 					if (maincamera1) {
@@ -1286,8 +1286,8 @@ public partial class FireBullet : MonoBehaviour {
 		{
 			if (other17w)
 			{
-				float z111 = Vector3.Distance(other17w.position, transform.position);
-				if (z111 < 20 && pistol_run_firing == 1)
+				float dist = Vector3.Distance(other17w.position, transform.position);
+				if (dist < 20 && pistol_run_firing == 1)
 				{
 					maincamera1.transform.LookAt(redtarget_czn17w.transform);
 					if (maincamera1) {
@@ -1304,8 +1304,8 @@ public partial class FireBullet : MonoBehaviour {
 		{
 			if (other18w)
 			{
-				float z111 = Vector3.Distance(other18w.position, transform.position);
-				if (z111 < 20 && pistol_run_firing == 1)
+				float dist = Vector3.Distance(other18w.position, transform.position);
+				if (dist < 20 && pistol_run_firing == 1)
 				{
 					maincamera1.transform.LookAt(redtarget_czn18w.transform);
 					if (maincamera1) {
@@ -1326,8 +1326,8 @@ public partial class FireBullet : MonoBehaviour {
 		{
 			if (other19w)
 			{
-				float z111 = Vector3.Distance(other19w.position, transform.position);
-				if (z111 < 20 && pistol_run_firing == 1)
+				float dist = Vector3.Distance(other19w.position, transform.position);
+				if (dist < 20 && pistol_run_firing == 1)
 				{
 					maincamera1.transform.LookAt(redtarget_czn19w.transform);
 					if (maincamera1) {
@@ -1344,8 +1344,8 @@ public partial class FireBullet : MonoBehaviour {
 		{
 			if (other20w)
 			{
-				float z111 = Vector3.Distance(other20w.position, transform.position);
-				if (z111 < 20 && pistol_run_firing == 1)
+				float dist = Vector3.Distance(other20w.position, transform.position);
+				if (dist < 20 && pistol_run_firing == 1)
 				{
 					maincamera1.transform.LookAt(redtarget_czn20w.transform);
 					if (maincamera1) {
