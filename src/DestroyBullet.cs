@@ -265,11 +265,11 @@ public class DestroyBullet : MonoBehaviour
 			GameObject target = 
 				GameObject.Find("MapCamera"); 
 			
-			gamehandle targetcopcntl = target.GetComponent<gamehandle>();
+			gamehandle targethandlecntl = target.GetComponent<gamehandle>();
 			Timer targetTimercntl = target.GetComponent<Timer>();
 			
-			targetcopcntl.levelcompoletedCANVAS.enabled = true;
-			targetcopcntl.badIMG.enabled = true;
+			targethandlecntl.levelcompoletedCANVAS.enabled = true;
+			targethandlecntl.badIMG.enabled = true;
 			
 			targetTimercntl.lvl_homeBT.enabled = true;
 			targetTimercntl.lvl_continueBT.enabled = false;

@@ -106,7 +106,7 @@ public class RunBullet : MonoBehaviour
             Ges.enabled = false;
             Break.enabled = false;
             GameObject Vehical = GameObject.Find("final_city");
-            Hero hue = Vehical.GetComponent<Hero>();
+            Hero hero = Vehical.GetComponent<Hero>();
             Small_Scope_Image.enabled = false;
         }
         else
@@ -116,10 +116,10 @@ public class RunBullet : MonoBehaviour
             Fire_Mode_Camera.enabled = false;
             Tank_Scope.enabled = false;
             GameObject Vehical = GameObject.Find("final_city");
-            Hero hue = Vehical.GetComponent<Hero>();
-            hue.AccelaterBT.enabled = true;
-            hue.SteeringWheel.enabled = true;
-            hue.BreakBT.enabled = true;
+            Hero hero = Vehical.GetComponent<Hero>();
+            hero.AccelaterBT.enabled = true;
+            hero.SteeringWheel.enabled = true;
+            hero.BreakBT.enabled = true;
             Sterring.enabled = true;
             Ges.enabled = true;
             Break.enabled = true;
