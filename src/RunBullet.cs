@@ -51,10 +51,8 @@ public class RunBullet : MonoBehaviour
 
         if (hit.collider)
         {
-            Vector2
-
             // Convert the Vector3 to Vector2
-            screenPosition = Camera.main.WorldToScreenPoint(hit.point);
+            Vector2 screenPosition = Camera.main.WorldToScreenPoint(hit.point);
 
             // Now you can work with it in 2D
             if (hit.collider)
@@ -168,7 +166,6 @@ public class RunBullet : MonoBehaviour
         {
             yield return new WaitForSeconds(0.5f);
         }
-        GameObject go;
     }
 
 
