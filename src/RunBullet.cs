@@ -51,10 +51,8 @@ public class RunBullet : MonoBehaviour
 
         if (hit.collider)
         {
-            Vector2
-
             // Convert the Vector3 to Vector2
-            screenPosition = Camera.main.WorldToScreenPoint(hit.point);
+            Vector2 screenPosition = Camera.main.WorldToScreenPoint(hit.point);
 
             // Now you can work with it in 2D
             if (hit.collider)
@@ -106,7 +104,7 @@ public class RunBullet : MonoBehaviour
             Ges.enabled = false;
             Break.enabled = false;
             GameObject Vehical = GameObject.Find("final_city");
-            Hero hue = Vehical.GetComponent<Hero>();
+            Hero hero = Vehical.GetComponent<Hero>();
             Small_Scope_Image.enabled = false;
         }
         else
@@ -116,10 +114,10 @@ public class RunBullet : MonoBehaviour
             Fire_Mode_Camera.enabled = false;
             Tank_Scope.enabled = false;
             GameObject Vehical = GameObject.Find("final_city");
-            Hero hue = Vehical.GetComponent<Hero>();
-            hue.AccelaterBT.enabled = true;
-            hue.SteeringWheel.enabled = true;
-            hue.BreakBT.enabled = true;
+            Hero hero = Vehical.GetComponent<Hero>();
+            hero.AccelaterBT.enabled = true;
+            hero.SteeringWheel.enabled = true;
+            hero.BreakBT.enabled = true;
             Sterring.enabled = true;
             Ges.enabled = true;
             Break.enabled = true;
@@ -158,7 +156,7 @@ public class RunBullet : MonoBehaviour
         {
             carcamcsharp.FireZoom = true;
             // Only one bullet per press: the coroutine fires once, then waits 0.5 s.
-            GameObject SpanBullet = (GameObject)Instantiate(Bullet, Bullet_Pos.transform.position, Bullet_Pos.transform.rotation);
+            GameObject SpanBullet = Instantiate(Bullet, Bullet_Pos.transform.position, Bullet_Pos.transform.rotation);
             // Force of 50 along the bullet's forward axis, using the default force mode.
             SpanBullet.GetComponent<Rigidbody>().AddForce(SpanBullet.transform.forward * Speed);
             yield return new WaitForSeconds(
@@ -168,7 +166,6 @@ public class RunBullet : MonoBehaviour
         {
             yield return new WaitForSeconds(0.5f);
         }
-        GameObject go;
     }
 
 
