@@ -21,7 +21,7 @@ public class PlayerHandsControl : MonoBehaviour {
 		{
 			if (canvsss) {
 				
-				Canvas canvse = (Canvas)canvsss.GetComponent<Canvas> ();
+				Canvas canvse = canvsss.GetComponent<Canvas> ();
 				if (canvse)
 					canvse.enabled = false;}
 		}
@@ -40,7 +40,7 @@ public class PlayerHandsControl : MonoBehaviour {
 		// three tags to react; any other tag is ignored.
 		if (col.gameObject.tag == "mafia_fight") {
 			Debug.Log ("punch");
-			mafia_bag_gang_fight mvgfg = (mafia_bag_gang_fight)col.gameObject.GetComponent<mafia_bag_gang_fight> ();
+			mafia_bag_gang_fight mvgfg = col.gameObject.GetComponent<mafia_bag_gang_fight> ();
 			// Started on this component, so the eight-second prompt hiding still runs if the
 			// struck object is destroyed; the argument is not read.
 			StartCoroutine (DisableCanas (col.gameObject));
@@ -52,7 +52,7 @@ public class PlayerHandsControl : MonoBehaviour {
 			BGS7.ManHitPlay ();
 			BGS7.PunchPlay ();
 			GameObject gg4tt = GameObject.Find("mainPlayer/GameObject/SpawnPoint");
-			FireBullet tagg4 = (FireBullet)gg4tt.GetComponent<FireBullet>();
+			FireBullet tagg4 = gg4tt.GetComponent<FireBullet>();
 			tagg4.buletarget_mafia1.enabled = false;
 			tagg4.buletarget_mafia2.enabled = false;
 			tagg4.buletarget_mafia3.enabled = false;
@@ -62,7 +62,7 @@ public class PlayerHandsControl : MonoBehaviour {
 
 		} 
 		else if (col.gameObject.tag == "male_citizen") {
-			MaleFightControl tempint = (MaleFightControl)col.gameObject.GetComponent<MaleFightControl> ();
+			MaleFightControl tempint = col.gameObject.GetComponent<MaleFightControl> ();
 			// Started by name on the target, so the coroutine must be named maleDeath on
 			// GirlFightControl as well as on MaleFightControl.
 			tempint.StartCoroutine ("maleDeath");
@@ -72,10 +72,10 @@ public class PlayerHandsControl : MonoBehaviour {
 			if (col.gameObject.transform.name == "citizen27 (1)" || col.gameObject.transform.name == "citizen29 (1)" || col.gameObject.transform.name == "citizen29 (2)" || col.gameObject.transform.name == "citizen29 (3)" || col.gameObject.transform.name == "citizen29 (4)" || col.gameObject.transform.name == "citizen29 (5)" || col.gameObject.transform.name == "citizen29 (6)" || col.gameObject.transform.name == "citizen29 (7)" || col.gameObject.transform.name == "citizen29 (8)")
 			{
 
-				WanderMale wrn = (WanderMale)col.gameObject.GetComponent<WanderMale> ();
+				WanderMale wrn = col.gameObject.GetComponent<WanderMale> ();
 				wrn.enabled = false;
 			} else {
-				CharacterWalking tryyu = (CharacterWalking)col.gameObject.GetComponent<CharacterWalking>();
+				CharacterWalking tryyu = col.gameObject.GetComponent<CharacterWalking>();
 				tryyu.enabled = false;
 			}
 			// MaleTakeDamage below cross-fades on to the hit reaction, or to the death clip when the
@@ -84,7 +84,7 @@ public class PlayerHandsControl : MonoBehaviour {
 			Instantiate(Resources.Load("blood_Dust"),transform.position , transform.rotation) ;
 			tempint.MaleTakeDamage(30f);
 			GameObject gg4tt = GameObject.Find("mainPlayer/GameObject/SpawnPoint");
-			FireBullet tagg4 = (FireBullet)gg4tt.GetComponent<FireBullet>();
+			FireBullet tagg4 = gg4tt.GetComponent<FireBullet>();
 			tagg4.buletarget_czn1.enabled = false;
 			tagg4.buletarget_czn2.enabled = false;
 			tagg4.buletarget_czn3.enabled = false;
@@ -96,7 +96,7 @@ public class PlayerHandsControl : MonoBehaviour {
 		}
 
 		else if (col.gameObject.tag == "girl_citizen") {
-			GirlFightControl tempint = (GirlFightControl)col.gameObject.GetComponent<GirlFightControl> ();
+			GirlFightControl tempint = col.gameObject.GetComponent<GirlFightControl> ();
 			tempint.StartCoroutine ("maleDeath");
 			Instantiate(Resources.Load("blood_Dust"),transform.position , transform.rotation) ;
 			col.GetComponent<Animation> ().CrossFade ("woman_reation");
@@ -105,16 +105,16 @@ public class PlayerHandsControl : MonoBehaviour {
 			if (col.gameObject.transform.name == "citizen30 (1)" || col.gameObject.transform.name == "citizen30 (2)" || col.gameObject.transform.name == "citizen30 (3)" || col.gameObject.transform.name == "citizen30 (4)" || col.gameObject.transform.name == "citizen30 (5)" || col.gameObject.transform.name == "citizen30 (6)" || col.gameObject.transform.name == "citizen30 (7)" || col.gameObject.transform.name == "citizen30 (8)" || col.gameObject.transform.name == "citizen30 (9)" || col.gameObject.transform.name == "citizen30 (10)" || col.gameObject.transform.name == "citizen30 (11)")
 			{
 				Debug.Log ("wander");
-				WanderMale wrn = (WanderMale)col.gameObject.GetComponent<WanderMale> ();
+				WanderMale wrn = col.gameObject.GetComponent<WanderMale> ();
 				wrn.enabled = false;
 			} else {
 				Debug.Log ("chacrcter");
-				CharacterWalking tryyu = (CharacterWalking)col.gameObject.GetComponent<CharacterWalking>();
+				CharacterWalking tryyu = col.gameObject.GetComponent<CharacterWalking>();
 				tryyu.enabled = false;
 			}
 			tempint.MaleTakeDamage(30f);
 			GameObject gg4tt = GameObject.Find("mainPlayer/GameObject/SpawnPoint");
-			FireBullet tagg4 = (FireBullet)gg4tt.GetComponent<FireBullet>();
+			FireBullet tagg4 = gg4tt.GetComponent<FireBullet>();
 			tagg4.buletarget_czn5.enabled = false;
 			tagg4.buletarget_czn4.enabled = false;
 			GameObject mtv1 = GameObject.Find ("ForSound");
@@ -140,7 +140,7 @@ public class PlayerHandsControl : MonoBehaviour {
 			{
 				if (canvsss) {
 
-					Canvas canvse = (Canvas)canvsss.GetComponent<Canvas> ();
+					Canvas canvse = canvsss.GetComponent<Canvas> ();
 					if (canvse)
 						canvse.enabled = false;
 				}

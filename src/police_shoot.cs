@@ -88,7 +88,7 @@ public class police_shoot : MonoBehaviour {
 	IEnumerator GoBullet()
 	{
 		
-		GameObject tt= Instantiate(bullet, bulletPOS.transform.position, bulletPOS.transform.rotation) as GameObject;
+		GameObject tt= Instantiate(bullet, bulletPOS.transform.position, bulletPOS.transform.rotation);
 		tt.GetComponent<Rigidbody>().AddForce( tt.transform.forward * 1.5f);
 		
 		if(tt)
@@ -107,14 +107,14 @@ public class police_shoot : MonoBehaviour {
 		
 		{
 			FireTime=1;
-			GameObject	newMuzzleFlash = Instantiate(Terrorist_Mozzel,Pistol_mozeel_point.transform.position,Pistol_mozeel_point.transform.rotation) as GameObject;
+			GameObject	newMuzzleFlash = Instantiate(Terrorist_Mozzel,Pistol_mozeel_point.transform.position,Pistol_mozeel_point.transform.rotation);
 			
 			// The int overload excludes the maximum, so the index stays within materials.
 			int materialId = Mathf.RoundToInt(Random.Range(0,materials.Length) );
 			
 			newMuzzleFlash.GetComponent<Renderer>().material = materials[materialId];
 			
-			GameObject newMuzzleFlash1 = Instantiate(somke_effect,Pistol_somke_point.transform.position,Pistol_somke_point.transform.rotation) as GameObject;
+			GameObject newMuzzleFlash1 = Instantiate(somke_effect,Pistol_somke_point.transform.position,Pistol_somke_point.transform.rotation);
 			
 			
 			GameObject objBGSound=GameObject.Find("ForSound");
