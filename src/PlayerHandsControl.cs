@@ -17,13 +17,13 @@ public class PlayerHandsControl : MonoBehaviour {
 		
 		// Gang fight prompts start hidden; the same tag also marks the hittable gang members, so
 		// each one's Canvas is switched off.
-		foreach(GameObject canvsss in GameObject.FindGameObjectsWithTag("mafia_fight"))
+		foreach(GameObject mafia in GameObject.FindGameObjectsWithTag("mafia_fight"))
 		{
-			if (canvsss) {
+			if (mafia) {
 				
-				Canvas canvse = canvsss.GetComponent<Canvas> ();
-				if (canvse)
-					canvse.enabled = false;}
+				Canvas canvas = mafia.GetComponent<Canvas> ();
+				if (canvas)
+					canvas.enabled = false;}
 		}
 	}
 
@@ -40,64 +40,64 @@ public class PlayerHandsControl : MonoBehaviour {
 		// three tags to react; any other tag is ignored.
 		if (col.gameObject.tag == "mafia_fight") {
 			Debug.Log ("punch");
-			mafia_bag_gang_fight mvgfg = col.gameObject.GetComponent<mafia_bag_gang_fight> ();
+			mafia_bag_gang_fight gang = col.gameObject.GetComponent<mafia_bag_gang_fight> ();
 			// Started on this component, so the eight-second prompt hiding still runs if the
 			// struck object is destroyed; the argument is not read.
 			StartCoroutine (DisableCanas (col.gameObject));
 			col.GetComponent<Animation> ().CrossFade ("sam_reaction");
-			mvgfg.policeTakeDamage(30f);
+			gang.policeTakeDamage(30f);
 			Instantiate(Resources.Load("blood_Dust"),transform.position , transform.rotation) ;
-			GameObject mtv1 = GameObject.Find ("ForSound");
-			BGSound BGS7 = mtv1.GetComponent<BGSound> ();
-			BGS7.ManHitPlay ();
-			BGS7.PunchPlay ();
-			GameObject gg4tt = GameObject.Find("mainPlayer/GameObject/SpawnPoint");
-			FireBullet tagg4 = gg4tt.GetComponent<FireBullet>();
-			tagg4.buletarget_mafia1.enabled = false;
-			tagg4.buletarget_mafia2.enabled = false;
-			tagg4.buletarget_mafia3.enabled = false;
-			tagg4.buletarget_mafia4.enabled = false;
+			GameObject sound = GameObject.Find ("ForSound");
+			BGSound bs = sound.GetComponent<BGSound> ();
+			bs.ManHitPlay ();
+			bs.PunchPlay ();
+			GameObject fireObj = GameObject.Find("mainPlayer/GameObject/SpawnPoint");
+			FireBullet fireScript = fireObj.GetComponent<FireBullet>();
+			fireScript.buletarget_mafia1.enabled = false;
+			fireScript.buletarget_mafia2.enabled = false;
+			fireScript.buletarget_mafia3.enabled = false;
+			fireScript.buletarget_mafia4.enabled = false;
 			// Set to 1 and never reset here, so the look-at flag stays raised after the first hit.
 			mafia_lookAT = 1;
 
 		} 
 		else if (col.gameObject.tag == "male_citizen") {
-			MaleFightControl tempint = col.gameObject.GetComponent<MaleFightControl> ();
+			MaleFightControl male = col.gameObject.GetComponent<MaleFightControl> ();
 			// Started by name on the target, so the coroutine must be named maleDeath on
 			// GirlFightControl as well as on MaleFightControl.
-			tempint.StartCoroutine ("maleDeath");
+			male.StartCoroutine ("maleDeath");
 			col.gameObject.GetComponent<Animation> ().CrossFade ("male2_3_death");
 			// Only these instance names wander; every other male citizen is expected to carry
 			// CharacterWalking instead, and a missing component throws here.
 			if (col.gameObject.transform.name == "citizen27 (1)" || col.gameObject.transform.name == "citizen29 (1)" || col.gameObject.transform.name == "citizen29 (2)" || col.gameObject.transform.name == "citizen29 (3)" || col.gameObject.transform.name == "citizen29 (4)" || col.gameObject.transform.name == "citizen29 (5)" || col.gameObject.transform.name == "citizen29 (6)" || col.gameObject.transform.name == "citizen29 (7)" || col.gameObject.transform.name == "citizen29 (8)")
 			{
 
-				WanderMale wrn = col.gameObject.GetComponent<WanderMale> ();
-				wrn.enabled = false;
+				WanderMale wander = col.gameObject.GetComponent<WanderMale> ();
+				wander.enabled = false;
 			} else {
-				CharacterWalking tryyu = col.gameObject.GetComponent<CharacterWalking>();
-				tryyu.enabled = false;
+				CharacterWalking character = col.gameObject.GetComponent<CharacterWalking>();
+				character.enabled = false;
 			}
 			// MaleTakeDamage below cross-fades on to the hit reaction, or to the death clip when the
 			// punch kills, so this idle does not stay.
 			col.GetComponent<Animation> ().CrossFade ("male1_idle");
 			Instantiate(Resources.Load("blood_Dust"),transform.position , transform.rotation) ;
-			tempint.MaleTakeDamage(30f);
-			GameObject gg4tt = GameObject.Find("mainPlayer/GameObject/SpawnPoint");
-			FireBullet tagg4 = gg4tt.GetComponent<FireBullet>();
-			tagg4.buletarget_czn1.enabled = false;
-			tagg4.buletarget_czn2.enabled = false;
-			tagg4.buletarget_czn3.enabled = false;
-			GameObject mtv1 = GameObject.Find ("ForSound");
-			BGSound BGS7 = mtv1.GetComponent<BGSound> ();
-			BGS7.ManHitPlay ();
-			BGS7.PunchPlay ();
+			male.MaleTakeDamage(30f);
+			GameObject fireObj = GameObject.Find("mainPlayer/GameObject/SpawnPoint");
+			FireBullet fireScript = fireObj.GetComponent<FireBullet>();
+			fireScript.buletarget_czn1.enabled = false;
+			fireScript.buletarget_czn2.enabled = false;
+			fireScript.buletarget_czn3.enabled = false;
+			GameObject sound = GameObject.Find ("ForSound");
+			BGSound bs = sound.GetComponent<BGSound> ();
+			bs.ManHitPlay ();
+			bs.PunchPlay ();
 			male_lookAT = 1;
 		}
 
 		else if (col.gameObject.tag == "girl_citizen") {
-			GirlFightControl tempint = col.gameObject.GetComponent<GirlFightControl> ();
-			tempint.StartCoroutine ("maleDeath");
+			GirlFightControl girl = col.gameObject.GetComponent<GirlFightControl> ();
+			girl.StartCoroutine ("maleDeath");
 			Instantiate(Resources.Load("blood_Dust"),transform.position , transform.rotation) ;
 			col.GetComponent<Animation> ().CrossFade ("woman_reation");
 			// Same split as the male branch, listing the female instance names that use
@@ -105,22 +105,22 @@ public class PlayerHandsControl : MonoBehaviour {
 			if (col.gameObject.transform.name == "citizen30 (1)" || col.gameObject.transform.name == "citizen30 (2)" || col.gameObject.transform.name == "citizen30 (3)" || col.gameObject.transform.name == "citizen30 (4)" || col.gameObject.transform.name == "citizen30 (5)" || col.gameObject.transform.name == "citizen30 (6)" || col.gameObject.transform.name == "citizen30 (7)" || col.gameObject.transform.name == "citizen30 (8)" || col.gameObject.transform.name == "citizen30 (9)" || col.gameObject.transform.name == "citizen30 (10)" || col.gameObject.transform.name == "citizen30 (11)")
 			{
 				Debug.Log ("wander");
-				WanderMale wrn = col.gameObject.GetComponent<WanderMale> ();
-				wrn.enabled = false;
+				WanderMale wander = col.gameObject.GetComponent<WanderMale> ();
+				wander.enabled = false;
 			} else {
 				Debug.Log ("chacrcter");
-				CharacterWalking tryyu = col.gameObject.GetComponent<CharacterWalking>();
-				tryyu.enabled = false;
+				CharacterWalking character = col.gameObject.GetComponent<CharacterWalking>();
+				character.enabled = false;
 			}
-			tempint.MaleTakeDamage(30f);
-			GameObject gg4tt = GameObject.Find("mainPlayer/GameObject/SpawnPoint");
-			FireBullet tagg4 = gg4tt.GetComponent<FireBullet>();
-			tagg4.buletarget_czn5.enabled = false;
-			tagg4.buletarget_czn4.enabled = false;
-			GameObject mtv1 = GameObject.Find ("ForSound");
-			BGSound BGS7 = mtv1.GetComponent<BGSound> ();
-			BGS7.GirlHitPlay ();
-			BGS7.PunchPlay ();
+			girl.MaleTakeDamage(30f);
+			GameObject fireObj = GameObject.Find("mainPlayer/GameObject/SpawnPoint");
+			FireBullet fireScript = fireObj.GetComponent<FireBullet>();
+			fireScript.buletarget_czn5.enabled = false;
+			fireScript.buletarget_czn4.enabled = false;
+			GameObject sound = GameObject.Find ("ForSound");
+			BGSound bs = sound.GetComponent<BGSound> ();
+			bs.GirlHitPlay ();
+			bs.PunchPlay ();
 			Debug.Log ("girl_look collider");
 			girl_lookAT = 1;
 
@@ -136,13 +136,13 @@ public class PlayerHandsControl : MonoBehaviour {
 		// times, eight seconds after each.
 		yield return new WaitForSeconds (8f);
 			
-			foreach(GameObject canvsss in GameObject.FindGameObjectsWithTag("mafia_fight"))
+			foreach(GameObject mafia in GameObject.FindGameObjectsWithTag("mafia_fight"))
 			{
-				if (canvsss) {
+				if (mafia) {
 
-					Canvas canvse = canvsss.GetComponent<Canvas> ();
-					if (canvse)
-						canvse.enabled = false;
+					Canvas canvas = mafia.GetComponent<Canvas> ();
+					if (canvas)
+						canvas.enabled = false;
 				}
 			}
 	}
