@@ -35,9 +35,9 @@ public class PlayerFootControl : MonoBehaviour
 		// afterwards.
 		foreach (GameObject found in GameObject.FindGameObjectsWithTag("mafia_fight")) {
 			if (found) {
-				Canvas croles = found.GetComponent<Canvas> ();
-				if (croles) {
-					croles.enabled = false;
+				Canvas canvas = found.GetComponent<Canvas> ();
+				if (canvas) {
+					canvas.enabled = false;
 				}
 			} 
 		}
@@ -54,7 +54,7 @@ public class PlayerFootControl : MonoBehaviour
 	{
 		if (col.gameObject.tag == "mafia_fight") {
 
-			mafia_bag_gang_fight mal = col.gameObject.GetComponent<mafia_bag_gang_fight>();
+			mafia_bag_gang_fight gang = col.gameObject.GetComponent<mafia_bag_gang_fight>();
 			// The timer hides every mafia_fight canvas after 8 seconds, not just the one on tempG.
 			StartCoroutine(DisableCanas(col.gameObject));
 
@@ -62,7 +62,7 @@ public class PlayerFootControl : MonoBehaviour
 			col.GetComponent<Animation> ().CrossFade ("sam_reaction");
 			// The component is looked up before the coroutine starts but used only here, so a
 			// mafia_fight object without mafia_bag_gang_fight throws at this line.
-			mal.policeTakeDamage (30f);
+			gang.policeTakeDamage (30f);
 			GameObject sound1 = GameObject.Find ("ForSound");
 			BGSound bd1 = sound1.GetComponent<BGSound> ();
 			bd1.ManHitPlay ();
@@ -79,10 +79,10 @@ public class PlayerFootControl : MonoBehaviour
 			
 		}else if(col.gameObject.tag == "girl_citizen"){
 		
-			GirlFightControl anim = col.gameObject.GetComponent<GirlFightControl>();
+			GirlFightControl girl = col.gameObject.GetComponent<GirlFightControl>();
 			// maleDeath is started by name as a string, so renaming that coroutine breaks this hit
 			// without any compile error.
-			anim.StartCoroutine ("maleDeath");
+			girl.StartCoroutine ("maleDeath");
 			col.GetComponent<Animation> ().CrossFade ("woman_reation");
 			if (col.gameObject.transform.name == "citizen30 (1)" || col.gameObject.transform.name == "citizen30 (2)" || col.gameObject.transform.name == "citizen30 (3)" || col.gameObject.transform.name == "citizen30 (4)" || col.gameObject.transform.name == "citizen30 (5)"
 				|| col.gameObject.transform.name == "citizen30 (6)" || col.gameObject.transform.name == "citizen30 (7)" || col.gameObject.transform.name == "citizen30 (8)" || col.gameObject.transform.name == "citizen30 (9)" || col.gameObject.transform.name == "citizen30 (10)"
@@ -100,7 +100,7 @@ public class PlayerFootControl : MonoBehaviour
 			BGSound bd = sound.GetComponent<BGSound> ();
 			bd.GirlHitPlay ();
 			bd.kickplay ();
-			anim.MaleTakeDamage (30f);
+			girl.MaleTakeDamage (30f);
 			Instantiate (Resources.Load ("blood_Dust"), transform.position, transform.rotation);
 			
 			GameObject fireObj = GameObject.Find ("mainPlayer/GameObject/SpawnPoint");
@@ -112,8 +112,8 @@ public class PlayerFootControl : MonoBehaviour
 			
 		}else if(col.gameObject.tag == "male_citizen"){
 		
-			MaleFightControl anim = col.gameObject.GetComponent<MaleFightControl>();
-			anim.StartCoroutine ("maleDeath");
+			MaleFightControl male = col.gameObject.GetComponent<MaleFightControl>();
+			male.StartCoroutine ("maleDeath");
 			col.GetComponent<Animation>().Play ("male2_3_death");
 			// Same instance-name lists as in PlayerDamage; they must stay in sync to pick the
 			// right mover.
@@ -130,7 +130,7 @@ public class PlayerFootControl : MonoBehaviour
 			BGSound bd = sound.GetComponent<BGSound> ();
 			bd.ManHitPlay ();
 			bd.kickplay ();
-			anim.MaleTakeDamage (30f);
+			male.MaleTakeDamage (30f);
 			male_lookAT = 1;
 
 		}
@@ -142,9 +142,9 @@ public class PlayerFootControl : MonoBehaviour
 
 		foreach (GameObject found in GameObject.FindGameObjectsWithTag("mafia_fight")) {
 			if (found) {
-				Canvas croles = found.GetComponent<Canvas> ();
-				if (croles) {
-					croles.enabled = false;
+				Canvas canvas = found.GetComponent<Canvas> ();
+				if (canvas) {
+					canvas.enabled = false;
 				}
 			} 
 		}
