@@ -65,16 +65,13 @@ public class GirlFightControl : MonoBehaviour {
                 {
                     Debug.Log("wander");
 
-                    GameObject TargetObj = gameObject;
-
-                    WanderMale ShotScript = (WanderMale)TargetObj.gameObject.GetComponent("WanderMale");
+                    WanderMale ShotScript = (WanderMale)gameObject.GetComponent("WanderMale");
                     ShotScript.enabled = false;
                 }
                 else
                 {
                     Debug.Log("chacrcter");
-                    GameObject TargetObj = gameObject;
-                    CharacterWalking ShotScript = (CharacterWalking)TargetObj.gameObject.GetComponent("CharacterWalking");
+                    CharacterWalking ShotScript = (CharacterWalking)gameObject.GetComponent("CharacterWalking");
                     ShotScript.enabled = false;
                 }
 
@@ -115,16 +112,13 @@ public class GirlFightControl : MonoBehaviour {
                 {
                     Debug.Log("wander");
 
-                    GameObject TargetObj = gameObject;
-
-                    WanderMale ShotScript = (WanderMale)TargetObj.gameObject.GetComponent("WanderMale");
+                    WanderMale ShotScript = (WanderMale)gameObject.GetComponent("WanderMale");
                     ShotScript.enabled = false;
                 }
                 else
                 {
-                    GameObject TargetObj1 = gameObject;
                     Debug.Log("chacrcter");
-                    CharacterWalking ShotScript1 = (CharacterWalking)TargetObj1.gameObject.GetComponent("CharacterWalking");
+                    CharacterWalking ShotScript1 = (CharacterWalking)gameObject.GetComponent("CharacterWalking");
                     ShotScript1.enabled = false;
                 }
                 Destroy(GetComponent<CharacterController>());
@@ -156,17 +150,14 @@ public class GirlFightControl : MonoBehaviour {
                 {
                     Debug.Log("wander");
 
-                    GameObject TargetObj = gameObject;
-
-                    WanderMale ShotScript = (WanderMale)TargetObj.gameObject.GetComponent("WanderMale");
+                    WanderMale ShotScript = (WanderMale)gameObject.GetComponent("WanderMale");
                     ShotScript.enabled = false;
 
                 }
                 else
                 {
                     Debug.Log("chacrcter");
-                    GameObject TargetObj = gameObject;
-                    CharacterWalking ShotScript = (CharacterWalking)TargetObj.gameObject.GetComponent("CharacterWalking");
+                    CharacterWalking ShotScript = (CharacterWalking)gameObject.GetComponent("CharacterWalking");
                     ShotScript.enabled = false;
                 }
                 Destroy(GetComponent<CharacterController>());
@@ -197,16 +188,13 @@ public class GirlFightControl : MonoBehaviour {
                 {
                     Debug.Log("wander");
 
-                    GameObject TargetObj = gameObject;
-
-                    WanderMale ShotScript = (WanderMale)TargetObj.gameObject.GetComponent("WanderMale");
+                    WanderMale ShotScript = (WanderMale)gameObject.GetComponent("WanderMale");
                     ShotScript.enabled = false;
                 }
                 else
                 {
                     Debug.Log("chacrcter");
-                    GameObject TargetObj = gameObject;
-                    CharacterWalking ShotScript = (CharacterWalking)TargetObj.gameObject.GetComponent("CharacterWalking");
+                    CharacterWalking ShotScript = (CharacterWalking)gameObject.GetComponent("CharacterWalking");
                     ShotScript.enabled = false;
                 }
                 Destroy(GetComponent<CharacterController>());

@@ -76,15 +76,12 @@ public class MaleFightControl : MonoBehaviour {
                      transform.name== "citizen29 (6)"|| transform.name== "citizen29 (7)"||
                      transform.name == "citizen29 (8)")
                     {
-                        GameObject TargetObj = gameObject;
-
-                        WanderMale ShotScript = (WanderMale)TargetObj.gameObject.GetComponent("WanderMale");
+                        WanderMale ShotScript = (WanderMale)gameObject.GetComponent("WanderMale");
                         ShotScript.enabled = false;
                     }
                     else
                     {
-                        GameObject TargetObj = gameObject;
-                        CharacterWalking ShotScript = (CharacterWalking)TargetObj.gameObject.GetComponent("CharacterWalking");
+                        CharacterWalking ShotScript = (CharacterWalking)gameObject.GetComponent("CharacterWalking");
                         ShotScript.enabled = false;
                     }
                 // Removing these colliders stops them from registering further hits on the dead
@@ -116,15 +113,12 @@ public class MaleFightControl : MonoBehaviour {
                      transform.name== "citizen29 (6)"|| transform.name== "citizen29 (7)"||
                      transform.name == "citizen29 (8)")
                     {
-                        GameObject TargetObj = gameObject;
-
-                        WanderMale ShotScript = (WanderMale)TargetObj.gameObject.GetComponent("WanderMale");
+                        WanderMale ShotScript = (WanderMale)gameObject.GetComponent("WanderMale");
                         ShotScript.enabled = false;
                     }
                     else
                     {
-                        GameObject TargetObj = gameObject;
-                        CharacterWalking ShotScript = (CharacterWalking)TargetObj.gameObject.GetComponent("CharacterWalking");
+                        CharacterWalking ShotScript = (CharacterWalking)gameObject.GetComponent("CharacterWalking");
                         ShotScript.enabled = false;
                     }
                 Destroy (GetComponent<CapsuleCollider>());
@@ -151,15 +145,12 @@ public class MaleFightControl : MonoBehaviour {
                      transform.name== "citizen29 (6)"|| transform.name== "citizen29 (7)"||
                      transform.name == "citizen29 (8)")
                     {
-                        GameObject TargetObj = gameObject;
-
-                        WanderMale ShotScript = (WanderMale)TargetObj.gameObject.GetComponent("WanderMale");
+                        WanderMale ShotScript = (WanderMale)gameObject.GetComponent("WanderMale");
                         ShotScript.enabled = false;
                     }
                     else
                     {
-                        GameObject TargetObj = gameObject;
-                        CharacterWalking ShotScript = (CharacterWalking)TargetObj.gameObject.GetComponent("CharacterWalking");
+                        CharacterWalking ShotScript = (CharacterWalking)gameObject.GetComponent("CharacterWalking");
                         ShotScript.enabled = false;
                     }
                 Destroy (GetComponent<CapsuleCollider>());
@@ -186,15 +177,12 @@ public class MaleFightControl : MonoBehaviour {
                      transform.name== "citizen29 (6)"|| transform.name== "citizen29 (7)"||
                      transform.name == "citizen29 (8)")
                 {
-                        GameObject TargetObj = gameObject;
-
-                        WanderMale ShotScript = (WanderMale)TargetObj.gameObject.GetComponent("WanderMale");
+                        WanderMale ShotScript = (WanderMale)gameObject.GetComponent("WanderMale");
                         ShotScript.enabled = false;
                     }
                     else
                     {
-                        GameObject TargetObj = gameObject;
-                        CharacterWalking ShotScript = (CharacterWalking)TargetObj.gameObject.GetComponent("CharacterWalking");
+                        CharacterWalking ShotScript = (CharacterWalking)gameObject.GetComponent("CharacterWalking");
                         ShotScript.enabled = false;
                     }
                 Destroy (GetComponent<CapsuleCollider>());
