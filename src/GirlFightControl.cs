@@ -65,14 +65,14 @@ public class GirlFightControl : MonoBehaviour {
                 {
                     Debug.Log("wander");
 
-                    WanderMale ShotScript = (WanderMale)gameObject.GetComponent("WanderMale");
-                    ShotScript.enabled = false;
+                    WanderMale wander = (WanderMale)gameObject.GetComponent("WanderMale");
+                    wander.enabled = false;
                 }
                 else
                 {
                     Debug.Log("chacrcter");
-                    CharacterWalking ShotScript = (CharacterWalking)gameObject.GetComponent("CharacterWalking");
-                    ShotScript.enabled = false;
+                    CharacterWalking character = (CharacterWalking)gameObject.GetComponent("CharacterWalking");
+                    character.enabled = false;
                 }
 
                 GetComponent<Animation>().Stop("woman2_walk");
@@ -112,14 +112,14 @@ public class GirlFightControl : MonoBehaviour {
                 {
                     Debug.Log("wander");
 
-                    WanderMale ShotScript = (WanderMale)gameObject.GetComponent("WanderMale");
-                    ShotScript.enabled = false;
+                    WanderMale wander = (WanderMale)gameObject.GetComponent("WanderMale");
+                    wander.enabled = false;
                 }
                 else
                 {
                     Debug.Log("chacrcter");
-                    CharacterWalking ShotScript1 = (CharacterWalking)gameObject.GetComponent("CharacterWalking");
-                    ShotScript1.enabled = false;
+                    CharacterWalking character = (CharacterWalking)gameObject.GetComponent("CharacterWalking");
+                    character.enabled = false;
                 }
                 Destroy(GetComponent<CharacterController>());
                 Destroy(GetComponent<SphereCollider>());
@@ -150,15 +150,15 @@ public class GirlFightControl : MonoBehaviour {
                 {
                     Debug.Log("wander");
 
-                    WanderMale ShotScript = (WanderMale)gameObject.GetComponent("WanderMale");
-                    ShotScript.enabled = false;
+                    WanderMale wander = (WanderMale)gameObject.GetComponent("WanderMale");
+                    wander.enabled = false;
 
                 }
                 else
                 {
                     Debug.Log("chacrcter");
-                    CharacterWalking ShotScript = (CharacterWalking)gameObject.GetComponent("CharacterWalking");
-                    ShotScript.enabled = false;
+                    CharacterWalking character = (CharacterWalking)gameObject.GetComponent("CharacterWalking");
+                    character.enabled = false;
                 }
                 Destroy(GetComponent<CharacterController>());
                 Destroy(GetComponent<SphereCollider>());
@@ -188,14 +188,14 @@ public class GirlFightControl : MonoBehaviour {
                 {
                     Debug.Log("wander");
 
-                    WanderMale ShotScript = (WanderMale)gameObject.GetComponent("WanderMale");
-                    ShotScript.enabled = false;
+                    WanderMale wander = (WanderMale)gameObject.GetComponent("WanderMale");
+                    wander.enabled = false;
                 }
                 else
                 {
                     Debug.Log("chacrcter");
-                    CharacterWalking ShotScript = (CharacterWalking)gameObject.GetComponent("CharacterWalking");
-                    ShotScript.enabled = false;
+                    CharacterWalking character = (CharacterWalking)gameObject.GetComponent("CharacterWalking");
+                    character.enabled = false;
                 }
                 Destroy(GetComponent<CharacterController>());
                 Destroy(GetComponent<SphereCollider>());

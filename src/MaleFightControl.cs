@@ -76,13 +76,13 @@ public class MaleFightControl : MonoBehaviour {
                      transform.name== "citizen29 (6)"|| transform.name== "citizen29 (7)"||
                      transform.name == "citizen29 (8)")
                     {
-                        WanderMale ShotScript = (WanderMale)gameObject.GetComponent("WanderMale");
-                        ShotScript.enabled = false;
+                        WanderMale wander = (WanderMale)gameObject.GetComponent("WanderMale");
+                        wander.enabled = false;
                     }
                     else
                     {
-                        CharacterWalking ShotScript = (CharacterWalking)gameObject.GetComponent("CharacterWalking");
-                        ShotScript.enabled = false;
+                        CharacterWalking character = (CharacterWalking)gameObject.GetComponent("CharacterWalking");
+                        character.enabled = false;
                     }
                 // Removing these colliders stops them from registering further hits on the dead
                 // body.
@@ -113,13 +113,13 @@ public class MaleFightControl : MonoBehaviour {
                      transform.name== "citizen29 (6)"|| transform.name== "citizen29 (7)"||
                      transform.name == "citizen29 (8)")
                     {
-                        WanderMale ShotScript = (WanderMale)gameObject.GetComponent("WanderMale");
-                        ShotScript.enabled = false;
+                        WanderMale wander = (WanderMale)gameObject.GetComponent("WanderMale");
+                        wander.enabled = false;
                     }
                     else
                     {
-                        CharacterWalking ShotScript = (CharacterWalking)gameObject.GetComponent("CharacterWalking");
-                        ShotScript.enabled = false;
+                        CharacterWalking character = (CharacterWalking)gameObject.GetComponent("CharacterWalking");
+                        character.enabled = false;
                     }
                 Destroy (GetComponent<CapsuleCollider>());
 				Destroy (GetComponent<CharacterController>());
@@ -145,13 +145,13 @@ public class MaleFightControl : MonoBehaviour {
                      transform.name== "citizen29 (6)"|| transform.name== "citizen29 (7)"||
                      transform.name == "citizen29 (8)")
                     {
-                        WanderMale ShotScript = (WanderMale)gameObject.GetComponent("WanderMale");
-                        ShotScript.enabled = false;
+                        WanderMale wander = (WanderMale)gameObject.GetComponent("WanderMale");
+                        wander.enabled = false;
                     }
                     else
                     {
-                        CharacterWalking ShotScript = (CharacterWalking)gameObject.GetComponent("CharacterWalking");
-                        ShotScript.enabled = false;
+                        CharacterWalking character = (CharacterWalking)gameObject.GetComponent("CharacterWalking");
+                        character.enabled = false;
                     }
                 Destroy (GetComponent<CapsuleCollider>());
 				Destroy (GetComponent<CharacterController>());
@@ -177,13 +177,13 @@ public class MaleFightControl : MonoBehaviour {
                      transform.name== "citizen29 (6)"|| transform.name== "citizen29 (7)"||
                      transform.name == "citizen29 (8)")
                 {
-                        WanderMale ShotScript = (WanderMale)gameObject.GetComponent("WanderMale");
-                        ShotScript.enabled = false;
+                        WanderMale wander = (WanderMale)gameObject.GetComponent("WanderMale");
+                        wander.enabled = false;
                     }
                     else
                     {
-                        CharacterWalking ShotScript = (CharacterWalking)gameObject.GetComponent("CharacterWalking");
-                        ShotScript.enabled = false;
+                        CharacterWalking character = (CharacterWalking)gameObject.GetComponent("CharacterWalking");
+                        character.enabled = false;
                     }
                 Destroy (GetComponent<CapsuleCollider>());
 				Destroy (GetComponent<CharacterController>());
