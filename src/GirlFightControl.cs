@@ -41,8 +41,8 @@ public class GirlFightControl : MonoBehaviour {
         {
             // An active object named exactly "ForSound" with BGSound must exist. Otherwise this
             // throws before any damage is applied.
-            GameObject male = GameObject.Find("ForSound"); //for sound
-            BGSound Bg = male.GetComponent<BGSound>();  //for sound
+            GameObject sound = GameObject.Find("ForSound"); //for sound
+            BGSound Bg = sound.GetComponent<BGSound>();  //for sound
             Bg.GirlHitPlay();           //for sound
             // The coroutine is started by name, so renaming maleDeath breaks this call without a
             // compile error. It runs up to its first yield at once, which starts the death
@@ -93,8 +93,8 @@ public class GirlFightControl : MonoBehaviour {
         }
         else if (col.gameObject.tag == "PlayerCar")
         {
-            GameObject male = GameObject.Find("ForSound"); //for sound
-            BGSound Bg = male.GetComponent<BGSound>();  //for sound
+            GameObject sound = GameObject.Find("ForSound"); //for sound
+            BGSound Bg = sound.GetComponent<BGSound>();  //for sound
             Bg.GirlHitPlay();           //for sound
             StartCoroutine("maleDeath");
             MaleTakeDamage(MaleHealth);
@@ -131,8 +131,8 @@ public class GirlFightControl : MonoBehaviour {
         }
         else if (col.gameObject.tag == "tank")
         {
-            GameObject male = GameObject.Find("ForSound"); //for sound
-            BGSound Bg = male.GetComponent<BGSound>();  //for sound
+            GameObject sound = GameObject.Find("ForSound"); //for sound
+            BGSound Bg = sound.GetComponent<BGSound>();  //for sound
             Bg.GirlHitPlay();           //for sound
             StartCoroutine("maleDeath");
             MaleTakeDamage(MaleHealth);
@@ -169,8 +169,8 @@ public class GirlFightControl : MonoBehaviour {
         }
         else if (col.gameObject.tag == "sam_bike")
         {
-            GameObject male = GameObject.Find("ForSound"); //for sound
-            BGSound Bg = male.GetComponent<BGSound>();  //for sound
+            GameObject sound = GameObject.Find("ForSound"); //for sound
+            BGSound Bg = sound.GetComponent<BGSound>();  //for sound
             Bg.GirlHitPlay();           //for sound
             StartCoroutine("maleDeath");
             MaleTakeDamage(MaleHealth);

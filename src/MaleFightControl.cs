@@ -55,8 +55,8 @@ public class MaleFightControl : MonoBehaviour {
               
                 // An active object named exactly "ForSound" with BGSound must exist. Otherwise
                 // this throws before any damage is applied.
-                GameObject male = GameObject.Find("ForSound"); //for sound
-                BGSound Bg = male.GetComponent<BGSound>();  //for sound
+                GameObject sound = GameObject.Find("ForSound"); //for sound
+                BGSound Bg = sound.GetComponent<BGSound>();  //for sound
                 Bg.ManHitPlay();           //for sound
 				// The coroutine is started by name, so renaming maleDeath breaks this call without
 				// a compile error. It runs up to its first yield at once.
@@ -97,8 +97,8 @@ public class MaleFightControl : MonoBehaviour {
           		}
 		else if (col.gameObject.tag == "PlayerCar") {
 
-                GameObject male = GameObject.Find("ForSound"); //for sound
-                BGSound Bg = male.GetComponent<BGSound>();  //for sound
+                GameObject sound = GameObject.Find("ForSound"); //for sound
+                BGSound Bg = sound.GetComponent<BGSound>();  //for sound
                 Bg.ManHitPlay();           //for sound
 				StartCoroutine("maleDeath");
 				MaleTakeDamage(MaleHealth);
@@ -129,8 +129,8 @@ public class MaleFightControl : MonoBehaviour {
 		}
         else if (col.gameObject.tag == "sam_bike")
         {
-            GameObject male = GameObject.Find("ForSound"); //for sound
-            BGSound Bg = male.GetComponent<BGSound>();  //for sound
+            GameObject sound = GameObject.Find("ForSound"); //for sound
+            BGSound Bg = sound.GetComponent<BGSound>();  //for sound
             Bg.ManHitPlay();           //for sound
             StartCoroutine("maleDeath");
                 MaleTakeDamage(MaleHealth);
@@ -161,8 +161,8 @@ public class MaleFightControl : MonoBehaviour {
 		}
 		else if (col.gameObject.tag == "tank") {
 
-                GameObject male = GameObject.Find("ForSound"); //for sound
-                BGSound Bg = male.GetComponent<BGSound>();  //for sound
+                GameObject sound = GameObject.Find("ForSound"); //for sound
+                BGSound Bg = sound.GetComponent<BGSound>();  //for sound
                 Bg.ManHitPlay();            //for sound
                 StartCoroutine("maleDeath");
 				MaleTakeDamage(MaleHealth);
