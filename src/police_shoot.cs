@@ -114,7 +114,7 @@ public class police_shoot : MonoBehaviour {
 			
 			newMuzzleFlash.GetComponent<Renderer>().material = materials[materialId];
 			
-			GameObject newMuzzleFlash1 = Instantiate(somke_effect,Pistol_somke_point.transform.position,Pistol_somke_point.transform.rotation);
+			GameObject newSmoke = Instantiate(somke_effect,Pistol_somke_point.transform.position,Pistol_somke_point.transform.rotation);
 			
 			
 			GameObject objBGSound=GameObject.Find("ForSound");
