@@ -17,10 +17,10 @@ public class policehandfight : MonoBehaviour
             // Damages the player by 10 and plays a reaction on its child; needs "mainPlayer" and
             // "mainPlayer/GameObject" to exist, or these lookups are null.
             tempmale = col.gameObject;
-            GameObject ren = GameObject.Find("mainPlayer/GameObject");
-            GameObject fly = GameObject.Find("mainPlayer");
-            PlayerDamage guy = (PlayerDamage)fly.GetComponent(typeof(PlayerDamage));
-            ren.GetComponent<Animation>().CrossFade("sam_reaction");
+            GameObject playerModel = GameObject.Find("mainPlayer/GameObject");
+            GameObject player = GameObject.Find("mainPlayer");
+            PlayerDamage guy = (PlayerDamage)player.GetComponent(typeof(PlayerDamage));
+            playerModel.GetComponent<Animation>().CrossFade("sam_reaction");
             Instantiate(Resources.Load("blood_Dust"), transform.position, transform.rotation);
             guy.TakeDamage(10f);
         }
