@@ -14,7 +14,7 @@ public class PoliceShootTrigger : MonoBehaviour
     GameObject c2;
     GameObject c3;
     GameObject c4;
-    Transform TEMP;
+    Transform target;
     public int Who;
     public string[] punchKicks;
     void Start()
@@ -26,13 +26,13 @@ public class PoliceShootTrigger : MonoBehaviour
         int a = Random.Range(1, 5);
         // Who 1 to 3 picks Cube_1 to Cube_3; any other value picks Cube_4.
         if (Who == 1)
-            TEMP = c1.transform;
+            target = c1.transform;
         else if (Who == 2)
-            TEMP = c2.transform;
+            target = c2.transform;
         else if (Who == 3)
-            TEMP = c3.transform;
+            target = c3.transform;
         else
-            TEMP = c4.transform;
+            target = c4.transform;
     
 
 
@@ -57,7 +57,7 @@ public class PoliceShootTrigger : MonoBehaviour
 
             // The fighter runs toward the chosen cube, but distance is measured to the player
             // collider.
-            temppolice = TEMP.transform.position;
+            temppolice = target.transform.position;
             GameObject mafia1 = transform.parent.gameObject;
            
            
