@@ -41,23 +41,23 @@ public class policefight : MonoBehaviour
 						GetComponent<Animation> ().CrossFade ("police_death");
 						// FindWithTag returns one active object with that tag, so only a single
 						// tagged policeman is handled here.
-						GameObject gameObject1 = GameObject.FindWithTag ("policeman");
-						GameObject gameObject2 = GameObject.FindWithTag ("policeman/firing_trigger");
-						if(gameObject2)
-							gameObject2.gameObject.GetComponent<SphereCollider> ().enabled = false;
-						if(gameObject1)
+						GameObject policeman = GameObject.FindWithTag ("policeman");
+						GameObject policeTrigger = GameObject.FindWithTag ("policeman/firing_trigger");
+						if(policeTrigger)
+							policeTrigger.gameObject.GetComponent<SphereCollider> ().enabled = false;
+						if(policeman)
 						{
 			Debug.Log("police1");
-			Destroy (gameObject1.GetComponent<CharacterController> ());
+			Destroy (policeman.GetComponent<CharacterController> ());
 			Destroy (GetComponent<CharacterController> ());
-			Destroy (gameObject2.gameObject.GetComponent<SphereCollider> ());
-			gameObject1.GetComponent<Animation> ().CrossFade ("police_death");
-			gameObject1.GetComponent<Animation> ().Stop ("police_firing");
-			gameObject2.gameObject.GetComponent<SphereCollider> ().enabled = false;
+			Destroy (policeTrigger.gameObject.GetComponent<SphereCollider> ());
+			policeman.GetComponent<Animation> ().CrossFade ("police_death");
+			policeman.GetComponent<Animation> ().Stop ("police_firing");
+			policeTrigger.gameObject.GetComponent<SphereCollider> ().enabled = false;
 			
 						// The policeman goes after 3 s and the car after 5 s, leaving time for the
 						// death animation to play.
-						Destroy (gameObject1.gameObject, 3);
+						Destroy (policeman.gameObject, 3);
 						Destroy (policeCAr.gameObject, 5);
 			
 						GameObject for_sound = GameObject.Find ("ForSound");
@@ -69,39 +69,39 @@ public class policefight : MonoBehaviour
 						// For the second group, only the three named children of
 						// police_man_group_lv8 are disarmed. Each lookup is null-checked, so
 						// missing members are skipped.
-						GameObject gameObject3 = GameObject.FindWithTag ("policeman2");
-						if(gameObject3)
+						GameObject policeman2 = GameObject.FindWithTag ("policeman2");
+						if(policeman2)
 						{
 							Debug.Log("police2");
-							GameObject gameObject4 = GameObject.Find ("police_man_group_lv8/police_man (1)");
-							if(gameObject4)
+							GameObject groupMan1 = GameObject.Find ("police_man_group_lv8/police_man (1)");
+							if(groupMan1)
 							{
-								Destroy (gameObject4.GetComponent<CharacterController> ());
-								GameObject gameObject5 = GameObject.Find ("police_man_group_lv8/police_man (1)/firing_trigger");
-								if(gameObject5)
+								Destroy (groupMan1.GetComponent<CharacterController> ());
+								GameObject groupTrigger1 = GameObject.Find ("police_man_group_lv8/police_man (1)/firing_trigger");
+								if(groupTrigger1)
 								{
-									Destroy (gameObject5.gameObject.GetComponent<SphereCollider> ());
+									Destroy (groupTrigger1.gameObject.GetComponent<SphereCollider> ());
 								}
 							}
 							
-							GameObject gameObject6 = GameObject.Find ("police_man_group_lv8/police_man (2)");
-							if(gameObject6)
+							GameObject groupMan2 = GameObject.Find ("police_man_group_lv8/police_man (2)");
+							if(groupMan2)
 							{
-								Destroy (gameObject6.GetComponent<CharacterController> ());
-								GameObject gameObject7 = GameObject.Find ("police_man_group_lv8/police_man (2)/firing_trigger");
-								if(gameObject7)
+								Destroy (groupMan2.GetComponent<CharacterController> ());
+								GameObject groupTrigger2 = GameObject.Find ("police_man_group_lv8/police_man (2)/firing_trigger");
+								if(groupTrigger2)
 								{
-									Destroy (gameObject7.gameObject.GetComponent<SphereCollider> ());
+									Destroy (groupTrigger2.gameObject.GetComponent<SphereCollider> ());
 								}
 							}
-							GameObject gameObject8 = GameObject.Find ("police_man_group_lv8/police_man (3)");
-							if(gameObject8)
+							GameObject groupMan3 = GameObject.Find ("police_man_group_lv8/police_man (3)");
+							if(groupMan3)
 							{
-								Destroy (gameObject8.GetComponent<CharacterController> ());
-								GameObject gameObject9 = GameObject.Find ("police_man_group_lv8/police_man (3)/firing_trigger");
-								if(gameObject9)
+								Destroy (groupMan3.GetComponent<CharacterController> ());
+								GameObject groupTrigger3 = GameObject.Find ("police_man_group_lv8/police_man (3)/firing_trigger");
+								if(groupTrigger3)
 								{
-									Destroy (gameObject9.gameObject.GetComponent<SphereCollider> ());
+									Destroy (groupTrigger3.gameObject.GetComponent<SphereCollider> ());
 								}
 							}
 						}
@@ -111,8 +111,8 @@ public class policefight : MonoBehaviour
 						Animation mainup = mainPlayer.GetComponent<Animation> ();
 						mainup.GetComponent<Animation>().CrossFade ("sam_idle");
 						FireBullet.pistol_run_firing = 0;
-						GameObject gameObject10 = GameObject.Find ("mainPlayer/GameObject/SpawnPoint");
-						FireBullet fireScript = gameObject10.GetComponent<FireBullet> ();
+						GameObject spawnPoint = GameObject.Find ("mainPlayer/GameObject/SpawnPoint");
+						FireBullet fireScript = spawnPoint.GetComponent<FireBullet> ();
 
 						// This enemy is removed 5 s later. The money pickup is spawned at once
 						// where it fell.
