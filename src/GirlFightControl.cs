@@ -41,8 +41,8 @@ public class GirlFightControl : MonoBehaviour {
         {
             // An active object named exactly "ForSound" with BGSound must exist. Otherwise this
             // throws before any damage is applied.
-            GameObject male = GameObject.Find("ForSound"); //for sound
-            BGSound Bg = male.GetComponent<BGSound>();  //for sound
+            GameObject sound = GameObject.Find("ForSound"); //for sound
+            BGSound Bg = sound.GetComponent<BGSound>();  //for sound
             Bg.GirlHitPlay();           //for sound
             // The coroutine is started by name, so renaming maleDeath breaks this call without a
             // compile error. It runs up to its first yield at once, which starts the death
@@ -65,17 +65,14 @@ public class GirlFightControl : MonoBehaviour {
                 {
                     Debug.Log("wander");
 
-                    GameObject TargetObj = gameObject;
-
-                    WanderMale ShotScript = (WanderMale)TargetObj.gameObject.GetComponent("WanderMale");
-                    ShotScript.enabled = false;
+                    WanderMale wander = (WanderMale)gameObject.GetComponent("WanderMale");
+                    wander.enabled = false;
                 }
                 else
                 {
                     Debug.Log("chacrcter");
-                    GameObject TargetObj = gameObject;
-                    CharacterWalking ShotScript = (CharacterWalking)TargetObj.gameObject.GetComponent("CharacterWalking");
-                    ShotScript.enabled = false;
+                    CharacterWalking character = (CharacterWalking)gameObject.GetComponent("CharacterWalking");
+                    character.enabled = false;
                 }
 
                 GetComponent<Animation>().Stop("woman2_walk");
@@ -96,8 +93,8 @@ public class GirlFightControl : MonoBehaviour {
         }
         else if (col.gameObject.tag == "PlayerCar")
         {
-            GameObject male = GameObject.Find("ForSound"); //for sound
-            BGSound Bg = male.GetComponent<BGSound>();  //for sound
+            GameObject sound = GameObject.Find("ForSound"); //for sound
+            BGSound Bg = sound.GetComponent<BGSound>();  //for sound
             Bg.GirlHitPlay();           //for sound
             StartCoroutine("maleDeath");
             MaleTakeDamage(MaleHealth);
@@ -115,17 +112,14 @@ public class GirlFightControl : MonoBehaviour {
                 {
                     Debug.Log("wander");
 
-                    GameObject TargetObj = gameObject;
-
-                    WanderMale ShotScript = (WanderMale)TargetObj.gameObject.GetComponent("WanderMale");
-                    ShotScript.enabled = false;
+                    WanderMale wander = (WanderMale)gameObject.GetComponent("WanderMale");
+                    wander.enabled = false;
                 }
                 else
                 {
-                    GameObject TargetObj1 = gameObject;
                     Debug.Log("chacrcter");
-                    CharacterWalking ShotScript1 = (CharacterWalking)TargetObj1.gameObject.GetComponent("CharacterWalking");
-                    ShotScript1.enabled = false;
+                    CharacterWalking character = (CharacterWalking)gameObject.GetComponent("CharacterWalking");
+                    character.enabled = false;
                 }
                 Destroy(GetComponent<CharacterController>());
                 Destroy(GetComponent<SphereCollider>());
@@ -137,8 +131,8 @@ public class GirlFightControl : MonoBehaviour {
         }
         else if (col.gameObject.tag == "tank")
         {
-            GameObject male = GameObject.Find("ForSound"); //for sound
-            BGSound Bg = male.GetComponent<BGSound>();  //for sound
+            GameObject sound = GameObject.Find("ForSound"); //for sound
+            BGSound Bg = sound.GetComponent<BGSound>();  //for sound
             Bg.GirlHitPlay();           //for sound
             StartCoroutine("maleDeath");
             MaleTakeDamage(MaleHealth);
@@ -156,18 +150,15 @@ public class GirlFightControl : MonoBehaviour {
                 {
                     Debug.Log("wander");
 
-                    GameObject TargetObj = gameObject;
-
-                    WanderMale ShotScript = (WanderMale)TargetObj.gameObject.GetComponent("WanderMale");
-                    ShotScript.enabled = false;
+                    WanderMale wander = (WanderMale)gameObject.GetComponent("WanderMale");
+                    wander.enabled = false;
 
                 }
                 else
                 {
                     Debug.Log("chacrcter");
-                    GameObject TargetObj = gameObject;
-                    CharacterWalking ShotScript = (CharacterWalking)TargetObj.gameObject.GetComponent("CharacterWalking");
-                    ShotScript.enabled = false;
+                    CharacterWalking character = (CharacterWalking)gameObject.GetComponent("CharacterWalking");
+                    character.enabled = false;
                 }
                 Destroy(GetComponent<CharacterController>());
                 Destroy(GetComponent<SphereCollider>());
@@ -178,8 +169,8 @@ public class GirlFightControl : MonoBehaviour {
         }
         else if (col.gameObject.tag == "sam_bike")
         {
-            GameObject male = GameObject.Find("ForSound"); //for sound
-            BGSound Bg = male.GetComponent<BGSound>();  //for sound
+            GameObject sound = GameObject.Find("ForSound"); //for sound
+            BGSound Bg = sound.GetComponent<BGSound>();  //for sound
             Bg.GirlHitPlay();           //for sound
             StartCoroutine("maleDeath");
             MaleTakeDamage(MaleHealth);
@@ -197,17 +188,14 @@ public class GirlFightControl : MonoBehaviour {
                 {
                     Debug.Log("wander");
 
-                    GameObject TargetObj = gameObject;
-
-                    WanderMale ShotScript = (WanderMale)TargetObj.gameObject.GetComponent("WanderMale");
-                    ShotScript.enabled = false;
+                    WanderMale wander = (WanderMale)gameObject.GetComponent("WanderMale");
+                    wander.enabled = false;
                 }
                 else
                 {
                     Debug.Log("chacrcter");
-                    GameObject TargetObj = gameObject;
-                    CharacterWalking ShotScript = (CharacterWalking)TargetObj.gameObject.GetComponent("CharacterWalking");
-                    ShotScript.enabled = false;
+                    CharacterWalking character = (CharacterWalking)gameObject.GetComponent("CharacterWalking");
+                    character.enabled = false;
                 }
                 Destroy(GetComponent<CharacterController>());
                 Destroy(GetComponent<SphereCollider>());

@@ -55,8 +55,8 @@ public class MaleFightControl : MonoBehaviour {
               
                 // An active object named exactly "ForSound" with BGSound must exist. Otherwise
                 // this throws before any damage is applied.
-                GameObject male = GameObject.Find("ForSound"); //for sound
-                BGSound Bg = male.GetComponent<BGSound>();  //for sound
+                GameObject sound = GameObject.Find("ForSound"); //for sound
+                BGSound Bg = sound.GetComponent<BGSound>();  //for sound
                 Bg.ManHitPlay();           //for sound
 				// The coroutine is started by name, so renaming maleDeath breaks this call without
 				// a compile error. It runs up to its first yield at once.
@@ -76,16 +76,13 @@ public class MaleFightControl : MonoBehaviour {
                      transform.name== "citizen29 (6)"|| transform.name== "citizen29 (7)"||
                      transform.name == "citizen29 (8)")
                     {
-                        GameObject TargetObj = gameObject;
-
-                        WanderMale ShotScript = (WanderMale)TargetObj.gameObject.GetComponent("WanderMale");
-                        ShotScript.enabled = false;
+                        WanderMale wander = (WanderMale)gameObject.GetComponent("WanderMale");
+                        wander.enabled = false;
                     }
                     else
                     {
-                        GameObject TargetObj = gameObject;
-                        CharacterWalking ShotScript = (CharacterWalking)TargetObj.gameObject.GetComponent("CharacterWalking");
-                        ShotScript.enabled = false;
+                        CharacterWalking character = (CharacterWalking)gameObject.GetComponent("CharacterWalking");
+                        character.enabled = false;
                     }
                 // Removing these colliders stops them from registering further hits on the dead
                 // body.
@@ -100,8 +97,8 @@ public class MaleFightControl : MonoBehaviour {
           		}
 		else if (col.gameObject.tag == "PlayerCar") {
 
-                GameObject male = GameObject.Find("ForSound"); //for sound
-                BGSound Bg = male.GetComponent<BGSound>();  //for sound
+                GameObject sound = GameObject.Find("ForSound"); //for sound
+                BGSound Bg = sound.GetComponent<BGSound>();  //for sound
                 Bg.ManHitPlay();           //for sound
 				StartCoroutine("maleDeath");
 				MaleTakeDamage(MaleHealth);
@@ -116,16 +113,13 @@ public class MaleFightControl : MonoBehaviour {
                      transform.name== "citizen29 (6)"|| transform.name== "citizen29 (7)"||
                      transform.name == "citizen29 (8)")
                     {
-                        GameObject TargetObj = gameObject;
-
-                        WanderMale ShotScript = (WanderMale)TargetObj.gameObject.GetComponent("WanderMale");
-                        ShotScript.enabled = false;
+                        WanderMale wander = (WanderMale)gameObject.GetComponent("WanderMale");
+                        wander.enabled = false;
                     }
                     else
                     {
-                        GameObject TargetObj = gameObject;
-                        CharacterWalking ShotScript = (CharacterWalking)TargetObj.gameObject.GetComponent("CharacterWalking");
-                        ShotScript.enabled = false;
+                        CharacterWalking character = (CharacterWalking)gameObject.GetComponent("CharacterWalking");
+                        character.enabled = false;
                     }
                 Destroy (GetComponent<CapsuleCollider>());
 				Destroy (GetComponent<CharacterController>());
@@ -135,8 +129,8 @@ public class MaleFightControl : MonoBehaviour {
 		}
         else if (col.gameObject.tag == "sam_bike")
         {
-            GameObject male = GameObject.Find("ForSound"); //for sound
-            BGSound Bg = male.GetComponent<BGSound>();  //for sound
+            GameObject sound = GameObject.Find("ForSound"); //for sound
+            BGSound Bg = sound.GetComponent<BGSound>();  //for sound
             Bg.ManHitPlay();           //for sound
             StartCoroutine("maleDeath");
                 MaleTakeDamage(MaleHealth);
@@ -151,16 +145,13 @@ public class MaleFightControl : MonoBehaviour {
                      transform.name== "citizen29 (6)"|| transform.name== "citizen29 (7)"||
                      transform.name == "citizen29 (8)")
                     {
-                        GameObject TargetObj = gameObject;
-
-                        WanderMale ShotScript = (WanderMale)TargetObj.gameObject.GetComponent("WanderMale");
-                        ShotScript.enabled = false;
+                        WanderMale wander = (WanderMale)gameObject.GetComponent("WanderMale");
+                        wander.enabled = false;
                     }
                     else
                     {
-                        GameObject TargetObj = gameObject;
-                        CharacterWalking ShotScript = (CharacterWalking)TargetObj.gameObject.GetComponent("CharacterWalking");
-                        ShotScript.enabled = false;
+                        CharacterWalking character = (CharacterWalking)gameObject.GetComponent("CharacterWalking");
+                        character.enabled = false;
                     }
                 Destroy (GetComponent<CapsuleCollider>());
 				Destroy (GetComponent<CharacterController>());
@@ -170,8 +161,8 @@ public class MaleFightControl : MonoBehaviour {
 		}
 		else if (col.gameObject.tag == "tank") {
 
-                GameObject male = GameObject.Find("ForSound"); //for sound
-                BGSound Bg = male.GetComponent<BGSound>();  //for sound
+                GameObject sound = GameObject.Find("ForSound"); //for sound
+                BGSound Bg = sound.GetComponent<BGSound>();  //for sound
                 Bg.ManHitPlay();            //for sound
                 StartCoroutine("maleDeath");
 				MaleTakeDamage(MaleHealth);
@@ -186,16 +177,13 @@ public class MaleFightControl : MonoBehaviour {
                      transform.name== "citizen29 (6)"|| transform.name== "citizen29 (7)"||
                      transform.name == "citizen29 (8)")
                 {
-                        GameObject TargetObj = gameObject;
-
-                        WanderMale ShotScript = (WanderMale)TargetObj.gameObject.GetComponent("WanderMale");
-                        ShotScript.enabled = false;
+                        WanderMale wander = (WanderMale)gameObject.GetComponent("WanderMale");
+                        wander.enabled = false;
                     }
                     else
                     {
-                        GameObject TargetObj = gameObject;
-                        CharacterWalking ShotScript = (CharacterWalking)TargetObj.gameObject.GetComponent("CharacterWalking");
-                        ShotScript.enabled = false;
+                        CharacterWalking character = (CharacterWalking)gameObject.GetComponent("CharacterWalking");
+                        character.enabled = false;
                     }
                 Destroy (GetComponent<CapsuleCollider>());
 				Destroy (GetComponent<CharacterController>());
