@@ -103,8 +103,8 @@ public class PlayerDamage : MonoBehaviour
             Destroy(col.gameObject);
 		
 		}else if(col.gameObject.tag == "lvl4_finish"){
-			GameObject anim = GameObject.Find ("ForSound");
-			BGSound bd = anim.GetComponent<BGSound> ();
+			GameObject sound = GameObject.Find ("ForSound");
+			BGSound bd = sound.GetComponent<BGSound> ();
 			bd.FinishPOINTLvl_soundPlay ();
             Destroy(col.gameObject);
 
